@@ -1,0 +1,8 @@
+using AddInJournalEngine;
+
+namespace AddInJournaling
+{
+    class AddInJournalWriter
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace AddInJournalEngine
+{
+    public class DataSharing
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace AddInJournalEngine
+{
+    public class Injector
+    {
+        public Injector()
+        {         
+        }
+
+    }
+}

@@ -1,0 +1,7 @@
+namespace RunEnergySimulationLib
+{
+    public static class CeaConstants
+    {
+        public const int ID_UNDEFINED = -1;
+    }
+}

@@ -1,0 +1,67 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Autodesk.Revit.Proxy.DB
+{
+  /// <summary>
+  /// Represents the organization structure of elements in the Element Browser.
+  /// </summary>
+  internal class BrowserOrganizationProxy : ElementTypeProxy
+  {
+
+    #region IDisposable
+    
+    /// <summary>
+    /// Deallocate unmanaged resources related to the wrapped native object
+    /// </summary>
+    /// <param name="disposing">
+    /// True if called from Dispose or False if called from the maanged garbage collector
+    /// Dispose is recallable.
+    /// </param>
+    internal virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+    }
+
+    ///<summary>
+    /// An overrideable version of Dispose that frees managed and unmanaged resources.
+    ///</summary>
+    ///<param name="disposing">Indicates whether to release managed and unmanaged resources or just unmanaged resources.  
+    /// True - when called from Dispose and free both managed and unmanaged resources.
+    /// False - when called from the runtime's finalizer and only unmanaged resourced can be freed.</param>
+    [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      // Local release runs first, then base disposal in a finally block, so the base always runs.
+      if( disposing )
+      {
+        try
+        {
+          // This class holds no resources of its own, so this call currently does nothing.
+          ReleaseUnmanagedResources(true);
+        }
+        finally
+        {
+          // The rest of the cleanup is done by ElementTypeProxy.
+          base.Dispose(true);
+        }
+      }
+      else
+      {
+        // Release unmanged resources. If disposing is false,
+        // only the following code is executed.
+        try
+        {
+          // The finalizer path still reaches the base so that it can release native memory.
+          ReleaseUnmanagedResources(false);
+        }
+        finally
+        {
+          // Passing false tells the base that managed members must not be touched.
+          base.Dispose(false);
+        }
+      }
+    }
+    #endregion
+  }
+
+}

@@ -1,0 +1,96 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace Autodesk.Revit.Proxy.DB.Lighting
+{
+  /// <summary>
+  /// Describes the color of a light as a combination of real color and temperature.
+  /// </summary>
+  internal partial class InitialColorProxy : IDisposable
+  {
+    /// <summary>
+    /// Used to reach the native color only when m_pOwnedObject is null.
+    /// </summary>
+    protected readonly Autodesk.Revit.NativeWeakHandleC m_wpRefObject;
+    // active pointer if unmanaged, or null if managed
+    protected unsafe global::InitialColor* m_pOwnedObject;
+    ///<summary>
+    /// Finalizer that performs native object cleanup.
+    ///</summary>
+    ~InitialColorProxy()
+    {
+      // Finalize should only called from the garbage collector so pass in
+      // disposing=false.  
+      Dispose(false);
+    }
+
+    /// <summary>
+    /// A non-inheritable specialization of it's virtual equivalent.
+    /// It passes the 'disposing' information to its virtual version.
+    /// </summary>
+    public void Dispose()
+    {
+      // Calling Dispose() from outside the class means that we are 
+      // actually disposing it - so pass in disposing=true.
+      Dispose(true);
+      // After an explicit Dispose the finalizer does not run.
+      GC.SuppressFinalize(this);
+    }
+
+    ///<summary>
+    /// An overrideable version of Dispose that frees managed and unmanaged resources.
+    ///</summary>
+    ///<param name="disposing">True when called from Dispose, false when called from the finalizer.</param>
+    [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      // The weak handle is disposed only on explicit disposal, because during finalization it may
+      // already have been collected.
+      if (disposing)
+      {
+        try
+        {
+          // The finally block makes sure the weak handle is disposed even if this call throws.
+          ReleaseUnmanagedResources(true);
+        }
+        finally
+        {
+          ((IDisposable)m_wpRefObject).Dispose();
+        }
+      }
+      else
+      {
+        // When finalizing, only the native release is done.
+        ReleaseUnmanagedResources(false);
+      }
+    }
+
+    /// <summary>
+    /// pointer getter
+    /// if this is not created by Proxy, m_pOwnedObject shall be set in the creator.
+    /// </summary>
+    protected unsafe global::InitialColor* getNativeObject()
+    {
+      // when we own the pointer, we simply return it
+      global::InitialColor* ptr=m_pOwnedObject;
+      // An owned pointer takes precedence over the weak reference.
+      if(ptr!=null)
+        return ptr;
+
+      // make sure our weak reference is still active. This may be inactive
+      // only if the containing object is being deleted or the current
+      // active doc changed.
+      return m_wpRefObject.getValidPtr();
+    }
+    /// <summary>
+    ///  fully typed (as opposed to AObject) version of getNativeObject(), utilized to return "this" object within an owning object
+    /// </summary>
+    /// <usage>utilized by EDITOR only</usage>
+    /// <returns>native object ptr</returns>
+    internal unsafe global::InitialColor* getNativeObjectAsInitialColor()
+    {
+      // Returns null when neither an owned pointer nor a valid weak target exists.
+      return this.getNativeObject();
+    }
+  }
+}

@@ -1,0 +1,9 @@
+using System.Runtime.Serialization;
+
+namespace Autodesk.Revit.RS.Common.ClientServer.DataContract.Authorization
+{
+    [DataContract(Name = "UnauthenticatedUserFault", Namespace = "http://Autodesk.Revit.RevitServer.DataContract.Model")]
+    public class UnauthenticatedUserFault
+    {
+    }
+}

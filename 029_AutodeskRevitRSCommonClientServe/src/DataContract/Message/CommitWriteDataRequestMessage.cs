@@ -1,0 +1,34 @@
+using System;
+using System.ServiceModel;
+
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.Model;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.ModelAccess;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.SessionToken;
+
+namespace Autodesk.Revit.RS.Common.ClientServer.DataContract.Message
+{
+    /// <summary>
+    /// CommitWriteDataRequestMessage
+    /// </summary>
+   [MessageContract(WrapperName = "BeginWriteDataRequestMessage", WrapperNamespace = "http://Autodesk.Revit.RS.Common.ClientServer.DataContract.Message", IsWrapped = true)]
+    public class CommitWriteDataRequestMessage : ModelSessionTokenRequestMessage
+    {
+        /// <summary>
+        /// An access token that was previously obtained in a call to BeginWriteData().
+        /// </summary>
+       [MessageHeader(Namespace = "http://Autodesk.Revit.RS.Common.ClientServer.DataContract.Message")]
+        public ModelDataAccessToken DataAccessToken { get; set; }
+
+        /// <summary>
+        /// The Model version number that could be used for local model update.
+        /// </summary>
+       [MessageHeader(Namespace = "http://Autodesk.Revit.RS.Common.ClientServer.DataContract.Message")]
+       public ModelVersion LocalNewModelVersion { get; set; }
+
+        /// <summary>
+        /// A comment.
+        /// </summary>
+       [MessageBodyMember(Namespace = "http://Autodesk.Revit.RS.Common.ClientServer.DataContract.Message", Order = 0)]
+        public String Comment { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Autodesk.Revit.RS.Common.ClientServer.DataContract.Model
+{
+   public enum RelinquishOperationOption
+   {
+      None,
+      All,
+      Partial
+   }
+}

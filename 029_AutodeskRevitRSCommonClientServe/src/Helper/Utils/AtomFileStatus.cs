@@ -1,0 +1,11 @@
+using Autodesk.Revit.RS.Common.ClientServer.Helper.Logging;
+
+namespace Autodesk.Revit.RS.Common.ClientServer.Helper.Utils
+{
+    public enum AtomFileStatus
+    {
+        Success,
+        RestoreSuccess,
+        RestoreFailed,
+    }
+}

@@ -1,0 +1,51 @@
+using System.ServiceModel;
+using System.ServiceModel.Description;
+using Autodesk.Revit.RS.Common.ClientServer.Proxy.Bindings;
+
+namespace Autodesk.Revit.RS.Common.ClientServer.Proxy.Actions
+{
+    public class BasicHttpStreamAction : BaseClientAction
+    {
+        #region Constructor
+
+        private BasicHttpStreamAction(string targetNode)
+        {
+            nodes.Add(NodeType.TargetNode, targetNode);
+            ActionName = "BasicHttpStreamAction";
+            Secure = ShouldUseSecureCommunication();
+            if (Secure)
+            {
+                Scheme = "https://";
+            }
+            else
+            {
+                Scheme = "http://";
+            }
+            ClientBinding = BasicHttpStreamBinding.Binding;
+        }
+
+        public static IClientAction GetAction(string targetNode, bool secureFlag = false)
+        {
+            return new BasicHttpStreamAction(targetNode);
+        }
+        #endregion
+
+        public override void CustomizeChannelFactory<T>(ChannelFactory<T> channelFactory)
+        {
+            base.CustomizeChannelFactory(channelFactory);
+            foreach (OperationDescription op in channelFactory.Endpoint.Contract.Operations)
+            {
+                DataContractSerializerOperationBehavior dataContractBehavior =
+                    op.Behaviors.Find<DataContractSerializerOperationBehavior>()
+                    as DataContractSerializerOperationBehavior;
+
+                if (dataContractBehavior != null)
+                {
+                    dataContractBehavior.MaxItemsInObjectGraph = int.MaxValue;
+                }
+            }
+            channelFactory.Endpoint.Behaviors.Add(new AuthHeaderBehavior(new AuthHeaderInserter()));
+            channelFactory.Endpoint.Behaviors.Add(new OAuthDataParameterBehavior(new OAuthDataParameterInspector()));
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System.Runtime.InteropServices;
+namespace Autodesk.Revit.Proxy.DB.Structure;
+internal class PointLoadTypeProxy : LoadTypeBaseProxy
+{
+	/// <summary>
+	/// owned selects whether the proxy is responsible for the native load type.
+	/// </summary>
+	internal unsafe PointLoadTypeProxy(PointLoadType* @object, [MarshalAs(UnmanagedType.U1)] bool owned)
+		:base((LoadTypeBase*)@object, owned)
+	{
+	}
+
+	internal unsafe PointLoadTypeProxy(PointLoadType* @object)
+		:base((LoadTypeBase*)@object)
+	{
+	}
+
+	/// <summary>
+	/// Binds by document and element id instead of a direct pointer.
+	/// </summary>
+	internal unsafe PointLoadTypeProxy(ControlledDocAccess* doc, ElementId* id)
+		:base(doc, id)
+	{
+	}
+}
