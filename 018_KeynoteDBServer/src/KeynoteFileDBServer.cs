@@ -16,7 +16,7 @@ namespace KeynoteDBServer
     }
   }
 
-  public class KeynoteDBServer : IExternalResourceServer, ExternalService.IExternalServer
+  public class KeynoteDBServer : IExternalResourceServer, IExternalServer
   {
     //Note the Revit server cannot access Revit document
     //because it is a shared object and may be run in a different thread
@@ -339,7 +339,7 @@ public ExternalDBApplicationResult OnStartup(Autodesk.Revit.ApplicationServices.
     // Implement required functionality during startup.
     ExternalService externalService = ExternalServiceRegistry.GetService(ExternalServices.BuiltInExternalServices.ExternalResourceService);
 
-    IExternalResourceServer dbServer = new KeynoteDBServer.KeynoteDBServer(application);
+    IExternalResourceServer dbServer = new KeynoteDBServer(application);
     if (externalService != null) externalService.AddServer(dbServer);
             
     return ExternalDBApplicationResult.Succeeded;
