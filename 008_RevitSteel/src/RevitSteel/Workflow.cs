@@ -25,6 +25,36 @@ namespace RevitSteel
         // Public members
 
         //
+        // The Workflow name
+        unsafe public string Name
+        {
+            get
+            {
+                Int32 count = Module1.Workflow_GetName(mpWorkflow, null, 0) + 1;
+                char* pCharArray = (char*)Module1.operator_new((UInt64)count * 2);
+                Module1.Workflow_GetName(mpWorkflow, pCharArray, count);
+                string str = new string(pCharArray);
+                Module1.operator_delete(pCharArray);
+                return str;
+            }
+        }
+
+        //
+        // The Workflow id
+        unsafe public string Id
+        {
+            get
+            {
+                Int32 count = Module1.Workflow_GetId(mpWorkflow, null, 0) + 1;
+                char* pCharArray = (char*)Module1.operator_new((UInt64)count * 2);
+                Module1.Workflow_GetId(mpWorkflow, pCharArray, count);
+                string str = new string(pCharArray);
+                Module1.operator_delete(pCharArray);
+                return str;
+            }
+        }
+
+        //
         // The Workflow description
         unsafe public string Description
         {

@@ -23,11 +23,39 @@ namespace RevitSteel
                         {
                             Workflow iter = new Workflow(Module1.Workflow_Iterator_Current(native_iter));
                             workflows.Add(iter);
+                            Module1.Workflow_Iterator_Next(native_iter);
                         } while (Module1.Workflow_Iterator_IsValid(native_iter));
                     }
                 }
                 return workflows;
             }
+        }
+
+        //
+        // The workflows that match the filter, in the order the sort string asks of the engine
+        unsafe public static List<Workflow> GetWorkflows(string filter, string sort)
+        {
+            List<Workflow> workflows = new List<Workflow>();
+            fixed (char* pFilter = filter, pSort = sort)
+            {
+                Autodesk.WorkflowCore.WorkflowIterator* native_iter = Module1.Workflow_Manager_CreateFilteredWorkflowIterator(Module1.Workflow_Manager_Instance(), pFilter, pSort);
+                while (Module1.Workflow_Iterator_IsValid(native_iter))
+                {
+                    workflows.Add(new Workflow(Module1.Workflow_Iterator_Current(native_iter)));
+                    Module1.Workflow_Iterator_Next(native_iter);
+                }
+            }
+            return workflows;
+        }
+
+        unsafe public static void ExecuteWorkflow(Workflow workflow)
+        {
+            Module1.Workflow_Manager_ExecuteWorkflow(Module1.Workflow_Manager_Instance(), workflow.GetNativeWorkflow());
+        }
+
+        unsafe public static void ShowWorkflowBrowser()
+        {
+            Module1.Workflow_Manager_ShowWorkflowBrowser(Module1.Workflow_Manager_Instance());
         }
         protected void Dispose(Boolean disposing)
         {
