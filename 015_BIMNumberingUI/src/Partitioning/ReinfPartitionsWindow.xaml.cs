@@ -193,7 +193,7 @@ namespace BIM.Numbering.UI.Partitioning
                 }
                 catch (System.Exception)
                 {
-                    ErrorMessageBox.Show(Resources.String_ErrorApplyingChanges);
+                    ErrorMessageBox.Show(Properties.Resources.String_ErrorApplyingChanges);
                     return;
                 }
 
@@ -214,7 +214,7 @@ namespace BIM.Numbering.UI.Partitioning
                 }
                 catch (System.Exception)
                 {
-                    ErrorMessageBox.Show(Resources.String_ErrorApplyingChanges);
+                    ErrorMessageBox.Show(Properties.Resources.String_ErrorApplyingChanges);
                     return;
                 }
                 if (result)
