@@ -2,7 +2,6 @@ using System;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using Autodesk.Revit.RS.Common.ClientServer.Proxy;
-using Autodesk.Revit.RS.Common.Logging.ExceptionHandling;
 
 namespace Autodesk.Revit.RS.Common.ClientServer.Proxy
 {

@@ -1,6 +1,5 @@
 using System;
 using Autodesk.Revit.RS.Common.ClientServer.Proxy.Actions;
-using Autodesk.Revit.RS.Common.ClientServer.Proxy.Configuration;
 
 namespace Autodesk.Revit.RS.Common.ClientServer.Proxy
 {

@@ -2,7 +2,6 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Proxy
 {
     using System.ServiceModel;
     using System.ServiceModel.Channels;
-    using Autodesk.Revit.RS.CDC.App.Common.Proxy;
 
     /// <summary>
     /// Concrete class to encapsulate specific encrypted security behavior

@@ -20,6 +20,13 @@ namespace Autodesk.Revit.RS.Common.ClientServer.DataContract.Model
      public WorksetPermissionInfo()
      {}
 
+     // A workset permission carries no grant date: it is never deleted from central.
+     public override EpisodeId GrantDate
+     {
+        get { return EpisodeId.Invalid; }
+        set { }
+     }
+
     public override string ToString()
     {
        return "WorksetPermissionInfo" + mUserId.ToString();

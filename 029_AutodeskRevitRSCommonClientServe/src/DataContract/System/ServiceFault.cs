@@ -2,7 +2,7 @@ using System.Runtime.Serialization;
 
 #pragma warning disable 1591
 
-namespace Autodesk.Revit.RS.Common.ClientServer.DataContract.System
+namespace Autodesk.Revit.RS.Common.ClientServer.DataContract.SystemFault
 {
     [DataContract(Name = "ServiceFault", Namespace = Autodesk.Revit.RS.Common.ClientServer.DataContract.Model.Customer.NamespaceConst)]
     public class ServiceFault

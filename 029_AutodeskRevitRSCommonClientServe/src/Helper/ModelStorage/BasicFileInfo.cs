@@ -203,7 +203,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Helper.ModelStorage
 
             // Each block below is printed only when Version compares greater than or equal to its
             // gating enum value, so a lower Version hides the newer fields instead of failing.
-            if (Version >= BasicFileInfoStreamVersion.BFISV_SaveLocationPath)
+            if (Version >= BasicFileInfoStreamVersion.BFISV_LastSavePath)
                 result.AppendLine(String.Format("Last Save Path: {0}", SavedPath));
 
             if (Version >= BasicFileInfoStreamVersion.BFISV_OpenWorksetDefault)
@@ -218,11 +218,11 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Helper.ModelStorage
             if (Version >= BasicFileInfoStreamVersion.BFISV_LocaleWhenSaved)
                 result.AppendLine(String.Format("Locale When Saved: {0}", LocaleWhenSaved));
 
-            if (Version >= BasicFileInfoStreamVersion.BFISV_AllLocalChangesSavedToCentralFlag)
+            if (Version >= BasicFileInfoStreamVersion.BFISV_AllLocalChangesSavedToCentral)
                 result.AppendLine(String.Format("All Local Changes Saved To Central: {0}", AllLocalChangesSavedToCentral));
 
             // Both reload fields share one gate, so they always appear together or not at all.
-            if (Version >= BasicFileInfoStreamVersion.BFISV_LatestCentralEpisode)
+            if (Version >= BasicFileInfoStreamVersion.BFISV_LatestCentralVersionAndEpisode)
             {
                 result.AppendLine(String.Format("Central model's version number corresponding to the last reload latest: {0}", LatestCentralVersion));
                 result.AppendLine(String.Format("Central model's episode GUID corresponding to the last reload latest: {0}", LatestCentralEpisodeGUID.ToString()));
@@ -230,7 +230,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Helper.ModelStorage
 
             // The GUID and the sequence go into one sentence; with constructor defaults at this
             // level the count reads 0.
-            if (Version >= BasicFileInfoStreamVersion.BFISV_UniqueDocumentVersionId)
+            if (Version >= BasicFileInfoStreamVersion.BFISV_UniqueDocumentVersionIdentifier)
                 result.AppendLine(String.Format("The unique document version identifier is {0} for {1} saves.", UniqueDocumentVersionGUID.GUID.ToString(), UniqueDocumentVersionSequence));
 
             if (Version >= BasicFileInfoStreamVersion.BFISV_ModelIdentity)

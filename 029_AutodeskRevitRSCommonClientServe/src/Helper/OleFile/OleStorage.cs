@@ -259,7 +259,10 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Helper.OleFile
 			}
 			if (mCOMStorage != null)
 			{
-				System.Runtime.InteropServices.Marshal.ReleaseComObject(mCOMStorage);
+				if (System.Runtime.InteropServices.Marshal.IsComObject(mCOMStorage))
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(mCOMStorage);
+				else
+					((IDisposable)mCOMStorage).Dispose();
 				mCOMStorage = null;
 			}
 			if (disposing)

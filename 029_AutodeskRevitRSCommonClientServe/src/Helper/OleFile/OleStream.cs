@@ -131,7 +131,10 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Helper.OleFile
 		{
 			if (mCOMStream != null)
 			{
-				System.Runtime.InteropServices.Marshal.ReleaseComObject(mCOMStream);
+				if (System.Runtime.InteropServices.Marshal.IsComObject(mCOMStream))
+					System.Runtime.InteropServices.Marshal.ReleaseComObject(mCOMStream);
+				else
+					((IDisposable)mCOMStream).Dispose();
 				mCOMStream = null;
 			}
 			if (disposing)

@@ -22,4 +22,20 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Helper.OleFile
         STGFMT_ANY = 4,
         STGFMT_DOCFILE = 5,
     }
+
+    /// <summary>
+    /// The enum for the STGM access and sharing flags in COM
+    /// </summary>
+    [System.Flags]
+    public enum StorageMode
+    {
+        Read = 0x00000000,
+        Write = 0x00000001,
+        ReadWrite = 0x00000002,
+        ShareDenyNone = 0x00000040,
+        ShareDenyRead = 0x00000030,
+        ShareDenyWrite = 0x00000020,
+        ShareExclusive = 0x00000010,
+        Create = 0x00001000,
+    }
 }

@@ -17,8 +17,40 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Helper.OleFile
 			public String pwcsTemplateFile;
 		}
 
-		[DllImport("ole32.dll")]
-		public static extern uint StgCreateStorageEx([In, MarshalAs(UnmanagedType.LPWStr)] string pwcsName,
+		/// <summary>
+		/// ole32's StgCreateStorageEx; where ole32 is absent the compound file is created through OpenMcdf.
+		/// </summary>
+		public static uint StgCreateStorageEx(string pwcsName, Int32 grfMode, Int32 stgfmt, UInt32 grfAttrs, ref STGOPTIONS pStgOptions, IntPtr reserved2, ref Guid riid, out object ppObjectOpen)
+		{
+			try
+			{
+				return Ole32StgCreateStorageEx(pwcsName, grfMode, stgfmt, grfAttrs, ref pStgOptions, reserved2, ref riid, out ppObjectOpen);
+			}
+			catch (DllNotFoundException)
+			{
+				ppObjectOpen = CompoundFileStorage.Create(pwcsName, pStgOptions.ulSectorSize);
+				return 0;
+			}
+		}
+
+		/// <summary>
+		/// ole32's StgOpenStorageEx; where ole32 is absent the compound file is opened through OpenMcdf.
+		/// </summary>
+		public static uint StgOpenStorageEx(string pwcsName, Int32 grfMode, Int32 stgfmt, UInt32 grfAttrs, ref STGOPTIONS pStgOptions, IntPtr reserved2, ref Guid riid, out object ppObjectOpen)
+		{
+			try
+			{
+				return Ole32StgOpenStorageEx(pwcsName, grfMode, stgfmt, grfAttrs, ref pStgOptions, reserved2, ref riid, out ppObjectOpen);
+			}
+			catch (DllNotFoundException)
+			{
+				ppObjectOpen = CompoundFileStorage.Open(pwcsName, grfMode);
+				return 0;
+			}
+		}
+
+		[DllImport("ole32.dll", EntryPoint = "StgCreateStorageEx")]
+		private static extern uint Ole32StgCreateStorageEx([In, MarshalAs(UnmanagedType.LPWStr)] string pwcsName,
 			Int32 grfMode,
 			Int32 stgfmt, // 0 = compound file
 			UInt32 grfAttrs,  // reserved -> 0
@@ -27,8 +59,8 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Helper.OleFile
 			[In] ref Guid riid,
 			[MarshalAs(UnmanagedType.IUnknown)] out object ppObjectOpen);
 
-		[DllImport("ole32.dll")]
-		public static extern uint StgOpenStorageEx([In, MarshalAs(UnmanagedType.LPWStr)] string pwcsName,
+		[DllImport("ole32.dll", EntryPoint = "StgOpenStorageEx")]
+		private static extern uint Ole32StgOpenStorageEx([In, MarshalAs(UnmanagedType.LPWStr)] string pwcsName,
 			Int32 grfMode,
 			Int32 stgfmt, // 0 = compound file
 			UInt32 grfAttrs,  // reserved -> Must by zero

@@ -1,4 +1,3 @@
-using Autodesk.Revit.RS.Common.ClientServer.Helper.Logging;
 
 namespace Autodesk.Revit.RS.Common.ClientServer.Helper.Utils
 {

@@ -3,7 +3,6 @@ using System.IO;
 using System.Collections.Generic;
 using Autodesk.Revit.RS.Common.ClientServer.DataContract.Model;
 using Autodesk.Revit.RS.Common.ClientServer.PermissionSource.Exceptions;
-using Autodesk.Revit.RS.Common.ClientServer.PermissionSource.Utilities;
 
 namespace Autodesk.Revit.RS.Common.ClientServer.PermissionSource.FileSource
 {
@@ -100,7 +99,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.PermissionSource.FileSource
                         readPermRecords.Add(foundRecord);
                     }
                 }
-                else if (mFormatVersion == PermissionsFormatVersion.Original)
+                else if (mFormatVersion == PermissionsFormatVersion.First)
                 {
                     // Back in the day, inexistent ids were used as tombstone records
                     ElementPermissionInfo defaultToPermInfo = new ElementPermissionInfo(UserId.NoOne, EpisodeId.DeletedFromCentralEpisodeId);
@@ -139,7 +138,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.PermissionSource.FileSource
                 bDeleted = foundRecord.PermInfo.GrantDate.Equals(EpisodeId.DeletedFromCentralEpisodeId);
                 return foundRecord;
             }
-            else if (mFormatVersion == PermissionsFormatVersion.Original)
+            else if (mFormatVersion == PermissionsFormatVersion.First)
             {
                 // back in the day, inexistent ids was used as tombstone records
                 bDeleted = true;
@@ -158,7 +157,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.PermissionSource.FileSource
         /// <param name="deletedElements">Deleted element ids.</param>
         public void readUpdatedRecords(EpisodeId lastCommonEpisodeId, ICollection<PermissionRecord> checkedOutElements, ICollection<PermissionRecord> updatedElements, ICollection<ElementPermissionId> deletedElements)
         {
-            if (mFormatVersion > PermissionsFormatVersion.Original) 
+            if (mFormatVersion > PermissionsFormatVersion.First) 
             {
                 throw new System.NotSupportedException("DataStorage.Permissions.ElementPermissionFileSource.readUpdatedRecords is not supported by Revit Server 2012 and later version.");
             }
@@ -414,7 +413,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.PermissionSource.FileSource
         /// <returns>Element permission info.</returns>
         private PermissionInfo createPermissionInfo()
         {
-            if (mFormatVersion == PermissionsFormatVersion.Original)
+            if (mFormatVersion == PermissionsFormatVersion.First)
             {
                 return new ElementPermissionInfo();
             }

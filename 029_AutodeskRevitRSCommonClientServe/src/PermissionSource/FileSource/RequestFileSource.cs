@@ -259,7 +259,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.PermissionSource.FileSource
 
         private bool hasReadableElementInfo()
         {
-            return (int)RequestFileFormatVersion.V2 <= (int)mFormatVersion;
+            return (int)PermissionsFormatVersion.AddReadableElementInfoInRequest <= (int)mFormatVersion;
         }
 
         #endregion Implementation Details

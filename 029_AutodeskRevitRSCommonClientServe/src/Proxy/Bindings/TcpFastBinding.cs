@@ -1,8 +1,6 @@
 using System;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
-using Autodesk.Revit.RS.Common.Exceptions;
-using Autodesk.Revit.RS.Common.Logging.ExceptionHandling;
 
 namespace Autodesk.Revit.RS.Common.ClientServer.Proxy.Bindings
 {

@@ -6,7 +6,7 @@ using System.Net.Security;
 
 using Autodesk.Revit.RS.Common.ClientServer.DataContract.Model;
 using Autodesk.Revit.RS.Common.ClientServer.DataContract.SessionToken;
-using Autodesk.Revit.RS.Common.ClientServer.DataContract.System;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.SystemFault;
 
 using Autodesk.Revit.RS.Common.ClientServer.DataContract.Authorization;
 using Autodesk.Revit.RS.Common.ClientServer.DataContract.ModelAccess;
