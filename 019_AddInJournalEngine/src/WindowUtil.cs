@@ -49,7 +49,7 @@ namespace AddInJournalEngine
         {
             IntPtr panePtr;
             string caption = null;
-            panePtr = GetWPFDockablePane(hwnd, ref caption);
+            panePtr = GetWPFDockablePane(hwnd, out caption);
             return (IntPtr.Zero != panePtr);
         }
         public static bool IsMessageBox(IntPtr hwnd)
