@@ -1,8 +1,13 @@
 using AddInJournalEngine;
+using AddInJournalClient;
 
 namespace AddInJournaling
 {
     class AddInJournalWriter
     {
+        public static void WriteFatalError(string message)
+        {
+            JournalWriter.WriteFatalError(message);
+        }
     }
 }
