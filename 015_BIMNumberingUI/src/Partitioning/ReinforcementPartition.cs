@@ -25,7 +25,7 @@ namespace BIM.Numbering.UI.Partitioning
     /// The is closing gaps dependency property.  Represents whether or not this sequence should be contiguous.
     /// </summary>
     public static readonly DependencyProperty IsClosingGapsProperty =
-      DependencyProperty.Register("IsClosingGaps", typeof(bool), typeof(ReinforcementPartition));
+      DependencyProperty.Register("IsClosingGaps", typeof(bool), typeof(ReinforcementPartition), new PropertyMetadata(false));
 
     /// <summary>
     /// The name.

@@ -19,7 +19,7 @@ namespace Autodesk.Revit.WPFFramework
         /// <summary>
         /// Dependency property for IsDirty, where view model should raise setter event.
         /// </summary>
-        public static readonly DependencyProperty IsDirtyProperty = DependencyProperty.Register("IsDirty", typeof(bool), typeof(ViewModel));
+        public static readonly DependencyProperty IsDirtyProperty = DependencyProperty.Register("IsDirty", typeof(bool), typeof(ViewModel), new PropertyMetadata(false));
 
         /// <summary>
         /// Property setter and getter for IsDirty flag.
@@ -29,8 +29,8 @@ namespace Autodesk.Revit.WPFFramework
         {
             get
             {
-                // The property is registered without metadata, so it reads false until a subclass
-                // sets it.
+                // The property is registered with false as its default, so it reads false until a
+                // subclass sets it.
                 return (bool)GetValue(IsDirtyProperty);
             }
             protected set
