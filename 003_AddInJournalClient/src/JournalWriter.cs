@@ -21,7 +21,7 @@ namespace AddInJournalClient
     /// </summary>
     public static void WriteComment(String format, params Object[] args)
     {
-      Application.WriteJournalLine("' " + Format(format, args));
+      WriteCommentLines("' ", Format(format, args));
     }
 
     /// <summary>
@@ -29,7 +29,7 @@ namespace AddInJournalClient
     /// </summary>
     public static void WriteFYI(String format, params Object[] args)
     {
-      Application.WriteJournalLine("' FYI: " + Format(format, args));
+      WriteCommentLines("' FYI: ", Format(format, args));
     }
 
     /// <summary>
@@ -37,7 +37,21 @@ namespace AddInJournalClient
     /// </summary>
     public static void WriteFatalError(String format, params Object[] args)
     {
-      Application.WriteJournalLine("' Fatal error: " + Format(format, args));
+      WriteCommentLines("' Fatal error: ", Format(format, args));
+    }
+
+    /// <summary>
+    /// A comment of several lines (an exception's stack) goes in as several comment lines,
+    /// so that none of them is taken for an entry to play back.
+    /// </summary>
+    private static void WriteCommentLines(String prefix, String text)
+    {
+      String[] lines = text.Split(new String[] { "\r\n", "\n" }, StringSplitOptions.None);
+      Application.WriteJournalLine(prefix + lines[0]);
+      for (int i = 1; i < lines.Length; ++i)
+      {
+        Application.WriteJournalLine("' " + lines[i]);
+      }
     }
 
     /// <summary>
