@@ -8,9 +8,18 @@ namespace AddInJournalClient
   [JournalControl(typeof(TreeViewItem))]
   class WPFJournalTreeView : WPFJournalControl
   {
+    /// <summary>
+    /// Whether the handler is installed: the manager registers this class for both TreeView and TreeViewItem.
+    /// </summary>
+    private static bool s_alreadyHooked = false;
+
     public override void AddEventHandlers()
     {
-      AddEventHandler(TreeViewItem.SelectedEvent, "OnSelected");
+      if (!s_alreadyHooked)
+      {
+        s_alreadyHooked = true;
+        AddEventHandler(TreeViewItem.SelectedEvent, "OnSelected");
+      }
     }
 
     /// <summary>
