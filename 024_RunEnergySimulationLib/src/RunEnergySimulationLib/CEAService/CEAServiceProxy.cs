@@ -10,6 +10,14 @@ namespace RunEnergySimulationLib.CEAService {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.ServiceContractAttribute(ConfigurationName="CEAService.IGBS_oGetAnalysisInfoByCurrentUser")]
+    public interface IGBS_oGetAnalysisInfoByCurrentUser {
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IGBS_oGetAnalysisInfoByCurrentUser/GBS_oGetAnalysisInfoByCurrentUser", ReplyAction="http://tempuri.org/IGBS_oGetAnalysisInfoByCurrentUser/GBS_oGetAnalysisInfoByCurrentUserResponse")]
+        string GBS_oGetAnalysisInfoByCurrentUser(string accessToken, ref string errorInfo);
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName="CEAService.IGBS_oGetChartsURL")]
     public interface IGBS_oGetChartsURL {
         
@@ -50,6 +58,14 @@ namespace RunEnergySimulationLib.CEAService {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.ServiceContractAttribute(ConfigurationName="CEAService.IGBS_oGetRunEnergySimulationDialog")]
+    public interface IGBS_oGetRunEnergySimulationDialog {
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IGBS_oGetRunEnergySimulationDialog/GBS_oGetRunEnergySimulationDialog", ReplyAction="http://tempuri.org/IGBS_oGetRunEnergySimulationDialog/GBS_oGetRunEnergySimulationDialogResponse")]
+        string GBS_oGetRunEnergySimulationDialog(string accessToken, ref string errorInfo, string culture, int maxBytesInResponse);
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName="CEAService.IGBS_oGetRunEnergySimulationDialogExistingProjectsPage")]
     public interface IGBS_oGetRunEnergySimulationDialogExistingProjectsPage {
         
@@ -67,6 +83,30 @@ namespace RunEnergySimulationLib.CEAService {
             "gySimulationDialogUtilityDataPage", ReplyAction="http://tempuri.org/IGBS_oGetRunEnergySimulationDialogUtilityDataPage/GBS_oGetRunEner" +
             "gySimulationDialogUtilityDataPageResponse")]
         string GBS_oGetRunEnergySimulationDialogUtilityDataPage(string accessToken, ref string errorInfo, string culture, int nToSkip, int projectId, int maxBytesInResponse);
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.ServiceContractAttribute(ConfigurationName="CEAService.IGBS_oGetRunStatus")]
+    public interface IGBS_oGetRunStatus {
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IGBS_oGetRunStatus/GBS_oGetRunStatus", ReplyAction="http://tempuri.org/IGBS_oGetRunStatus/GBS_oGetRunStatusResponse")]
+        string GBS_oGetRunStatus(string accessToken, string RunID, string cultureInfoForMsg);
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.ServiceContractAttribute(ConfigurationName="CEAService.IGBS_oGetVersionFiles")]
+    public interface IGBS_oGetVersionFiles {
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IGBS_oGetVersionFiles/GBS_oGetVersionFiles", ReplyAction="http://tempuri.org/IGBS_oGetVersionFiles/GBS_oGetVersionFilesResponse")]
+        string GBS_oGetVersionFiles(string identifier, ref string errorInfo);
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ServiceModel.ServiceContractAttribute(ConfigurationName="CEAService.IGBS_oListProjects")]
+    public interface IGBS_oListProjects {
+        
+        [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/IGBS_oListProjects/GBS_oListProjects", ReplyAction="http://tempuri.org/IGBS_oListProjects/GBS_oListProjectsResponse")]
+        string GBS_oListProjects(string accessToken);
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
