@@ -17,6 +17,11 @@ namespace MemberForcesUI
     }
 
     /// <summary>
+    /// Value Status: one value, values that differ between members, or a released component.
+    /// </summary>
+    public enum Status { Single, Multiple, Released }
+
+    /// <summary>
     /// Forces and Moments Status
     /// </summary>
     public class XYZStatus{
@@ -234,9 +239,11 @@ namespace MemberForcesUI
                 }
                 set
                 {
-                    if(!UnitFormatUtils.TryParse(_units,_ut,value,out _value)){
-                        _value = 0.0;
+                    double parsed;
+                    if(!UnitFormatUtils.TryParse(_units,_ut,value,out parsed)){
+                        throw new FormatException(MemberForcesUI.Properties.Resources.StringIncorectValue);
                     }
+                    _value = parsed;
                     _isMulti = Status.Single;
 
                 }

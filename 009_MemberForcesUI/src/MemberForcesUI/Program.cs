@@ -12,6 +12,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Input;
 using System.Collections.ObjectModel;
 using System.Windows.Media;
+using BIM.Numbering.UI;
 
 namespace MemberForcesUI
 {
