@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.ServiceModel;
@@ -8,7 +9,7 @@ namespace Autodesk.Social.Services.Files.ServiceContracts.Client.Internals
     /// Base message of a file download: the file's attributes and length in the headers, its content streamed in the body.
     /// </summary>
     [MessageContract(WrapperName = "FileDownloadMessageStream", WrapperNamespace = "http://Autodesk.Revit.RS.Common.ClientServer.DataContract.Message", IsWrapped = true)]
-    public class FileDownloadMessageStream
+    public class FileDownloadMessageStream : IDisposable
     {
         public FileDownloadMessageStream()
         {
@@ -45,6 +46,18 @@ namespace Autodesk.Social.Services.Files.ServiceContracts.Client.Internals
         /// </summary>
         [MessageBodyMember(Namespace = "http://Autodesk.Revit.RS.Common.ClientServer.DataContract.Message", Order = 0)]
         public Stream Stream { get; set; }
+
+        /// <summary>
+        /// Closes the content stream.
+        /// </summary>
+        public void Dispose()
+        {
+            if (Stream != null)
+            {
+                Stream.Dispose();
+                Stream = null;
+            }
+        }
     }
 
     /// <summary>
