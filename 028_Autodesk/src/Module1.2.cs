@@ -986,7 +986,7 @@ internal partial class Module1
         throw new ArgumentNullExceptionProxy(new FunctionIdProxy("D:\\Sunrise\\2016_px64\\Source\\Essentials\\EssentialsDBAPI\\inc\\APIPointLocationOnCurveProxyTypeConverter.h", 81, "APIPointLocationOnCurveProxyTypeConverter::ManagedToNative"), convParam.ArgName, ((object) convParam).ToString());
     }
     else
-      *(long*) nativeObj = managedObj.getNativeObjectAsPointLocationOnCurve();
+      *(long*) nativeObj = (long) managedObj.getNativeObjectAsPointLocationOnCurve();
   }
 
   /// <summary>

@@ -284,11 +284,7 @@ internal unsafe struct LightFamily { }
 internal unsafe struct LightFamilyOwner { }
 internal unsafe struct LightGroupManager { }
 internal unsafe struct LightGroupManagerOwner { }
-internal unsafe class LightGroupProxy
-{
-  internal LightGroupProxy() { }
-  internal LightGroupProxy(void* a0, void* a1) { }
-}
+internal unsafe class LightGroupProxy { }
 internal unsafe struct LightGroupProxyOwner { }
 internal unsafe struct LightShape { }
 internal unsafe struct LightShapeStyle
@@ -522,7 +518,30 @@ internal unsafe partial class Module1
   internal static LossFactor* genBasicLossFactor(double a0) { return default; }
   internal static LightShape* genLightShape(double a0) { return default; }
   internal static void @delete(void* a0) { }
+  internal static void* getSweptBlendElemRuntimeClass() { return default; }
+  internal static void* getBasePointRuntimeClass() { return default; }
+  internal static void* getSweepElemRuntimeClass() { return default; }
+  internal static void* getGenSweepRuntimeClass() { return default; }
+  internal static void* getBlendElemRuntimeClass() { return default; }
+  internal static void* getConnectorElemRuntimeClass() { return default; }
+  internal static void* getSketchRuntimeClass() { return default; }
+  internal static void* getCurveElemRuntimeClass() { return default; }
+  internal static void* getExtrusionElemRuntimeClass() { return default; }
+  internal static void* getImportInstanceRuntimeClass() { return default; }
+  internal static void* getLineAndTextAttrSymbolRuntimeClass() { return default; }
+  internal static void* getText3dElemRuntimeClass() { return default; }
+  internal static void* getText3dAttrSymbolRuntimeClass() { return default; }
+  internal static void* getPath3dRuntimeClass() { return default; }
+  internal static void* getRevolutionElemRuntimeClass() { return default; }
+  internal static void* getReferencePointRuntimeClass() { return default; }
+  internal static void* getProjectInfoRuntimeClass() { return default; }
+  internal static void DestroyProxyLink(void* h) { }
   internal static void isp() { }
+  internal static void* newWeakPointer(void* target) => target;
+  internal static void* getWeakPointerTarget(void* weakPtr) => weakPtr;
+  // The text overrides the native dimensions were given, by document, dimension id, segment and field.
+  internal static readonly System.Collections.Generic.Dictionary<(IntPtr, IntPtr, int, int), string> dimensionSegmentTextFields = new System.Collections.Generic.Dictionary<(IntPtr, IntPtr, int, int), string>();
+  internal static void setDimensionSegmentTextField(ADocument* doc, ElementId* id, int segment, int field, string text) => dimensionSegmentTextFields[((IntPtr)doc, (IntPtr)id, segment, field)] = text;
 }
 internal unsafe partial class Module_
 {
@@ -1012,7 +1031,13 @@ namespace Autodesk.Revit.Proxy.DB
     internal ColorProxy(uint a0) { }
     internal uint getAColor() { return default; }
   }
-  internal unsafe class CombinableElementProxy : Autodesk.Revit.Proxy.DB.ElementProxy { }
+  internal unsafe class CombinableElementProxy : Autodesk.Revit.Proxy.DB.ElementProxy
+  {
+    internal CombinableElementProxy() { }
+    internal CombinableElementProxy(void* a0, bool a1) { }
+    internal CombinableElementProxy(void* a0) { }
+    internal CombinableElementProxy(ControlledDocAccess* a0, ElementId* a1) { }
+  }
   internal enum ConnectorProfileTypeProxy {  }
   internal unsafe class CopyPasteOptionsProxy
   {
@@ -1048,15 +1073,28 @@ namespace Autodesk.Revit.Proxy.DB
   }
   internal unsafe class ElementProxy : Autodesk.Revit.Proxy.DB.APIObjectProxy
   {
-    internal AObject* getElement() { return default; }
     internal Autodesk.Revit.Proxy.DB.DocumentProxy Document;
-    internal Element* getNativeObjectAsElement() { return default; }
+    void* m_object;
+    internal ElementProxy(void* @object, bool owned) { m_object = @object; }
+    internal ElementProxy(void* @object) { m_object = @object; }
+    internal ElementProxy(ControlledDocAccess* doc, ElementId* id) { }
+    internal AObject* getElement() => (AObject*)m_object;
+    internal Element* getNativeObjectAsElement() => (Element*)m_object;
+    internal ElementProxy() { }
   }
   internal unsafe class ElementSlowFilterProxy
   {
+    internal ElementSlowFilterProxy() { }
+    internal ElementSlowFilterProxy(void* a0, bool a1) { }
     protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) { }
   }
-  internal unsafe class ElementTypeProxy : Autodesk.Revit.Proxy.DB.ElementProxy { }
+  internal unsafe class ElementTypeProxy : Autodesk.Revit.Proxy.DB.ElementProxy
+  {
+    internal ElementTypeProxy() { }
+    internal ElementTypeProxy(void* a0, bool a1) { }
+    internal ElementTypeProxy(void* a0) { }
+    internal ElementTypeProxy(ControlledDocAccess* a0, ElementId* a1) { }
+  }
   internal enum ExportColumnHeadersProxy {  }
   internal enum ExportTextQualifierProxy {  }
   internal enum FilledRegionBackgroundProxy {  }
@@ -1077,6 +1115,7 @@ namespace Autodesk.Revit.Proxy.DB
     internal LeaderProxy() { }
     internal Leader* getNativeObjectAsLeader() { return default; }
     internal LeaderProxy(void* a0, bool a1) { }
+    internal LeaderProxy(void* a0, ElementId* a1) { }
   }
   internal enum LeaderShapeProxy {  }
   internal unsafe class LineProxy : Autodesk.Revit.Proxy.DB.GeometryObjectProxy
@@ -1161,7 +1200,13 @@ namespace Autodesk.Revit.Proxy.DB
   }
   internal enum ScheduleSortOrderProxy {  }
   internal enum SelectionFilterActionProxy {  }
-  internal unsafe class SketchBaseProxy : Autodesk.Revit.Proxy.DB.ElementProxy { }
+  internal unsafe class SketchBaseProxy : Autodesk.Revit.Proxy.DB.ElementProxy
+  {
+    internal SketchBaseProxy() { }
+    internal SketchBaseProxy(void* a0, bool a1) { }
+    internal SketchBaseProxy(void* a0) { }
+    internal SketchBaseProxy(ControlledDocAccess* a0, ElementId* a1) { }
+  }
   internal unsafe class SketchPlaneProxy
   {
     internal SketchPlaneProxy() { }
@@ -1283,7 +1328,11 @@ namespace Autodesk.Revit.Proxy.DB.Lighting
     internal LightGroupManagerProxy() { }
     internal LightGroupManagerProxy(void* a0, bool a1) { }
   }
-  internal unsafe class LightGroupProxy { }
+  internal unsafe class LightGroupProxy
+  {
+    internal LightGroupProxy() { }
+    internal LightGroupProxy(void* a0, bool a1) { }
+  }
   internal enum LightShapeStyleProxy {  }
   internal unsafe class LightTypeProxy
   {
@@ -1337,13 +1386,16 @@ namespace Autodesk.Revit.Proxy.DB.Plumbing
 namespace Autodesk.Revit.Proxy.DB.PointClouds
 {
   internal enum PointCloudColorEncodingProxy {  }
-  internal unsafe class PointCloudFilterProxy { }
+  internal unsafe class PointCloudFilterProxy
+  {
+    internal PointCloudFilter* getNativeObjectAsPointCloudFilter() { return default; }
+  }
 }
 namespace Autodesk.Revit.Proxy.Exceptions
 {
   internal unsafe class ArgumentNullExceptionProxy : Exception
   {
-    internal ArgumentNullExceptionProxy(FunctionIdProxy id, string argName, string message) : base(message) { }
+    internal ArgumentNullExceptionProxy(FunctionIdProxy id, string argName, string message = null) : base(message) { }
   }
   internal unsafe class FunctionIdProxy
   {

@@ -51,5 +51,19 @@ namespace Autodesk.Revit
       // After an explicit Dispose the finalizer does not run.
       GC.SuppressFinalize(this);
     }
+
+    internal unsafe NativeWeakHandle(global::LossFactor* ptr)
+    {
+      m_weakPtr = ptr != null ? (WeakTarget*)Module1.newWeakPointer(ptr) : null;
+    }
+
+    /// <summary>
+    /// Null once the weak pointer is deleted or its target is gone.
+    /// </summary>
+    internal unsafe global::LossFactor* getValidPtr()
+    {
+      WeakTarget* weakPtr = m_weakPtr;
+      return weakPtr != null ? (global::LossFactor*)Module1.getWeakPointerTarget(weakPtr) : null;
+    }
   }
 }

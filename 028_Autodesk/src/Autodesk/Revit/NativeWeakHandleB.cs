@@ -50,5 +50,19 @@ namespace Autodesk.Revit
       // After an explicit Dispose the finalizer does not run.
       GC.SuppressFinalize(this);
     }
+
+    internal unsafe NativeWeakHandleB(global::LightShape* ptr)
+    {
+      m_weakPtr = ptr != null ? (WeakTargetB*)Module1.newWeakPointer(ptr) : null;
+    }
+
+    /// <summary>
+    /// Null once the weak pointer is deleted or its target is gone.
+    /// </summary>
+    internal unsafe global::LightShape* getValidPtr()
+    {
+      WeakTargetB* weakPtr = m_weakPtr;
+      return weakPtr != null ? (global::LightShape*)Module1.getWeakPointerTarget(weakPtr) : null;
+    }
   }
 }

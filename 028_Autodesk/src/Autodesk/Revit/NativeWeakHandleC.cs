@@ -50,5 +50,19 @@ namespace Autodesk.Revit
       // After an explicit Dispose the finalizer does not run.
       GC.SuppressFinalize(this);
     }
+
+    internal unsafe NativeWeakHandleC(global::InitialColor* ptr)
+    {
+      m_weakPtr = ptr != null ? (WeakTargetC*)Module1.newWeakPointer(ptr) : null;
+    }
+
+    /// <summary>
+    /// Null once the weak pointer is deleted or its target is gone.
+    /// </summary>
+    internal unsafe global::InitialColor* getValidPtr()
+    {
+      WeakTargetC* weakPtr = m_weakPtr;
+      return weakPtr != null ? (global::InitialColor*)Module1.getWeakPointerTarget(weakPtr) : null;
+    }
   }
 }

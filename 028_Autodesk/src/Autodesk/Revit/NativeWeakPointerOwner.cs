@@ -50,5 +50,19 @@ namespace Autodesk.Revit
       {
          m_weakPtr = null;
       }
+
+      internal unsafe NativeWeakPointerOwner(global::PointLocationOnCurve* ptr)
+      {
+         m_weakPtr = ptr != null ? (NativeWeakPointer*)Module1.newWeakPointer(ptr) : null;
+      }
+
+      /// <summary>
+      /// Null once the weak pointer is deleted or its target is gone.
+      /// </summary>
+      internal unsafe global::PointLocationOnCurve* getValidPtr()
+      {
+         NativeWeakPointer* weakPtr = m_weakPtr;
+         return weakPtr != null ? (global::PointLocationOnCurve*)Module1.getWeakPointerTarget(weakPtr) : null;
+      }
    }
 }

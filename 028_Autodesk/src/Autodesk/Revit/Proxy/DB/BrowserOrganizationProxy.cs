@@ -8,6 +8,11 @@ namespace Autodesk.Revit.Proxy.DB
   /// </summary>
   internal class BrowserOrganizationProxy : ElementTypeProxy
   {
+    internal unsafe BrowserOrganizationProxy(global::BrowserOrganization* @object, bool owned)
+      : base(@object, owned)
+    {
+    }
+
 
     #region IDisposable
     

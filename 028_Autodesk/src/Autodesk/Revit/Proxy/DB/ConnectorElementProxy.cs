@@ -10,6 +10,11 @@ namespace Autodesk.Revit.Proxy.DB
 ///
 class ConnectorElementProxy : ElementProxy, IConnectorBase
 {
+    internal unsafe ConnectorElementProxy(global::ConnectorElem* @object, bool owned)
+        : base(@object, owned)
+    {
+    }
+
     //
     ///<summary>
     /// The destructor of the wrapper. 
@@ -81,6 +86,17 @@ class ConnectorElementProxy : ElementProxy, IConnectorBase
     ///
     internal virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
     { 
+    }
+
+    /// <summary>
+    /// Returns null unless the element exists and is a ConnectorElem.
+    /// </summary>
+    internal unsafe global::ConnectorElem* getNativeObjectAsConnectorElem()
+    {
+        global::AObject* element = (global::AObject*)getElement();
+        if (element != null && Module1.dtIsKindOf(element, Module1.getConnectorElemRuntimeClass()))
+            return (global::ConnectorElem*)element;
+        return null;
     }
 }
 }

@@ -11,6 +11,11 @@ namespace Autodesk.Revit.Proxy.DB
   ///</remarks>
   internal class CurveElementFilterProxy : ElementSlowFilterProxy
   {
+    internal unsafe CurveElementFilterProxy(global::CurveElementFilter* @object, bool owned)
+      : base(@object, owned)
+    {
+    }
+
     #region IDisposable
     
     /// <summary>

@@ -12,6 +12,21 @@ namespace Autodesk.Revit.Proxy.DB
    ///
    class CurveElementProxy : ElementProxy
    {
+      internal unsafe CurveElementProxy(global::CurveElem* @object, bool owned)
+         : base(@object, owned)
+      {
+      }
+
+      internal unsafe CurveElementProxy(global::CurveElem* @object)
+         : base(@object)
+      {
+      }
+
+      internal unsafe CurveElementProxy(global::ControlledDocAccess* doc, global::ElementId* id)
+         : base(doc, id)
+      {
+      }
+
       #region Class Member Methods
       //
       ///<summary> 
@@ -25,6 +40,17 @@ namespace Autodesk.Revit.Proxy.DB
          return getCurveElem();
       }
       #endregion
+
+      /// <summary>
+      /// Returns null unless the element exists and is a CurveElem.
+      /// </summary>
+      internal unsafe global::CurveElem* getCurveElem()
+      {
+         global::AObject* element = (global::AObject*)getElement();
+         if (element != null && Module1.dtIsKindOf(element, Module1.getCurveElemRuntimeClass()))
+            return (global::CurveElem*)element;
+         return null;
+      }
    }
 
    //

@@ -10,6 +10,16 @@ namespace Autodesk.Revit.Proxy.DB
 ///
 class DimensionProxy : ElementProxy
 {
+   internal unsafe DimensionProxy(global::Dimension* @object, bool owned)
+      : base(@object, owned)
+   {
+   }
+
+   internal unsafe DimensionProxy(global::Dimension* @object)
+      : base(@object)
+   {
+   }
+
    //
    ///<summary>
    /// The destructor of the wrapper. 

@@ -78,5 +78,25 @@ namespace Autodesk.Revit.Proxy.DB
       {
          return this.m_pADocument;
       }
+
+      /// <summary>
+      /// Hands one text field of this segment to the native dimension.
+      /// </summary>
+      private unsafe void setTextOverrideField(DimensionSegmentTextFieldProxy field, String value)
+      {
+         global::Module1.setDimensionSegmentTextField(this.m_pADocument, this.m_pDimensionId, this.m_SegmentIndex, (int)field, value);
+      }
+   }
+
+   /// <summary>
+   /// The text fields of a dimension segment that the setters override.
+   /// </summary>
+   enum DimensionSegmentTextFieldProxy
+   {
+      PrefixField,
+      SuffixField,
+      AboveField,
+      BelowField,
+      ValueOverrideField
    }
 }

@@ -60,5 +60,16 @@ namespace Autodesk.Revit.Proxy.DB
          return getExtrusionElem();
       }
       #endregion
+
+      /// <summary>
+      /// Returns null unless the element exists and is a ExtrusionElem.
+      /// </summary>
+      internal unsafe global::ExtrusionElem* getExtrusionElem()
+      {
+         global::AObject* element = (global::AObject*)getElement();
+         if (element != null && Module1.dtIsKindOf(element, Module1.getExtrusionElemRuntimeClass()))
+            return (global::ExtrusionElem*)element;
+         return null;
+      }
    }
 }

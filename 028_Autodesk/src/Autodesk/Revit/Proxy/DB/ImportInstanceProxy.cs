@@ -50,5 +50,16 @@ namespace Autodesk.Revit.Proxy.DB
       return getImportInstance();
    }
    #endregion
+
+   /// <summary>
+   /// Returns null unless the element exists and is a ImportInstance.
+   /// </summary>
+   internal unsafe global::ImportInstance* getImportInstance()
+   {
+     global::AObject* element = (global::AObject*)getElement();
+     if (element != null && Module1.dtIsKindOf(element, Module1.getImportInstanceRuntimeClass()))
+       return (global::ImportInstance*)element;
+     return null;
+   }
 }
 }

@@ -10,6 +10,16 @@ namespace Autodesk.Revit.Proxy.DB
    ///
    class InstanceProxy : ElementProxy
    {
+      internal unsafe InstanceProxy(global::Instance* @object, bool owned)
+         : base(@object, owned)
+      {
+      }
+
+      internal unsafe InstanceProxy(global::Instance* @object)
+         : base(@object)
+      {
+      }
+
       //
       ///<summary>
       /// The destructor of the wrapper. 

@@ -7,6 +7,21 @@ namespace Autodesk.Revit.Proxy.DB
    ///
    class LineAndTextAttrSymbolProxy : ElementTypeProxy
    {
+      internal unsafe LineAndTextAttrSymbolProxy(global::LineAndTextAttrSymbol* @object, bool owned)
+         : base(@object, owned)
+      {
+      }
+
+      internal unsafe LineAndTextAttrSymbolProxy(global::LineAndTextAttrSymbol* @object)
+         : base(@object)
+      {
+      }
+
+      internal unsafe LineAndTextAttrSymbolProxy(global::ControlledDocAccess* doc, global::ElementId* id)
+         : base(doc, id)
+      {
+      }
+
       #region Class Member Methods
       //
       ///<summary> 
@@ -20,5 +35,16 @@ namespace Autodesk.Revit.Proxy.DB
          return getAttrSymbol();
       }
       #endregion
+
+      /// <summary>
+      /// Returns null unless the element exists and is a LineAndTextAttrSymbol.
+      /// </summary>
+      internal unsafe global::LineAndTextAttrSymbol* getAttrSymbol()
+      {
+         global::AObject* element = (global::AObject*)getElement();
+         if (element != null && Module1.dtIsKindOf(element, Module1.getLineAndTextAttrSymbolRuntimeClass()))
+            return (global::LineAndTextAttrSymbol*)element;
+         return null;
+      }
    }
 }

@@ -2,6 +2,12 @@ namespace Autodesk.Revit.Proxy.DB
 {
    class LocationProxy : APIObjectProxy
    {
+      internal unsafe LocationProxy(ElementProxy pElement)
+         : base(null)
+      {
+         m_pElement = pElement;
+      }
+
       private ElementProxy m_pElement = null;
 
       internal unsafe global::Element* getElement()

@@ -9,6 +9,15 @@ namespace Autodesk.Revit.Proxy.DB
   internal class PointLocationOnCurveProxy : IDisposable
   {
     /// <summary>
+    /// An owned object is deleted on disposal; a borrowed one is reached through the weak handle.
+    /// </summary>
+    internal unsafe PointLocationOnCurveProxy(global::PointLocationOnCurve* @object, [MarshalAs(UnmanagedType.U1)] bool owned)
+    {
+      m_wpRefObject = new Autodesk.Revit.NativeWeakPointerOwner(owned ? null : @object);
+      m_pOwnedObject = owned ? @object : null;
+    }
+
+    /// <summary>
     /// The weak handle reaches the native object when this proxy does not own it; getNativeObject
     /// falls back to it only when m_pOwnedObject is null.
     /// </summary>

@@ -45,5 +45,16 @@ namespace Autodesk.Revit.Proxy.DB
     {
       return getRevolutionElem();
     }
+
+    /// <summary>
+    /// Returns null unless the element exists and is a RevolutionElem.
+    /// </summary>
+    internal unsafe global::RevolutionElem* getRevolutionElem()
+    {
+      global::AObject* element = (global::AObject*)getElement();
+      if (element != null && Module1.dtIsKindOf(element, Module1.getRevolutionElemRuntimeClass()))
+        return (global::RevolutionElem*)element;
+      return null;
+    }
   }
 }

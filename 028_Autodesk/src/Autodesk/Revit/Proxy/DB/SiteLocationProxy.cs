@@ -7,6 +7,11 @@ namespace Autodesk.Revit.Proxy.DB
   /// </summary>
   internal class SiteLocationProxy : ElementTypeProxy 
   {
+    internal unsafe SiteLocationProxy(global::GeoSite* @object, bool owned)
+      : base(@object, owned)
+    {
+    }
+
     #region Methods
 
     /// <summary>

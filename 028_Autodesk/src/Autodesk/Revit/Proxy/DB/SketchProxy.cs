@@ -5,6 +5,11 @@ namespace Autodesk.Revit.Proxy.DB
   /// </summary>
   internal partial class SketchProxy : SketchBaseProxy
   {
+    internal unsafe SketchProxy(global::Sketch* @object, bool owned)
+      : base(@object, owned)
+    {
+    }
+
     #region Methods
 
     
@@ -18,6 +23,17 @@ namespace Autodesk.Revit.Proxy.DB
 
 
     #endregion
+
+    /// <summary>
+    /// Returns null unless the element exists and is a Sketch.
+    /// </summary>
+    internal unsafe global::Sketch* getSketch()
+    {
+      global::AObject* element = (global::AObject*)getElement();
+      if (element != null && Module1.dtIsKindOf(element, Module1.getSketchRuntimeClass()))
+        return (global::Sketch*)element;
+      return null;
+    }
   }
 
 }

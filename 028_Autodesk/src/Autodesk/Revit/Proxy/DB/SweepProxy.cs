@@ -45,5 +45,16 @@ namespace Autodesk.Revit.Proxy.DB
       // Delegates to getSweepElem, so it may return null just as that accessor can.
       return getSweepElem();
     }
+
+    /// <summary>
+    /// Returns null unless the element exists and is a SweepElem.
+    /// </summary>
+    internal unsafe global::SweepElem* getSweepElem()
+    {
+      global::AObject* element = (global::AObject*)getElement();
+      if (element != null && Module1.dtIsKindOf(element, Module1.getSweepElemRuntimeClass()))
+        return (global::SweepElem*)element;
+      return null;
+    }
   }
 }

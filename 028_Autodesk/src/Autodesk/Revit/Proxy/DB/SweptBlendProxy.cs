@@ -48,5 +48,16 @@ namespace Autodesk.Revit.Proxy.DB
       return getSweptBlendElem();
     }
     #endregion
+
+    /// <summary>
+    /// Returns null unless the element exists and is a SweptBlendElem.
+    /// </summary>
+    internal unsafe global::SweptBlendElem* getSweptBlendElem()
+    {
+      global::AObject* element = (global::AObject*)getElement();
+      if (element != null && Module1.dtIsKindOf(element, Module1.getSweptBlendElemRuntimeClass()))
+        return (global::SweptBlendElem*)element;
+      return null;
+    }
   }
 }

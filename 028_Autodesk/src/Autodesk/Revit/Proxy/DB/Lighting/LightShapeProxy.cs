@@ -9,6 +9,20 @@ namespace Autodesk.Revit.Proxy.DB.Lighting
   internal partial class LightShapeProxy : IDisposable
   {
     /// <summary>
+    /// An owned object is deleted on disposal; a borrowed one is reached through the weak handle.
+    /// </summary>
+    internal unsafe LightShapeProxy(global::LightShape* @object, [MarshalAs(UnmanagedType.U1)] bool owned)
+    {
+      m_wpRefObject = new Autodesk.Revit.NativeWeakHandleB(owned ? null : @object);
+      m_pOwnedObject = owned ? @object : null;
+    }
+
+    internal unsafe LightShapeProxy(global::LightShape* @object)
+      : this(@object, false)
+    {
+    }
+
+    /// <summary>
     /// Used to reach the native shape only when m_pOwnedObject is null.
     /// </summary>
     protected readonly Autodesk.Revit.NativeWeakHandleB m_wpRefObject;
@@ -91,6 +105,21 @@ namespace Autodesk.Revit.Proxy.DB.Lighting
     {
       // Returns null when neither an owned pointer nor a valid weak target exists.
       return this.getNativeObject();
+    }
+
+    /// <summary>
+    /// Deletes the owned native object once, after the pattern of PointLocationOnCurveProxy.
+    /// </summary>
+    internal unsafe virtual void ReleaseUnmanagedResources([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      if(m_pOwnedObject != null)
+      {
+        if(disposing)
+          Module1.delete(m_pOwnedObject);
+        else if(Module1.getRevitApplication()!=null)
+          Module1.pushUnmanagedObjForDeletion(Module1.getDocManager(Module1.getRevitApplication()),m_pOwnedObject);
+        m_pOwnedObject = null;
+      }
     }
   }
   
