@@ -45,7 +45,8 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Helper.OleFile
 			{
 				mStorage.Delete(pwcsName);
 			}
-			ppstm = new CompoundFileStream(mStorage.CreateStream(pwcsName), pwcsName);
+			mStorage.CreateStream(pwcsName).Dispose();
+			ppstm = new CompoundFileStream(mStorage, pwcsName);
 		}
 
 		public void OpenStream(string pwcsName, IntPtr reserved1, uint grfMode, uint reserved2, out IStream ppstm)
@@ -55,7 +56,8 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Helper.OleFile
 			{
 				throw new COMException("Stream not found: " + pwcsName, STG_E_FILENOTFOUND);
 			}
-			ppstm = new CompoundFileStream(stream, pwcsName);
+			stream.Dispose();
+			ppstm = new CompoundFileStream(mStorage, pwcsName);
 		}
 
 		public void CreateStorage(string pwcsName, uint grfMode, uint reserved1, uint reserved2, out IStorage ppstg)
@@ -117,21 +119,30 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Helper.OleFile
 
 	/// <summary>
 	/// The IStream calls that OleStream makes, carried out on a compound file stream through OpenMcdf.
+	/// Each call opens the stream and closes it again, so that no stream holds a stale directory entry
+	/// while its siblings are created.
 	/// </summary>
 	internal class CompoundFileStream : IStream, IDisposable
 	{
-		private OpenMcdf.CfbStream mStream;
+		private readonly OpenMcdf.Storage mStorage;
 		private readonly string mName;
+		private long mPosition;
 
-		public CompoundFileStream(OpenMcdf.CfbStream stream, string name)
+		public CompoundFileStream(OpenMcdf.Storage storage, string name)
 		{
-			mStream = stream;
+			mStorage = storage;
 			mName = name;
 		}
 
 		public void Read(byte[] pv, int cb, IntPtr pcbRead)
 		{
-			int read = mStream.Read(pv, 0, cb);
+			int read;
+			using (OpenMcdf.CfbStream stream = mStorage.OpenStream(mName))
+			{
+				stream.Position = mPosition;
+				read = stream.Read(pv, 0, cb);
+			}
+			mPosition += read;
 			if (pcbRead != IntPtr.Zero)
 			{
 				Marshal.WriteInt32(pcbRead, read);
@@ -140,7 +151,12 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Helper.OleFile
 
 		public void Write(byte[] pv, int cb, IntPtr pcbWritten)
 		{
-			mStream.Write(pv, 0, cb);
+			using (OpenMcdf.CfbStream stream = mStorage.OpenStream(mName))
+			{
+				stream.Position = mPosition;
+				stream.Write(pv, 0, cb);
+			}
+			mPosition += cb;
 			if (pcbWritten != IntPtr.Zero)
 			{
 				Marshal.WriteInt32(pcbWritten, cb);
@@ -149,17 +165,22 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Helper.OleFile
 
 		public void SetSize(long libNewSize)
 		{
-			mStream.SetLength(libNewSize);
+			using (OpenMcdf.CfbStream stream = mStorage.OpenStream(mName))
+			{
+				stream.SetLength(libNewSize);
+			}
 		}
 
 		public void Stat(out STATSTG pstatstg, int grfStatFlag)
 		{
-			pstatstg = new STATSTG { pwcsName = mName, type = 2, cbSize = mStream.Length };
+			using (OpenMcdf.CfbStream stream = mStorage.OpenStream(mName))
+			{
+				pstatstg = new STATSTG { pwcsName = mName, type = 2, cbSize = stream.Length };
+			}
 		}
 
 		public void Commit(int grfCommitFlags)
 		{
-			mStream.Flush();
 		}
 
 		public void Clone(out IStream ppstm) { throw new NotSupportedException(); }
@@ -171,11 +192,6 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Helper.OleFile
 
 		public void Dispose()
 		{
-			if (mStream != null)
-			{
-				mStream.Dispose();
-				mStream = null;
-			}
 		}
 	}
 }
