@@ -14,6 +14,11 @@ namespace MacroHookup
         }
         #endregion
         #region Initialization
+        public AppHookup(object hostObject, string hookupFolder)
+            : base(hostObject, hookupFolder)
+        {
+            m_isEnabled = Module1.ShouldRunMacros();
+        }
         #endregion
         #region IDisposable Members
         [HandleProcessCorruptedStateExceptions]

@@ -298,5 +298,140 @@ namespace MacroHookup
             this.m_sdIDEEventHandlerWrapper = null;
             this.m_projectInfo = null;
         }
+
+        // Constructor, IDE and debugging
+
+        public DesignTime(Module module)
+        {
+            this.m_module = module;
+            this.m_macroProjectPath = module.ProjectFileName;
+            this.m_sourceFolder = Path.GetDirectoryName(this.m_macroProjectPath);
+            this.m_autoEvent = new AutoResetEvent(false);
+            this.m_sdIDEEventHandlerWrapper = new DesignTimeEventHandlerWrapper(this);
+            s_listDesignTime.Add(this);
+        }
+
+        /// <summary>
+        /// Open the module's project in the IDE (hidden when the macro manager only builds it)
+        /// </summary>
+        public void OpenIDE(bool visible)
+        {
+            this.DisposeIDEIfInvalid(false);
+            if (this.m_sdIDE == null)
+            {
+                this.MakeProjectFileWritable();
+                this.m_sdIDE = new SharpDevelopIDE(this.m_macroProjectPath);
+                this.m_projectInfo = new ProjectInfo(this.m_macroProjectPath);
+                this.m_bActiveEventsExceptDebugRelated = false;
+                this.ProcessExtraCmds();
+            }
+            if (visible)
+            {
+                this.ShowIde(true);
+            }
+        }
+
+        public bool Build()
+        {
+            this.OpenIDE(false);
+            this.m_isInProgramBuild = true;
+            this.m_sdIDE.Build();
+            return this.m_bLastBuildSucceeded;
+        }
+
+        public void OnBuildFinished(bool success)
+        {
+            this.m_bLastBuildSucceeded = success;
+            this.m_isInProgramBuild = false;
+            if (success)
+            {
+                this.m_module.ModuleStatus = ModuleStatus.Enum.NORMAL;
+                this.m_module.IsNeedReload = true;
+                this.m_module.ReloadAddIn(false);
+            }
+            else
+            {
+                this.m_module.ModuleStatus = ModuleStatus.Enum.BUILD_FAILED;
+            }
+            HookupMgr.GetInstance().UpdateDialog();
+        }
+
+        public bool StepIntoMacro(string macroName)
+        {
+            CorrectDebugingMarkError();
+            if (s_isInDebuging)
+            {
+                return false;
+            }
+            this.OpenIDE(true);
+            this.m_bStepInto = true;
+            this.m_bStepIntoRetVal = false;
+            this.m_bAttachSucceeded = false;
+            this.m_macroNameDebug = macroName;
+            this.ChangeActiveConfiguration(true);
+            if (!this.Build())
+            {
+                this.m_bStepInto = false;
+                this.ChangeActiveConfiguration(false);
+                return false;
+            }
+            this.m_bInAttaching = true;
+            ((SharpDevelopIDE)this.m_sdIDE).Debug(delegate
+            {
+                if (this.m_bAttachSucceeded && this.m_autoEvent.WaitOne(0))
+                {
+                    this.m_bStepIntoRetVal = this.m_module.ExecuteMacro(macroName);
+                }
+            });
+            return this.m_bStepIntoRetVal;
+        }
+
+        public static void StopDebugging()
+        {
+            CorrectDebugingMarkError();
+            if (s_isInDebuging && (s_designTimeInDebuging != null) && (s_designTimeInDebuging.m_sdIDE != null))
+            {
+                s_designTimeInDebuging.m_sdIDE.StopDebugging();
+            }
+        }
+
+        public void RegisterAsDebugHost()
+        {
+            this.m_isDebugHostRegistered = true;
+            s_designTimeInDebuging = this;
+            s_isInDebuging = true;
+        }
+
+        private void RemoveBreakpointForStepInto()
+        {
+            this.m_macroNameDebug = null;
+        }
+
+        private void ChangeActiveConfiguration(bool debug)
+        {
+            if (this.m_sdIDE != null)
+            {
+                this.m_sdIDE.SetProperty("Configuration", debug ? "Debug" : "Release");
+            }
+        }
+
+        private void DisposeIDEIfInvalid(bool keepWhileDebugging)
+        {
+            // the module's project is gone (module deleted): the IDE has nothing to show
+            if ((this.m_sdIDE != null) && !File.Exists(this.m_macroProjectPath) && !(keepWhileDebugging && this.m_sdIDE.IsDebugging))
+            {
+                this.DisposeIDE();
+            }
+        }
+
+        public void DisposeIDE()
+        {
+            if (this.m_sdIDE != null)
+            {
+                ISharpDeveopIDE ide = this.m_sdIDE;
+                this.m_sdIDE = null;
+                ide.Close();
+            }
+        }
     }
 }

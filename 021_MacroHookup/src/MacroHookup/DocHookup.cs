@@ -216,6 +216,43 @@ namespace MacroHookup
         }
         #endregion
         #region Initialization
+        internal unsafe DocHookup(ADocument* pADoc, object hostObject, string hookupFolder)
+            : base(hostObject, hookupFolder)
+        {
+            m_pADoc = pADoc;
+            m_isEnabled = UIDocumentMacroOptions.Enum.DisableDocumentMacros != Module1.GetDocumentMacroOption(Module1.getOptions());
+        }
+        /// <summary>
+        /// The document's modules, extracted into the hookup folder
+        /// </summary>
+        internal override void InitializeModules()
+        {
+            m_areModulesInitialized = true;
+            if (!System.IO.Directory.Exists(m_hookupFolder))
+            {
+                return;
+            }
+            foreach (System.IO.DirectoryInfo di in new System.IO.DirectoryInfo(m_hookupFolder).GetDirectories())
+            {
+                Module module = new Module(this, di.Name);
+                m_dicModules.Add(module.ModuleName, module);
+            }
+        }
+        internal unsafe bool isWorksharingEnabled()
+        {
+            return Module1.IsWorksharingEnabled(m_pADoc);
+        }
+        internal bool DeleteModule(Module module, bool deleteFolder)
+        {
+            m_dicModules.Remove(module.ModuleName);
+            string removedModuleFolder = module.ModuleFolder;
+            module.Dispose();
+            if (deleteFolder)
+            {
+                Module1.DeleteDirectoryWithRetry(removedModuleFolder, 10);
+            }
+            return true;
+        }
         #endregion
         internal override unsafe ADocument* getADocument()
         {

@@ -72,8 +72,16 @@ namespace MacroHookup
         /// <summary>
         /// Set all managed hookup information for native code
         /// </summary>
-        protected virtual void UpdateHookupData()
+        protected virtual unsafe void UpdateHookupData()
         {
+            HookupData.Fields data = HookupData.Of(m_pHookupData);
+            Autodesk.Revit.UI.UIDocument uidoc = m_hostObject as Autodesk.Revit.UI.UIDocument;
+            data.Name = (null != uidoc) ? uidoc.Document.Title : "Application";
+            data.HostObject = m_hostObject;
+            data.IsApp = IsApp;
+            data.IsEnabled = m_isEnabled;
+            data.IsEditEnabled = m_isEditEnabled;
+            data.IsApplicationOrActiveDoc = IsApplicationOrAcitveDoc;
         }
         protected virtual bool ExecuteOrStepIntoMacro(bool bExecute, Module module, string macroName)
         {
@@ -271,7 +279,7 @@ namespace MacroHookup
             if (module != null)
             {
                 bool isCSharp = false;
-                if (module.ModuleType == ModuleType.CSharp)
+                if (module.ModuleType == ModuleType.CS)
                 {
                     isCSharp = true;
                 }
@@ -318,6 +326,55 @@ namespace MacroHookup
         {
             this.FinalizeInstance();
         }        
+        #endregion
+        #region Hookup data
+        protected unsafe Hookup(object hostObject, string hookupFolder)
+        {
+            m_hostObject = hostObject;
+            m_hookupFolder = hookupFolder;
+            m_dicModules = new Dictionary<string, Module>();
+            m_pHookupData = HookupData.Create();
+        }
+        unsafe public void GetModuleDatas(ModuleDataBuffer* moduleDatas)
+        {
+            if (!m_areModulesInitialized)
+            {
+                InitializeModules();
+            }
+            List<IntPtr> datas = ModuleDataBuffer.Of(moduleDatas);
+            foreach (Module module in m_dicModules.Values)
+            {
+                module.UpdateModuleData();
+                datas.Add((IntPtr)module.GetModuleData());
+            }
+        }
+        internal bool HasModules
+        {
+            get
+            {
+                if (!m_areModulesInitialized)
+                {
+                    InitializeModules();
+                }
+                return m_dicModules.Count > 0;
+            }
+        }
+        /// <summary>
+        /// Run a macro of a module (the dialog's Run) or step into it in the IDE (the dialog's Step Into)
+        /// </summary>
+        public bool ExecuteMacro(string moduleName, string macroName)
+        {
+            return m_isEnabled && ExecuteOrStepIntoMacro(true, GetModule(moduleName), macroName);
+        }
+        public bool StepIntoMacro(string moduleName, string macroName)
+        {
+            return m_isEnabled && ExecuteOrStepIntoMacro(false, GetModule(moduleName), macroName);
+        }
+        private unsafe void FinalizeInstance()
+        {
+            NativeBlock.Free(m_pHookupData);
+            m_pHookupData = null;
+        }
         #endregion
     }
 }

@@ -215,5 +215,108 @@ namespace MacroHookup
             return s_singleton;
         }
         #endregion
+
+        #region Hookups
+        //callback function the main thread runs to reload modules
+        unsafe private delegate*<void*, void> m_reloadModuleCallbackFunc = null;
+
+        private HookupMgr()
+        {
+            m_currentProcessId = Process.GetCurrentProcess().Id;
+            m_mainThread = Thread.CurrentThread;
+            m_dicDocHookups = new Dictionary<IntPtr, DocHookup>();
+            EnsureMacroFolder();
+            // Another session holding the macros folder makes this one read-only
+            s_macroStatus = AccessToMacroOpenMe() ? MacroStatus.NORMAL : MacroStatus.STARTED_ALREADY;
+            m_appHookup = new AppHookup(Module1.GetUIApplication(), s_appHookupFolder);
+            m_appHookup.IsEditEnabled = MacroStatus.NORMAL == s_macroStatus;
+        }
+
+        static private void InitializeStaticMembers()
+        {
+            s_MacrosFolder = Module1.GetMacrosFolder();
+            s_appHookupFolder = Path.Combine(s_MacrosFolder, "AppHookup");
+            s_docHookupParentFolder = Path.Combine(s_MacrosFolder, s_DocHookups);
+        }
+
+        static public void EnsureMacroFolder()
+        {
+            Directory.CreateDirectory(s_appHookupFolder);
+            Directory.CreateDirectory(s_docHookupParentFolder);
+        }
+
+        /// <summary>
+        /// Hold the "MacroOpenMe" file of the macros folder; false when another session holds it
+        /// </summary>
+        static private bool AccessToMacroOpenMe()
+        {
+            if (null != m_fsMacroOpenMe && m_fsMacroOpenMe.CanRead)
+            {
+                return true;
+            }
+            try
+            {
+                m_fsMacroOpenMe = new FileStream(Path.Combine(s_MacrosFolder, "MacroOpenMe"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.None);
+                return true;
+            }
+            catch (IOException)
+            {
+                m_fsMacroOpenMe = null;
+            }
+            return false;
+        }
+
+        unsafe public void GetHookupDatas(bl* hookupDatas)
+        {
+            List<IntPtr> datas = bl.Of(hookupDatas);
+            datas.Add((IntPtr)m_appHookup.GetHookupData());
+            foreach (DocHookup docHookup in m_dicDocHookups.Values)
+            {
+                datas.Add((IntPtr)docHookup.GetHookupData());
+            }
+        }
+
+        unsafe internal DocHookup GetDocHookup(ADocument* pADoc)
+        {
+            DocHookup docHookup = null;
+            m_dicDocHookups.TryGetValue((IntPtr)pADoc, out docHookup);
+            return docHookup;
+        }
+
+        unsafe internal void AddDocHookup(ADocument* pADoc)
+        {
+            if (null == GetDocHookup(pADoc))
+            {
+                string folder = Path.Combine(s_docHookupParentFolder, Guid.NewGuid().ToString("N"));
+                m_dicDocHookups.Add((IntPtr)pADoc, new DocHookup(pADoc, Module1.GetUIDocument(pADoc), folder));
+            }
+        }
+
+        unsafe internal void RemoveDocHookup(ADocument* pADoc)
+        {
+            DocHookup docHookup = GetDocHookup(pADoc);
+            if (null != docHookup)
+            {
+                m_dicDocHookups.Remove((IntPtr)pADoc);
+                docHookup.Dispose();
+            }
+        }
+
+        private void FinalizeInstance()
+        {
+            foreach (DocHookup docHookup in m_dicDocHookups.Values)
+            {
+                docHookup.Dispose();
+            }
+            m_dicDocHookups.Clear();
+            if (null != m_appHookup)
+            {
+                m_appHookup.Dispose();
+                m_appHookup = null;
+            }
+            ReleaseMacroOpenMe();
+            s_singleton = null;
+        }
+        #endregion
     }
 }

@@ -13,6 +13,10 @@ namespace Autodesk.Revit
     internal class MacroManagerWeakReference : IDisposable
     {
         unsafe MacroManagerWeakLink * m_weakPtr;
+        internal unsafe MacroManagerWeakReference(global::MacroManager * pNativeObject)
+        {
+            m_weakPtr = Module1.MacroManagerWeakLink_Create(pNativeObject);
+        }
     #region IDisposable and Finalizer Implementation
         ~MacroManagerWeakReference()
         {

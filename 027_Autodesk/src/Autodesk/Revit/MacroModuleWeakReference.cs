@@ -13,6 +13,10 @@ namespace Autodesk.Revit
     internal class MacroModuleWeakReference : IDisposable
     {
         unsafe MacroModuleWeakLink * m_weakPtr;
+        internal unsafe MacroModuleWeakReference(global::MacroModule * pNativeObject)
+        {
+            m_weakPtr = Module1.MacroModuleWeakLink_Create(pNativeObject);
+        }
     #region IDisposable and Finalizer Implementation
         ~MacroModuleWeakReference()
         {

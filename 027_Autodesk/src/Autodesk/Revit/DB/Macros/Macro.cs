@@ -86,5 +86,16 @@ namespace Autodesk.Revit.DB.Macros
           Dispose(true);
           System.GC.SuppressFinalize (this);
         }
+        internal unsafe Macro(global::Macro * pNativeObject)
+        {
+            m_pOwnedObject = pNativeObject;
+        }
+        /// <summary>
+        /// The name of the macro.
+        /// </summary>
+        public unsafe string Name
+        {
+            get { return Module1.Macro_GetName(getNativeObject()); }
+        }
     }
 }

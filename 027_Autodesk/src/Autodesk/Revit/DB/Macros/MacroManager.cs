@@ -105,5 +105,29 @@ namespace Autodesk.Revit.DB.Macros
           Dispose(true);
           System.GC.SuppressFinalize (this);
         }
+
+        internal unsafe MacroManager(global::MacroManager * pNativeObject)
+        {
+            m_wpRefObject = new Autodesk.Revit.MacroManagerWeakReference(pNativeObject);
+        }
+        /// <summary>
+        /// This method deletes/releases owned unmanaged resources and is shared by the Dispose and Finalize methods.
+        /// </summary>
+        protected unsafe virtual void ReleaseUnmanagedResources(bool disposing)
+        {
+            global::MacroManager * tempPtr = m_pOwnedObject;
+            if(tempPtr != null)
+            {
+                if(disposing)
+                {
+                    Module1.delete (tempPtr);
+                }
+                m_pOwnedObject = null;
+            }
+        }
+        internal unsafe MacroManagerIterator GetMacroManagerIteratorInternal()
+        {
+            return new MacroManagerIterator(Module1.MacroManager_CreateIterator(getNativeObject()));
+        }
     }
 }

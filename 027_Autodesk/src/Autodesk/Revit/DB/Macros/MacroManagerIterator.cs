@@ -95,5 +95,28 @@ namespace Autodesk.Revit.DB.Macros
           Dispose(true);
           System.GC.SuppressFinalize (this);
         }
+
+        internal unsafe MacroManagerIterator(global::MacroManagerIterator * pNativeObject)
+        {
+            m_pOwnedObject = pNativeObject;
+        }
+        internal unsafe Autodesk.Revit.DB.Macros.MacroModule GetCurrent()
+        {
+            return new MacroModule(Module1.MacroManagerIterator_Current(getNativeObject()));
+        }
+        /// <summary>
+        /// Moves the iterator to the next module; false when it has passed the last one.
+        /// </summary>
+        public unsafe virtual bool MoveNext()
+        {
+            return Module1.Iterator_MoveNext(getNativeObject());
+        }
+        /// <summary>
+        /// Puts the iterator back before the first module.
+        /// </summary>
+        public unsafe virtual void Reset()
+        {
+            Module1.Iterator_Reset(getNativeObject());
+        }
     }
 }

@@ -137,5 +137,21 @@ namespace Autodesk.Revit.DB.Macros
           Dispose(true);
           System.GC.SuppressFinalize (this);
         }
+
+        internal unsafe MacroModule(global::MacroModule * pNativeObject)
+        {
+            m_wpRefObject = new Autodesk.Revit.MacroModuleWeakReference(pNativeObject);
+        }
+        /// <summary>
+        /// The name of the module.
+        /// </summary>
+        public unsafe string Name
+        {
+            get { return Module1.MacroModule_GetName(getNativeObject()); }
+        }
+        internal unsafe MacroModuleIterator GetMacroModuleIteratorInternal()
+        {
+            return new MacroModuleIterator(Module1.MacroModule_CreateIterator(getNativeObject()));
+        }
     }
 }
