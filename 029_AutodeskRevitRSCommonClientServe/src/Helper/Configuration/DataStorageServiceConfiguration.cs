@@ -41,7 +41,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Helper.Configuration
             {
                 TimeSpan timeSpan;
 
-                if (!TimeSpan.TryParse(this["ReadSessionExpireTime"].ToString(), out timeSpan) || timeSpan.Ticks == 0)
+                if (!TimeSpan.TryParse(Convert.ToString(this["ReadSessionExpireTime"]), out timeSpan) || timeSpan.Ticks == 0)
                 {
                     timeSpan = DefaultReadSessionExpireTime;
                 }
@@ -57,7 +57,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Helper.Configuration
             {
                 TimeSpan timeSpan;
 
-                if (!TimeSpan.TryParse(this["WriteSessionExpireTime"].ToString(), out timeSpan) || timeSpan.Ticks == 0)
+                if (!TimeSpan.TryParse(Convert.ToString(this["WriteSessionExpireTime"]), out timeSpan) || timeSpan.Ticks == 0)
                 {
                     timeSpan = DefaultWriteSessionExpireTime;
                 }

@@ -335,11 +335,13 @@ namespace Autodesk.Revit.RS.Common.Client.Helper
                                 }
                                 streamVer.Seek(offset, SeekOrigin.Current);
 
-                                // Retrieve the position to append resource files
+                                // Retrieve the position to append resource files: after the resources of the version before
                                 long resFileOffset = 0L;
+                                bool previousHasResources = false;
                                 if (offset > 0)
                                 {
-                                    streamVer.Seek(-8, SeekOrigin.Current);
+                                    streamVer.Seek(-infoByteCount, SeekOrigin.Current);
+                                    previousHasResources = new Guid(readerVer.ReadBytes(infoByteCount - 8)) != Guid.Empty;
                                     resFileOffset = readerVer.ReadInt64(); // always 8 byte
                                 }
                                 if (resFileOffset > streamRes.Length)
@@ -347,6 +349,10 @@ namespace Autodesk.Revit.RS.Common.Client.Helper
                                     throw new IndexOutOfRangeException(string.Format("Failed to seek {0} in file {1} of size {2}", resFileOffset, mResFilePath, streamRes.Length));
                                 }
                                 streamRes.Seek(resFileOffset, SeekOrigin.Begin);
+                                if (previousHasResources)
+                                {
+                                    SkipResourceNames(streamRes);
+                                }
 
                                 // Append all cache models
                                 int maxVerNumberAppended = cacheMap.Keys.Max();
@@ -602,6 +608,17 @@ namespace Autodesk.Revit.RS.Common.Client.Helper
                     }
                 }
                 writerRes.Flush();
+            }
+        }
+
+        private static void SkipResourceNames(Stream streamRes)
+        {
+            using (BinaryReader readerRes = new BinaryReader(streamRes, Encoding.UTF8, true))
+            {
+                for (int count = readerRes.ReadInt32(); count > 0; --count)
+                {
+                    readerRes.ReadString();
+                }
             }
         }
 
