@@ -284,7 +284,7 @@ internal unsafe struct LightFamily { }
 internal unsafe struct LightFamilyOwner { }
 internal unsafe struct LightGroupManager { }
 internal unsafe struct LightGroupManagerOwner { }
-internal unsafe class LightGroupProxy { }
+internal unsafe struct LightGroupProxy { }
 internal unsafe struct LightGroupProxyOwner { }
 internal unsafe struct LightShape { }
 internal unsafe struct LightShapeStyle
@@ -510,8 +510,6 @@ internal unsafe partial class Module1
   internal static void hze(void* a0) { }
   internal static void ice(void* a0) { }
   internal static void icf(void* a0) { }
-  internal static std.NativeMapNode* @new(ulong a0, void* a1) { return default; }
-  internal static void* @new(ulong a0) { return default; }
   internal static double putInRange(double v, double lo, double hi, long tol) { double w = hi - lo; return v - Math.Floor((v - lo) / w) * w; }
   internal static double putInRange(double v, double lo, double hi, void* tol) => putInRange(v, lo, hi, 0L);
   internal static void delete(void* p, void* b) { }
@@ -536,12 +534,14 @@ internal unsafe partial class Module1
   internal static void* getReferencePointRuntimeClass() { return default; }
   internal static void* getProjectInfoRuntimeClass() { return default; }
   internal static void DestroyProxyLink(void* h) { }
-  internal static void isp() { }
-  internal static void* newWeakPointer(void* target) => target;
-  internal static void* getWeakPointerTarget(void* weakPtr) => weakPtr;
   // The text overrides the native dimensions were given, by document, dimension id, segment and field.
   internal static readonly System.Collections.Generic.Dictionary<(IntPtr, IntPtr, int, int), string> dimensionSegmentTextFields = new System.Collections.Generic.Dictionary<(IntPtr, IntPtr, int, int), string>();
   internal static void setDimensionSegmentTextField(ADocument* doc, ElementId* id, int segment, int field, string text) => dimensionSegmentTextFields[((IntPtr)doc, (IntPtr)id, segment, field)] = text;
+  internal static void isp() { }
+  internal static void* newWeakPointer(void* target) => target;
+  internal static void* getWeakPointerTarget(void* weakPtr) => weakPtr;
+  internal static void* @new(ulong size) => (void*)Marshal.AllocHGlobal((IntPtr)(long)size);
+  internal static void* @new(ulong size, void* where) => where;
 }
 internal unsafe partial class Module_
 {
@@ -583,7 +583,7 @@ internal unsafe partial class Module_
   internal static NativeTreeNode* kyy(void* a0, void* a1) { return default; }
   internal static void kxs(void* a0) { }
   internal static void kxt(void* a0) { }
-  internal static std.NativeMapNode* @new(ulong a0, void* a1) { return default; }
+  internal static void* @new(ulong size, void* where) => where;
 }
 internal unsafe struct MultiReferenceAnnotation { }
 internal unsafe struct MultiReferenceAnnotationOptions { }

@@ -455,6 +455,16 @@ namespace Autodesk.Revit.Proxy.DB.Structure
         /// </summary>
         internal class StructuralSectionRoundProxy : StructuralSectionProxy
         {
+            internal unsafe StructuralSectionRoundProxy(global::StructuralSectionRound* @object, bool owned)
+                : base((global::StructuralSection*)@object, owned)
+            {
+            }
+
+            internal unsafe StructuralSectionRoundProxy(global::StructuralSectionRound* @object)
+                : base((global::StructuralSection*)@object)
+            {
+            }
+
             private void ReleaseOnDispose()
             {
                 ReleaseUnmanagedResources(true);
@@ -509,6 +519,16 @@ namespace Autodesk.Revit.Proxy.DB.Structure
         /// </summary>
         internal unsafe class StructuralSectionRectangularProxy : StructuralSectionProxy
         {
+            internal unsafe StructuralSectionRectangularProxy(global::StructuralSectionRectangular* @object, bool owned)
+                : base((global::StructuralSection*)@object, owned)
+            {
+            }
+
+            internal unsafe StructuralSectionRectangularProxy(global::StructuralSectionRectangular* @object)
+                : base((global::StructuralSection*)@object)
+            {
+            }
+
             private void ReleaseOnDispose()
             {
                 ReleaseUnmanagedResources(true);
