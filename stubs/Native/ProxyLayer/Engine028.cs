@@ -4,7 +4,6 @@ using System;
 using System.Runtime.InteropServices;
 
 internal unsafe struct ADocument { }
-internal unsafe struct AObject { }
 internal unsafe struct ARuntimeClass { }
 internal unsafe struct ATL
 {
@@ -46,7 +45,6 @@ internal unsafe struct ConnectorProfileType
 {
   internal enum Enum {  }
 }
-internal unsafe struct ControlledDocAccess { }
 internal unsafe struct CopyPasteOptions { }
 internal unsafe struct CurveByPointsUtils { }
 internal unsafe struct CurveElem { }
@@ -109,8 +107,6 @@ internal unsafe struct ElectricalSystemType
 {
   internal enum Enum {  }
 }
-internal unsafe struct Element { }
-internal unsafe struct ElementId { }
 internal unsafe struct ElementIdPlusIndex { }
 internal unsafe struct ElementIntersectsElementFilter { }
 internal unsafe class ElementIntersectsElementFilterProxy
@@ -730,7 +726,6 @@ internal unsafe struct Prism { }
 internal unsafe struct PrivateReferenceCount { }
 internal unsafe struct ProjPt { }
 internal unsafe struct ProjectInfo { }
-internal unsafe struct ProxyLink { }
 internal unsafe struct ProxyLinkA { }
 internal unsafe struct ProxyLinkB { }
 internal unsafe struct ProxyLinkHolder { }
@@ -741,14 +736,9 @@ internal unsafe struct RectangleLightShape { }
 internal unsafe struct RefPlane { }
 internal unsafe struct ReferenceCount { }
 internal unsafe struct ReferencePoint { }
-internal unsafe struct ReferenceableClass
-{
-  internal unsafe struct ProxyHolder { }
-}
 internal unsafe struct RenderSettingsHandle { }
 internal unsafe struct ReservedSlot { }
 internal unsafe struct RevisionCloud { }
-internal unsafe struct RevitApplication { }
 internal unsafe struct RevolutionElem { }
 internal unsafe struct Ridge { }
 internal unsafe struct RvtLinkInstance { }
@@ -1008,14 +998,6 @@ namespace Autodesk.Revit.Proxy.Creation
 }
 namespace Autodesk.Revit.Proxy.DB
 {
-  internal unsafe class APIObjectProxy : IDisposable
-  {
-    internal APIObjectProxy() { }
-    public virtual unsafe void ReleaseUnmanagedResources() { }
-    internal APIObjectProxy(void* a0) { }
-    public void Dispose() { Dispose(true); }
-    protected virtual void Dispose(bool disposing) { if (disposing) ReleaseUnmanagedResources(); }
-  }
   internal enum AlternateUnitsProxy {  }
   internal unsafe class ArcProxy : Autodesk.Revit.Proxy.DB.GeometryObjectProxy
   {
@@ -1056,7 +1038,7 @@ namespace Autodesk.Revit.Proxy.DB
   internal enum DatumEndsProxy {  }
   internal enum DatumExtentTypeProxy {  }
   internal enum DimensionStyleTypeProxy {  }
-  internal unsafe class DocumentProxy
+  internal unsafe partial class DocumentProxy
   {
     internal ADocument* getADocument() { return default; }
     internal ADocument* getNativeObjectAsADocument() { return default; }
@@ -1071,29 +1053,11 @@ namespace Autodesk.Revit.Proxy.DB
     internal ElementIdProxy() { }
     internal ElementIdProxy(int a0) { }
   }
-  internal unsafe class ElementProxy : Autodesk.Revit.Proxy.DB.APIObjectProxy
-  {
-    internal Autodesk.Revit.Proxy.DB.DocumentProxy Document;
-    void* m_object;
-    internal ElementProxy(void* @object, bool owned) { m_object = @object; }
-    internal ElementProxy(void* @object) { m_object = @object; }
-    internal ElementProxy(ControlledDocAccess* doc, ElementId* id) { }
-    internal AObject* getElement() => (AObject*)m_object;
-    internal Element* getNativeObjectAsElement() => (Element*)m_object;
-    internal ElementProxy() { }
-  }
   internal unsafe class ElementSlowFilterProxy
   {
     internal ElementSlowFilterProxy() { }
     internal ElementSlowFilterProxy(void* a0, bool a1) { }
     protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) { }
-  }
-  internal unsafe class ElementTypeProxy : Autodesk.Revit.Proxy.DB.ElementProxy
-  {
-    internal ElementTypeProxy() { }
-    internal ElementTypeProxy(void* a0, bool a1) { }
-    internal ElementTypeProxy(void* a0) { }
-    internal ElementTypeProxy(ControlledDocAccess* a0, ElementId* a1) { }
   }
   internal enum ExportColumnHeadersProxy {  }
   internal enum ExportTextQualifierProxy {  }
@@ -1389,17 +1353,6 @@ namespace Autodesk.Revit.Proxy.DB.PointClouds
   internal unsafe class PointCloudFilterProxy
   {
     internal PointCloudFilter* getNativeObjectAsPointCloudFilter() { return default; }
-  }
-}
-namespace Autodesk.Revit.Proxy.Exceptions
-{
-  internal unsafe class ArgumentNullExceptionProxy : Exception
-  {
-    internal ArgumentNullExceptionProxy(FunctionIdProxy id, string argName, string message = null) : base(message) { }
-  }
-  internal unsafe class FunctionIdProxy
-  {
-    internal FunctionIdProxy(string file, int line, string function) { }
   }
 }
 namespace Autodesk.Revit.Proxy.Geometry

@@ -3,12 +3,8 @@
 using System;
 using System.Runtime.InteropServices;
 
-internal unsafe struct AObject { }
 internal unsafe struct AreaLoadType { }
 internal unsafe struct CodeCheckingParameterServiceData { }
-internal unsafe struct ControlledDocAccess { }
-internal unsafe struct Element { }
-internal unsafe struct ElementId { }
 internal unsafe interface ICodeCheckingParameterServerBase { }
 internal unsafe class IExternalServerNativeWrapper : IDisposable
 {
@@ -75,9 +71,6 @@ internal unsafe partial class Module1
   internal static void* @new(ulong size) => (void*)Marshal.AllocHGlobal((IntPtr)(long)size);
 }
 internal unsafe struct PointLoadType { }
-internal unsafe struct ProxyLink { }
-internal unsafe struct ReferenceableClass { }
-internal unsafe struct RevitApplication { }
 internal unsafe struct StructuralSection { }
 internal unsafe struct StructuralSectionCParallelFlange { }
 internal unsafe struct StructuralSectionCProfile { }
@@ -108,45 +101,14 @@ internal unsafe struct b
   internal unsafe struct ThisModule { }
 }
 internal unsafe struct zw { }
-namespace Autodesk.Revit.Proxy
-{
-}
 namespace Autodesk.Revit.Proxy.DB
 {
-  internal unsafe class APIObjectProxy : IDisposable
-  {
-    internal APIObjectProxy() { }
-    public virtual unsafe void ReleaseUnmanagedResources() { }
-    internal APIObjectProxy(void* a0) { }
-    public void Dispose() { Dispose(true); }
-    protected virtual void Dispose(bool disposing) { if (disposing) ReleaseUnmanagedResources(); }
-  }
   internal unsafe class ArgumentExceptionProxy : global::System.Exception
   {
     internal ArgumentExceptionProxy() { }
     internal ArgumentExceptionProxy(Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy a0, string a1, string a2) { }
   }
   internal unsafe class BeamSystemJustifyTypeProxy { }
-  internal unsafe class DocumentProxy { }
-  internal unsafe class ElementProxy : Autodesk.Revit.Proxy.DB.APIObjectProxy
-  {
-    internal Autodesk.Revit.Proxy.DB.DocumentProxy Document;
-    void* m_object;
-    internal ElementProxy(void* @object, bool owned) { m_object = @object; }
-    internal ElementProxy(void* @object) { m_object = @object; }
-    internal ElementProxy(ControlledDocAccess* doc, ElementId* id) { }
-    internal AObject* getElement() => (AObject*)m_object;
-    internal Element* getNativeObjectAsElement() => (Element*)m_object;
-    internal ElementProxy() { }
-    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) { }
-  }
-  internal unsafe class ElementTypeProxy : Autodesk.Revit.Proxy.DB.ElementProxy
-  {
-    internal ElementTypeProxy() { }
-    internal ElementTypeProxy(void* a0, bool a1) { }
-    internal ElementTypeProxy(void* a0) { }
-    internal ElementTypeProxy(ControlledDocAccess* a0, ElementId* a1) { }
-  }
 }
 namespace Autodesk.Revit.Proxy.DB.ExternalService
 {
@@ -156,25 +118,14 @@ namespace Autodesk.Revit.Proxy.DB.Structure
   internal unsafe class LoadTypeBaseProxy : Autodesk.Revit.Proxy.DB.ElementTypeProxy
   {
     internal LoadTypeBaseProxy() { }
-    internal LoadTypeBaseProxy(void* a0, bool a1) : base(a0, a1) { }
-    internal LoadTypeBaseProxy(void* a0) : base(a0) { }
-    internal LoadTypeBaseProxy(ControlledDocAccess* a0, ElementId* a1) : base(a0, a1) { }
+    internal LoadTypeBaseProxy(void* a0, bool a1) { }
+    internal LoadTypeBaseProxy(void* a0) { }
+    internal LoadTypeBaseProxy(ControlledDocAccess* a0, ElementId* a1) { }
   }
   internal unsafe class StructuralSectionProxy : Autodesk.Revit.Proxy.DB.APIObjectProxy
   {
     internal StructuralSectionProxy() { }
     internal StructuralSectionProxy(void* a0, bool a1) { }
-    internal StructuralSectionProxy(void* a0) : base(a0) { }
-  }
-}
-namespace Autodesk.Revit.Proxy.Exceptions
-{
-  internal unsafe class ArgumentNullExceptionProxy : Exception
-  {
-    internal ArgumentNullExceptionProxy(FunctionIdProxy id, string argName, string message = null) : base(message) { }
-  }
-  internal unsafe class FunctionIdProxy
-  {
-    internal FunctionIdProxy(string file, int line, string function) { }
+    internal StructuralSectionProxy(void* a0) { }
   }
 }
