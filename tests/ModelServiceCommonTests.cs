@@ -164,6 +164,11 @@ namespace Tests
             var readRequests = new RequestsPack();
             using (var s = Open(new RequestFileSource(), Path.Combine(dir, "r"), SourceOption.Open, true)) s.readAll(readRequests);
             Assert.Equal(alice, readRequests.Requests.Single().UserId);
+
+            using (var s = Open(new ElementPermissionFileSource(), Path.Combine(dir, "e"), SourceOption.Open, false)) s.writeAllRecords(TransactionId.First, new List<PermissionRecord>());
+            records.Clear();
+            using (var s = Open(new ElementPermissionFileSource(), Path.Combine(dir, "e"), SourceOption.Open, true)) s.readAll(records);
+            Assert.Empty(records);
         }
 
         [Fact]

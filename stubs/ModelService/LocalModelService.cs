@@ -52,6 +52,8 @@ namespace LocalModelServer
             public int Version;
             public Guid Episode;
             public List<StoredResource> Resources = new List<StoredResource>();
+            public Guid PermissionsIdentity;
+            public int PermissionsTransaction;
 
             [JsonIgnore]
             public string Folder;
@@ -136,6 +138,8 @@ namespace LocalModelServer
                     PermissionsFormat = permissionsFormatVersion,
                     Version = 0,
                     Episode = Guid.NewGuid(),
+                    PermissionsIdentity = Guid.NewGuid(),
+                    PermissionsTransaction = TransactionId.First.asInteger(),
                 };
                 model.Folder = Path.Combine(storeFolder, model.Path.Replace('/', Path.DirectorySeparatorChar));
                 Directory.CreateDirectory(Path.Combine(model.Folder, "data"));

@@ -252,6 +252,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.PermissionSource.FileSource
             if (bOverwrite)
             {
                 mPermRecordDict = new SortedDictionary<ElementPermissionId, PermissionInfo>();
+                mIsDirty = true;
             }
             else
             {
