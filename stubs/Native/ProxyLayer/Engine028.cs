@@ -1,5 +1,7 @@
-// Stand-in for the CAD host's native engine as the decompiled proxy layer (part 028) names it:
-// plain declarations with the smallest bodies, generated from the build's errors.
+// Stand-in for the CAD host's native engine as part 028 (the decompiled proxy layer) names it: the
+// native structs and enums, the native functions its Module1/Module_ halves call, and the proxies of
+// the host's API layer that no file here defines. Plain declarations with the smallest bodies,
+// generated from the build's errors; a native object is the pointer the proxy was given.
 using System;
 using System.Runtime.InteropServices;
 
@@ -21,11 +23,9 @@ internal unsafe struct AlternateUnits
 {
   internal enum Enum {  }
 }
-internal unsafe class ArgumentNullExceptionProxy : global::System.Exception
+internal class ArgumentNullExceptionProxy : Autodesk.Revit.Proxy.Exceptions.ArgumentNullExceptionProxy
 {
-  internal ArgumentNullExceptionProxy() { }
-  internal ArgumentNullExceptionProxy(FunctionIdProxy a0, string a1) { }
-  internal ArgumentNullExceptionProxy(FunctionIdProxy a0, string a1, string a2) { }
+  internal ArgumentNullExceptionProxy(FunctionIdProxy id, string argName, string message = null) : base(id, argName, message) { }
 }
 internal unsafe struct Atoll { }
 internal unsafe struct BasePoint { }
@@ -171,10 +171,9 @@ internal unsafe struct FolderItemInfo
 internal unsafe struct FormatOptions { }
 internal unsafe struct FormatOptionsHandle { }
 internal unsafe struct FreeSlot { }
-internal unsafe class FunctionIdProxy
+internal class FunctionIdProxy : Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy
 {
-  internal FunctionIdProxy() { }
-  internal FunctionIdProxy(string a0, int a1, string a2) { }
+  internal FunctionIdProxy(string file, int line, string function) : base(file, line, function) { }
 }
 internal unsafe struct GArc { }
 internal unsafe struct GBRep { }
@@ -1016,9 +1015,9 @@ namespace Autodesk.Revit.Proxy.DB
   internal unsafe class CombinableElementProxy : Autodesk.Revit.Proxy.DB.ElementProxy
   {
     internal CombinableElementProxy() { }
-    internal CombinableElementProxy(void* a0, bool a1) { }
-    internal CombinableElementProxy(void* a0) { }
-    internal CombinableElementProxy(ControlledDocAccess* a0, ElementId* a1) { }
+    internal CombinableElementProxy(void* a0, bool a1) : base(a0, a1) { }
+    internal CombinableElementProxy(void* a0) : base(a0) { }
+    internal CombinableElementProxy(ControlledDocAccess* a0, ElementId* a1) : base(a0, a1) { }
   }
   internal enum ConnectorProfileTypeProxy {  }
   internal unsafe class CopyPasteOptionsProxy
@@ -1167,9 +1166,9 @@ namespace Autodesk.Revit.Proxy.DB
   internal unsafe class SketchBaseProxy : Autodesk.Revit.Proxy.DB.ElementProxy
   {
     internal SketchBaseProxy() { }
-    internal SketchBaseProxy(void* a0, bool a1) { }
-    internal SketchBaseProxy(void* a0) { }
-    internal SketchBaseProxy(ControlledDocAccess* a0, ElementId* a1) { }
+    internal SketchBaseProxy(void* a0, bool a1) : base(a0, a1) { }
+    internal SketchBaseProxy(void* a0) : base(a0) { }
+    internal SketchBaseProxy(ControlledDocAccess* a0, ElementId* a1) : base(a0, a1) { }
   }
   internal unsafe class SketchPlaneProxy
   {

@@ -1,5 +1,7 @@
-// Stand-in for the CAD host's native engine as the decompiled proxy layer (part 030) names it:
-// plain declarations with the smallest bodies, generated from the build's errors.
+// Stand-in for the CAD host's native engine as part 030 (the decompiled structural proxy layer) names it: the
+// native structs and enums, the native functions its Module1 call, and the proxies of
+// the host's API layer that no file here defines. Plain declarations with the smallest bodies,
+// generated from the build's errors; a native object is the pointer the proxy was given.
 using System;
 using System.Runtime.InteropServices;
 
@@ -118,14 +120,14 @@ namespace Autodesk.Revit.Proxy.DB.Structure
   internal unsafe class LoadTypeBaseProxy : Autodesk.Revit.Proxy.DB.ElementTypeProxy
   {
     internal LoadTypeBaseProxy() { }
-    internal LoadTypeBaseProxy(void* a0, bool a1) { }
-    internal LoadTypeBaseProxy(void* a0) { }
-    internal LoadTypeBaseProxy(ControlledDocAccess* a0, ElementId* a1) { }
+    internal LoadTypeBaseProxy(void* a0, bool a1) : base(a0, a1) { }
+    internal LoadTypeBaseProxy(void* a0) : base(a0) { }
+    internal LoadTypeBaseProxy(ControlledDocAccess* a0, ElementId* a1) : base(a0, a1) { }
   }
   internal unsafe class StructuralSectionProxy : Autodesk.Revit.Proxy.DB.APIObjectProxy
   {
     internal StructuralSectionProxy() { }
     internal StructuralSectionProxy(void* a0, bool a1) { }
-    internal StructuralSectionProxy(void* a0) { }
+    internal StructuralSectionProxy(void* a0) : base(a0) { }
   }
 }
