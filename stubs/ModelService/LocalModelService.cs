@@ -203,7 +203,7 @@ namespace LocalModelServer
         public Uri GetDataURI(ServiceModelSessionToken serviceModelSessionToken, ModelDataAccessToken dataAccessToken, ModelDataResourceInfo resoureInfo) { throw NotServed(); }
         public DataWritingCredentials GetWriteDataCredentials(ServiceModelSessionToken serviceModelSessionToken) { throw NotServed(); }
         public bool CheckForPreemptiveCommit(ServiceModelSessionToken serviceModelSessionToken, ModelDataAccessToken mdaToken) { throw NotServed(); }
-        public CommitWriteDataResponseMessage CommitWrite(CommitWriteDataRequest requestcommitWriteDataRequestMessage) { throw NotServed(); }
+        public CommitWriteDataResponseMessage CommitWrite(CommitWriteDataRequest requestcommitWriteDataRequestMessage) { throw Fault(new ModelAccessDeniedFault(), "This operation is not served by the local model service."); }
         public DataWritingCredentials GetDataWritingCredentials(ServiceModelSessionToken serviceModelSessionToken, ModelDataAccessToken dataAccessToken, ModelDataResourceId resourceId, string resourceName, long resourceSize, ModelDataResourceWriteAction action) { throw NotServed(); }
         public RevitServerStorageConfiguration GetRevitServerStorageConfiguration(ServiceSessionToken sessionToken) { throw NotServed(); }
     }
