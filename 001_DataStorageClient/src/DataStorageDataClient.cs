@@ -1,8 +1,9 @@
 namespace DataStorageClient {
-    using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Locks;
-    using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Message;
-    using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Model;
-    using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.SessionToken;
+    using Autodesk.Revit.RS.Common.ClientServer.DataContract.Locks;
+    using Autodesk.Revit.RS.Common.ClientServer.DataContract.Message;
+    using Autodesk.Revit.RS.Common.ClientServer.DataContract.Model;
+    using Autodesk.Revit.RS.Common.ClientServer.DataContract.Exceptions;
+    using Autodesk.Revit.RS.Common.ClientServer.DataContract.SessionToken;
     using DataStorageClient.Exceptions;
     using System;
     using System.Collections;
@@ -280,7 +281,7 @@ namespace DataStorageClient {
                 return;
             }
             if (DataStorageExceptionHandlerUtility.IsModelLockDBContentionException(e)) {
-                lockStatus = LockStatus.LockBusy;
+                lockStatus = LockStatus.Busy;
                 return;
             }
             if (DataStorageExceptionHandlerUtility.HandleModelLockDBException(e)) {
@@ -293,7 +294,7 @@ namespace DataStorageClient {
         }
 
         public static LockStatus LockData(ServiceModelSessionToken sessionToken, uint lockOptions, ModelVersion localModelVersion, out EpisodeGuid creationDate) {
-            LockStatus lockStatus = LockStatus.LockNotOK;
+            LockStatus lockStatus = LockStatus.Unknown;
             creationDate = null;
 
             try {
@@ -313,7 +314,7 @@ namespace DataStorageClient {
                 return LockData(sessionToken, lockOptions, localModelVersion, out creationDate);
             }
 
-            LockStatus lockStatus = LockStatus.LockNotOK;
+            LockStatus lockStatus = LockStatus.Unknown;
             
             try {
                 Retry.delLockStatusRSTUV<ServiceModelSessionToken, uint, string, ModelVersion, EpisodeGuid> tempDelegate3 = new Retry.delLockStatusRSTUV<ServiceModelSessionToken, uint, string, ModelVersion, EpisodeGuid>(DataStorageDataClientImplementation.LockData);
@@ -341,7 +342,7 @@ namespace DataStorageClient {
             handleException(e, null);
         }
         public static LockStatus UnlockData(ServiceModelSessionToken sessionToken) {
-            LockStatus lockStatus = LockStatus.LockNotOK;
+            LockStatus lockStatus = LockStatus.Unknown;
             Retry retryObj = new Retry(new GeneralRetryAlgo(1), false);
             using (PatientOperationRetry patientRetry = new PatientOperationRetry(retryObj, new ModelLockDBContentionRetryAlgo(sessionToken, "data"))) {
                 try {
@@ -357,7 +358,7 @@ namespace DataStorageClient {
                 return UnlockData(sessionToken);
             }
 
-            LockStatus lockStatus = LockStatus.LockNotOK;
+            LockStatus lockStatus = LockStatus.Unknown;
             Retry retryObj = new Retry(new GeneralRetryAlgo(1), false);
             using (PatientOperationRetry patientRetry = new PatientOperationRetry(retryObj, new ModelLockDBContentionRetryAlgo(sessionToken, "data"))) {
                 try {
@@ -478,7 +479,7 @@ namespace DataStorageClient {
         }
 
         public static DataFormatVersion ModelDataFormatVersion(ServiceModelSessionToken sessionToken) {
-            DataFormatVersion dataFormatVersion = DataFormatVersion.NumDataFormatVersion;
+            DataFormatVersion dataFormatVersion = DataFormatVersion.Latest + 1;
             try {
                 dataFormatVersion = Retry.FuncWith1Params<DataFormatVersion, ServiceModelSessionToken>(DataStorageDataClientImplementation.ModelDataFormatVersion, sessionToken);
             } catch (Exception e) {
@@ -489,7 +490,7 @@ namespace DataStorageClient {
         }
 
         public static DataFormatVersion ModelDataFormatVersion(ServiceModelSessionToken sessionToken, string localServer) {
-            DataFormatVersion dataFormatVersion = DataFormatVersion.NumDataFormatVersion;
+            DataFormatVersion dataFormatVersion = DataFormatVersion.Latest + 1;
 
             if (String.IsNullOrEmpty(localServer)) {
                 dataFormatVersion = ModelDataFormatVersion(sessionToken);

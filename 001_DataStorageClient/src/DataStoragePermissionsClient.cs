@@ -3,12 +3,12 @@ using System.Collections.Generic;
 using System.Linq;
 using System.ServiceModel;
 
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Model;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.Model;
 
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.SessionToken;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.SessionToken;
 
 using DataStorageClient.Exceptions;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Locks;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.Locks;
 
 
 namespace DataStorageClient
@@ -96,7 +96,7 @@ namespace DataStorageClient
         public static LockStatus lockPermissions(ServiceModelSessionToken sessionToken,
             bool bReadOnly, ModelVersion localModelVersion, out uint lockTally)
         {
-            LockStatus returnVal = LockStatus.INVALID_SESSION;
+            LockStatus returnVal = LockStatus.Unknown;
             lockTally = 0;
 
             try
@@ -114,7 +114,7 @@ namespace DataStorageClient
                 }
                 else if (DataStorageExceptionHandlerUtility.IsModelLockDBContentionException(e))
                 {
-                    returnVal = LockStatus.MODEL_LOCK_BUSY;
+                    returnVal = LockStatus.Busy;
                 }
                 else if (DataStorageExceptionHandlerUtility.HandleModelLockDBException(e))
                 {
@@ -172,7 +172,7 @@ namespace DataStorageClient
 
         public static LockStatus unlockPermissions(ServiceModelSessionToken sessionToken)
         {
-            var returnVal = LockStatus.INVALID_SESSION;
+            var returnVal = LockStatus.Unknown;
             var dbContentionRetry = new ModelLockDBContentionRetryAlgo(sessionToken, "permissions");
             var myRetry = new PatientOperationRetry(Retry, dbContentionRetry);
             try
@@ -549,7 +549,7 @@ namespace DataStorageClient
         /// <returns>true if operation was successful; false otherwise.</returns>
         public static bool readAllPermissionsUpdates(ServiceModelSessionToken sessionToken, 
             PermissionsTransactionId localTransId, ModelVersion localModelVersion, 
-            out PermissionsUpdatesExt permissionUpdates, out PermissionsTransactionId latestTransId)
+            out PermissionsUpdates permissionUpdates, out PermissionsTransactionId latestTransId)
         {
          
             var returnVal = false;

@@ -1,14 +1,13 @@
 namespace DataStorageClient
 {
-    using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Locks;
-    using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Message;
-    using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Model;
-    using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.SessionToken;
-    using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Synchronization;
-    using Autodesk.RevitServer.Enterprise.Common.ClientServer.Helper;
-    using Autodesk.RevitServer.Enterprise.Common.ClientServer.Proxy;
-    using Autodesk.RevitServer.Enterprise.Common.ClientServer.ServiceContract.Local;
-    using Autodesk.RevitServer.Enterprise.Common.ClientServer.ServiceContract.Model;
+    using Autodesk.Revit.RS.Common.ClientServer.DataContract.Locks;
+    using Autodesk.Revit.RS.Common.ClientServer.DataContract.Message;
+    using Autodesk.Revit.RS.Common.ClientServer.DataContract.Model;
+    using Autodesk.Revit.RS.Common.ClientServer.DataContract.SessionToken;
+    using Autodesk.Revit.RS.Common.ClientServer.Helper;
+    using Autodesk.Revit.RS.Common.ClientServer.Proxy;
+    using Autodesk.Revit.RS.Common.ClientServer.DataContract.Exceptions;
+    using Autodesk.Revit.RS.Common.ClientServer.ServiceContract.Model;
     using System;
     using System.Collections.Generic;
 	using System.IO;
@@ -25,7 +24,7 @@ namespace DataStorageClient
             lockTally = 0;
 
             LockStatus lockStatus;
-            IClientProxy<IModelService> proxy = GetBufferedProxy(ServerInfo.RevitServerHostNode(sessionToken), true);
+            IClientProxy<IDataStorageService> proxy = GetBufferedProxy(ServerInfo.RevitServerHostNode(sessionToken), true);
             lockStatus = proxy.Proxy.lockPermissions(sessionToken, bReadOnly, localModelVersion, out lockTally);
 
             return lockStatus;
@@ -34,7 +33,7 @@ namespace DataStorageClient
 		public static LockStatus unlockPermissions(ServiceModelSessionToken sessionToken)
         {
             LockStatus lockStatus;
-            IClientProxy<IModelService> proxy = GetBufferedProxy(ServerInfo.RevitServerHostNode(sessionToken), true);
+            IClientProxy<IDataStorageService> proxy = GetBufferedProxy(ServerInfo.RevitServerHostNode(sessionToken), true);
             lockStatus = proxy.Proxy.unlockPermissions(sessionToken);
 
             return lockStatus;
@@ -42,14 +41,14 @@ namespace DataStorageClient
 
 		public static void commitPermissions(ServiceModelSessionToken sessionToken)
         {
-            IClientProxy<IModelService> proxy = GetBufferedProxy(ServerInfo.RevitServerHostNode(sessionToken), true);
+            IClientProxy<IDataStorageService> proxy = GetBufferedProxy(ServerInfo.RevitServerHostNode(sessionToken), true);
             proxy.Proxy.CommitPermissions(sessionToken);
         }
 		
         public static bool readAllUsernames(ServiceModelSessionToken sessionToken, out UserTable userTable)
         {
             userTable = null;
-            IClientProxy<IModelService> proxy = GetStreamedProxy(ServerInfo.RevitServerHostNode(sessionToken), true);
+            IClientProxy<IDataStorageService> proxy = GetStreamedProxy(ServerInfo.RevitServerHostNode(sessionToken), true);
             if (DataStorageClientUtils.IsCompressAllPermissionsOverNetworkEnabled())
             {
                 byte[] compressedUserTable = null;
@@ -76,7 +75,7 @@ namespace DataStorageClient
             bool success = false;
             bool bCompressStreamToReceive = DataStorageClientUtils.IsCompressAllPermissionsOverNetworkEnabled() || DataStorageClientOptions.NeedCompressElementPermissionRecordsForReadOrWriteAllElementPermissions();
 
-            IClientProxy<IModelService> proxy = GetStreamedProxy(ServerInfo.RevitServerHostNode(sessionToken), true);
+            IClientProxy<IDataStorageService> proxy = GetStreamedProxy(ServerInfo.RevitServerHostNode(sessionToken), true);
             try
             {
                 // Get the stream
@@ -138,7 +137,7 @@ namespace DataStorageClient
             out PermissionsTransactionId latestTransId)
         {
             latestTransId = null;
-            IClientProxy<IModelService> proxy = GetLongRunningBufferedProxy(ServerInfo.RevitServerHostNode(sessionToken), true);
+            IClientProxy<IDataStorageService> proxy = GetLongRunningBufferedProxy(ServerInfo.RevitServerHostNode(sessionToken), true);
             proxy.Proxy.readAllElementPermissionsIntoTempFile(sessionToken, strFileName, bCompressFile, out latestTransId);
 
             return true;
@@ -147,7 +146,7 @@ namespace DataStorageClient
         public static bool readAllWorksetCheckoutRecords(ServiceModelSessionToken sessionToken, out List<PermissionRecord> worksetCheckoutRecords)
         {
             worksetCheckoutRecords = null;
-            IClientProxy<IModelService> proxy = GetStreamedProxy(ServerInfo.RevitServerHostNode(sessionToken), true);
+            IClientProxy<IDataStorageService> proxy = GetStreamedProxy(ServerInfo.RevitServerHostNode(sessionToken), true);
             if (DataStorageClientUtils.IsCompressAllPermissionsOverNetworkEnabled())
             {
                 byte[] compressedWorksetCheckoutRecords = null;
@@ -170,7 +169,7 @@ namespace DataStorageClient
         public static bool readAllEditingRequestRecords(ServiceModelSessionToken sessionToken, out RequestsPack requestsPack)
         {
             requestsPack = null;
-            IClientProxy<IModelService> proxy = GetStreamedProxy(ServerInfo.RevitServerHostNode(sessionToken), true);
+            IClientProxy<IDataStorageService> proxy = GetStreamedProxy(ServerInfo.RevitServerHostNode(sessionToken), true);
             if (DataStorageClientUtils.IsCompressAllPermissionsOverNetworkEnabled())
             {
                 byte[] compressedRequestsPack = null;
@@ -194,7 +193,7 @@ namespace DataStorageClient
             out PermissionsTransactionId newTransId)
         {
             newTransId = null;
-            IClientProxy<IModelService> proxy = GetLongRunningBufferedProxy(ServerInfo.RevitServerHostNode(sessionToken), true);
+            IClientProxy<IDataStorageService> proxy = GetLongRunningBufferedProxy(ServerInfo.RevitServerHostNode(sessionToken), true);
             proxy.Proxy.writeAllElementPermissionsFromTempFile(sessionToken, strFileName, 
                 isCompressedFile, out newTransId);
         }
@@ -206,7 +205,7 @@ namespace DataStorageClient
 
             bool bCompressStreamToSend = DataStorageClientUtils.IsCompressAllPermissionsOverNetworkEnabled() || DataStorageClientOptions.NeedCompressElementPermissionRecordsForReadOrWriteAllElementPermissions();
 
-            IClientProxy<IModelService> proxy = GetStreamedProxy(ServerInfo.RevitServerHostNode(sessionToken), true);
+            IClientProxy<IDataStorageService> proxy = GetStreamedProxy(ServerInfo.RevitServerHostNode(sessionToken), true);
 
             MemoryStream bufferStream = new MemoryStream();
             Stream streamOnWhichToSerializePermissionRecords = bCompressStreamToSend ?
@@ -246,7 +245,7 @@ namespace DataStorageClient
 
         public static void writeWorksetCheckoutRecords(ServiceModelSessionToken sessionToken, List<PermissionRecord> worksetCheckoutRecords)
         {
-            IClientProxy<IModelService> proxy = GetStreamedProxy(ServerInfo.RevitServerHostNode(sessionToken), true);
+            IClientProxy<IDataStorageService> proxy = GetStreamedProxy(ServerInfo.RevitServerHostNode(sessionToken), true);
             if (DataStorageClientUtils.IsCompressAllPermissionsOverNetworkEnabled() ||
                 DataStorageClientOptions.NeedCompressWorksetPermissionRecordsToWrite(worksetCheckoutRecords.Count))
             {
@@ -261,7 +260,7 @@ namespace DataStorageClient
 
         public static void writeUserTable(ServiceModelSessionToken sessionToken, UserTable userTable)
         {
-            IClientProxy<IModelService> proxy = GetStreamedProxy(ServerInfo.RevitServerHostNode(sessionToken), true);
+            IClientProxy<IDataStorageService> proxy = GetStreamedProxy(ServerInfo.RevitServerHostNode(sessionToken), true);
             if (DataStorageClientUtils.IsCompressAllPermissionsOverNetworkEnabled() ||
                 DataStorageClientOptions.NeedCompressUserTableToWrite(userTable.Size))
             {
@@ -276,7 +275,7 @@ namespace DataStorageClient
 
         public static void writeEditingRequestRecords(ServiceModelSessionToken sessionToken, RequestsPack requestsPack)
         {
-            IClientProxy<IModelService> proxy = GetStreamedProxy(ServerInfo.RevitServerHostNode(sessionToken), true);
+            IClientProxy<IDataStorageService> proxy = GetStreamedProxy(ServerInfo.RevitServerHostNode(sessionToken), true);
             if (DataStorageClientUtils.IsCompressAllPermissionsOverNetworkEnabled() ||
                 DataStorageClientOptions.NeedCompressRequestsToWrite(requestsPack.Requests.Count))
             {
@@ -313,7 +312,7 @@ namespace DataStorageClient
             deletedElements = null;
             latestTransId = null;
 
-            IClientProxy<IModelService> proxy = null;
+            IClientProxy<IDataStorageService> proxy = null;
             if (useBufferedProxy)
             {
                 proxy = GetBufferedProxy(ServerInfo.RevitServerHostNode(sessionToken), true);
@@ -334,14 +333,14 @@ namespace DataStorageClient
                     out compressedDeletedElementsRecords, out latestTransId);
                 updatedElements = new List<PermissionRecord>();
                 if (!Utils.CompressionUtil.decompressElementPermissionRecordCollection(compressedUpdatedElementsRecords, updatedElements,
-                    PermissionsFormatVersion.ePermFormatVersion_PVCF))
+                    PermissionsFormatVersion.Latest))
                 {
                     updatedElements = null;
                     return false;
                 }
                 deletedElements = new List<PermissionRecord>();
                 if (!Utils.CompressionUtil.decompressElementPermissionRecordCollection(compressedDeletedElementsRecords, deletedElements,
-                    PermissionsFormatVersion.ePermFormatVersion_PVCF))
+                    PermissionsFormatVersion.Latest))
                 {
                     deletedElements = null;
                     return false;
@@ -362,7 +361,7 @@ namespace DataStorageClient
         {
             newTransId = null;
 
-            IClientProxy<IModelService> proxy = null;
+            IClientProxy<IDataStorageService> proxy = null;
             int totalPermRecCount = 0;
             if (addedPermRecList != null)
             {
@@ -405,7 +404,7 @@ namespace DataStorageClient
         public static bool IsServiceAlive(ServiceSessionToken sessionToken, String targetNode)
         {
             bool result = false;
-            using (IClientProxy<IModelService> proxy = GetFastProxy(targetNode, false))
+            using (IClientProxy<IDataStorageService> proxy = GetFastProxy(targetNode, false))
             {
                 result = proxy.Proxy.IsServiceAlive(sessionToken);
             }
@@ -434,7 +433,7 @@ namespace DataStorageClient
             worksetCheckoutRecords = null;
             requestsPack = null;
 
-            IClientProxy<IModelService> proxy = null;
+            IClientProxy<IDataStorageService> proxy = null;
             if (useBufferedProxy)
             {
                 proxy = GetBufferedProxy(ServerInfo.RevitServerHostNode(sessionToken), true);
@@ -479,12 +478,12 @@ namespace DataStorageClient
 
         public static bool readAllPermissionsUpdates(ServiceModelSessionToken sessionToken,
             PermissionsTransactionId localTransId, ModelVersion localModelVersion,
-            out PermissionsUpdatesExt permissionUpdates, out PermissionsTransactionId latestTransId)
+            out PermissionsUpdates permissionUpdates, out PermissionsTransactionId latestTransId)
         {
             permissionUpdates = null;
             latestTransId = null;
 
-            IClientProxy<IModelService> proxy;
+            IClientProxy<IDataStorageService> proxy;
             if (DataStorageServices.RevitDBService.disableBackgroundReadPermissionUpdates())
             {
                 proxy = GetStreamedProxy(ServerInfo.RevitServerHostNode(sessionToken), true);
@@ -497,16 +496,16 @@ namespace DataStorageClient
             }
         }
 
-        static private bool readAllPermissionsUpdates(IModelService proxy, ServiceModelSessionToken sessionToken,
+        static private bool readAllPermissionsUpdates(IDataStorageService proxy, ServiceModelSessionToken sessionToken,
             PermissionsTransactionId localTransId, ModelVersion localModelVersion,
-            out PermissionsUpdatesExt permissionUpdates, out PermissionsTransactionId latestTransId)
+            out PermissionsUpdates permissionUpdates, out PermissionsTransactionId latestTransId)
         {
             if (DataStorageClientUtils.IsCompressAllPermissionsOverNetworkEnabled())
             {
                 CompressedPermissionsUpdatesExt cpup = null;
                 proxy.readAllPermissionsUpdates_Data(sessionToken, localTransId, localModelVersion,
                     out cpup, out latestTransId);
-                permissionUpdates = Utils.CompressionUtil.decompressPermissionsUpdates(cpup, PermissionsFormatVersion.ePermFormatVersion_PVCF) as PermissionsUpdatesExt;
+                permissionUpdates = Utils.CompressionUtil.decompressPermissionsUpdates(cpup, PermissionsFormatVersion.Latest) as PermissionsUpdates;
                 return true;
             }
             else
@@ -521,7 +520,7 @@ namespace DataStorageClient
             UserTable userTable, List<PermissionRecord> worksetCheckoutRecords,
             RequestsPack requestsPack)
         {
-            IClientProxy<IModelService> proxy = null;
+            IClientProxy<IDataStorageService> proxy = null;
             int totalPermRecCount = 0;
             if (worksetCheckoutRecords != null)
             {
@@ -553,40 +552,40 @@ namespace DataStorageClient
             }
         }
 
-        private static IClientProxy<IModelService> GetBufferedProxy(String targetNode, bool useCache = true)
+        private static IClientProxy<IDataStorageService> GetBufferedProxy(String targetNode, bool useCache = true)
         {
             if (DataStorageServices.RevitDBService.accessServerSecured())
             {
-                return ProxyProvider.Instance.GetSecuredBufferedProxy<IModelService>(targetNode, useCache);
+                return DataStorageServiceProxies.GetBufferedProxy(targetNode);
             }
-            return ProxyProvider.Instance.GetBufferedProxy<IModelService>(targetNode, useCache);
+            return DataStorageServiceProxies.GetBufferedProxy(targetNode);
         }
 
-        private static IClientProxy<IModelService> GetStreamedProxy(String targetNode, bool useCache = true)
+        private static IClientProxy<IDataStorageService> GetStreamedProxy(String targetNode, bool useCache = true)
         {
             if (DataStorageServices.RevitDBService.accessServerSecured())
             {
-                return ProxyProvider.Instance.GetSecuredStreamedProxy<IModelService>(targetNode, useCache);
+                return DataStorageServiceProxies.GetStreamedProxy(targetNode);
             }
-            return ProxyProvider.Instance.GetStreamedProxy<IModelService>(targetNode, useCache);
+            return DataStorageServiceProxies.GetStreamedProxy(targetNode);
         }
 
-        private static IClientProxy<IModelService> GetLongRunningBufferedProxy(String targetNode, bool useCache = true)
+        private static IClientProxy<IDataStorageService> GetLongRunningBufferedProxy(String targetNode, bool useCache = true)
         {
             if (DataStorageServices.RevitDBService.accessServerSecured())
             {
-                return ProxyProvider.Instance.GetSecuredLongRunningBufferedProxy<IModelService>(targetNode, useCache);
+                return DataStorageServiceProxies.GetLongRunningBufferedProxy(targetNode);
             }
-            return ProxyProvider.Instance.GetLongRunningBufferedProxy<IModelService>(targetNode, useCache);
+            return DataStorageServiceProxies.GetLongRunningBufferedProxy(targetNode);
         }
 
-        private static IClientProxy<IModelService> GetFastProxy(String targetNode, bool useCache = true)
+        private static IClientProxy<IDataStorageService> GetFastProxy(String targetNode, bool useCache = true)
         {
             if (DataStorageServices.RevitDBService.accessServerSecured())
             {
-                return ProxyProvider.Instance.GetSecuredFastProxy<IModelService>(targetNode, useCache);
+                return DataStorageServiceProxies.GetFastProxy(targetNode);
             }
-            return ProxyProvider.Instance.GetFastProxy<IModelService>(targetNode, useCache);
+            return DataStorageServiceProxies.GetFastProxy(targetNode);
         }
     }
 }

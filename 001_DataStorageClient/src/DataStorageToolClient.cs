@@ -4,12 +4,11 @@ using System.Collections.Generic;
 using System.Threading;
 using System.IO;
 
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.ServiceContract.Model;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.SessionToken;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Model;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.ModelAccess;
+using Autodesk.Revit.RS.Common.ClientServer.ServiceContract.Model;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.SessionToken;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.Model;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.ModelAccess;
 
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.Helper.Retry;
 
 using ServiceModel = System.ServiceModel;
 
@@ -39,9 +38,9 @@ namespace DataStorageClient
         public static void CreateRvtFileFromCentralModel( ModelLocation centralModelLocIn, string strDestinationPath, string strUserName, string strSSO_UserName, bool bCreateLocal, bool bOverwrite )
         {
             ModelLocation centralModelLoc;
-            if( centralModelLocIn.Type == ModelLocationType.Project )
+            if( centralModelLocIn.Type == ModelLocationType.Cloud )
             {
-                centralModelLoc = new ModelLocation( centralModelLocIn.CentralServer, DataStorageServices.RevitDBService.getRevitServerPathForCloudModel( centralModelLocIn ), ModelLocationType.Standalone );
+                centralModelLoc = new ModelLocation( centralModelLocIn.CentralServer, DataStorageServices.RevitDBService.getRevitServerPathForCloudModel( centralModelLocIn ), ModelLocationType.Server );
             }
             else
             {
@@ -71,7 +70,7 @@ namespace DataStorageClient
                 throw new ArgumentNullException( "strUserName" );
             }
 
-            ServiceSessionToken session = new ServiceSessionToken( strUserName, strSSO_UserName, Environment.MachineName, Guid.NewGuid().ToString() );
+            ServiceSessionToken session = new ServiceSessionToken( strUserName, strSSO_UserName, string.Empty, Environment.MachineName, Guid.NewGuid().ToString() );
 
             // query the server to get model identity
             ModelIdentity modelIdentity = DataStorageDataClient.IdentifyModel( session, centralModelLoc.CentralServer, centralModelLoc.RelativePath , false );
@@ -83,7 +82,7 @@ namespace DataStorageClient
                 compatIdentity = DataStorageDataClient.IdentifyModel( session, centralModelLoc.CentralServer, centralModelLoc.RelativePath, true );
             }
 
-            ModelVersion modelVersion = new ModelVersion( new VersionNumber( 0 ), new ModelHistoryCheckInfo( EpisodeGuid.Invalid ) );
+            ModelVersion modelVersion = new ModelVersion( new VersionNumber( 0 ), new ModelHistoryCheckInfo( EpisodeGuid.Invalid, GUIDValue.Invalid ) );
             string basePrefix = "Revit_ModelDataFileDownload_";
             string finalPrefix = String.Format( "{0}{1}", basePrefix, Guid.NewGuid().ToString( "N" ) );
             string tempDir = Path.Combine( Path.GetTempPath(), finalPrefix );
@@ -147,10 +146,13 @@ namespace DataStorageClient
                     {
                         ServiceModelSessionToken token = createServiceModelSessionToken( "ModelDataFormatVersion", compatIdentity, centralModelLoc, strUserName, strSSO_UserName, Environment.MachineName );
                         DataFormatVersion formatVersion = DataStorageDataClient.ModelDataFormatVersion( token );
-                        bStartDownLoadData = Autodesk.RevitServer.Enterprise.Common.ClientServer.Helper.Utils.SharedUtils.Instance.GenerateRvtFileFromModelDataFolder( tempDir, formatVersion, tempDataFile, bCreateLocal, bOverwrite, modelIdentity, DataStorageServices.RevitDBService.getUserVisiblePathFromModelLocation( centralModelLocIn ) );
+                        // a local model gets an identity of its own beside the central model's
+                        ModelIdentity localIdentity = bCreateLocal ? new ModelIdentity( new GUIDValue( Guid.NewGuid() ) ) : modelIdentity;
+                        Autodesk.Revit.RS.Common.ClientServer.Helper.ModelStorage.RvtFile.GenerateRvtFileFromModelDataFolder( tempDir, formatVersion, tempDataFile, localIdentity, modelIdentity );
+                        bStartDownLoadData = File.Exists( tempDataFile );
                         if( bStartDownLoadData && Directory.Exists( backupRvtPath ) )
                         {
-                            Autodesk.RevitServer.Enterprise.Common.ClientServer.Helper.Utils.SharedUtils.Instance.dumpFolder( backupRvtPath, false );
+                            DataStorageClientUtils.dumpFolder( backupRvtPath, false );
                         }
                     }
                     catch( Exception e )
@@ -195,7 +197,7 @@ namespace DataStorageClient
 
         private static ServiceModelSessionToken createServiceModelSessionToken( string operation, ModelIdentity modelIdentity, ModelLocation modelLoc, string userId, string ssoUserName, string machineName )
         {
-            ServiceModelSessionToken token = new ServiceModelSessionToken( modelIdentity, userId, ssoUserName, machineName, Guid.NewGuid().ToString() );
+            ServiceModelSessionToken token = new ServiceModelSessionToken( modelIdentity, userId, ssoUserName, string.Empty, machineName, Guid.NewGuid().ToString() );
             token.ModelLocation = modelLoc;
             DataStorageClientUtils.LogServiceModelSessionToken( operation, token );
             return token;

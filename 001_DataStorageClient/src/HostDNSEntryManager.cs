@@ -1,9 +1,9 @@
 using System;
 using System.Net;
 using System.Collections.Generic;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Model;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.SessionToken;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.Helper;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.Model;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.SessionToken;
+using Autodesk.Revit.RS.Common.ClientServer.Helper;
 using RSEnterpriseClient.Properties;
 using System.Threading;
 

@@ -2,16 +2,11 @@ using System;
 
 using RSEnterpriseClient.Properties;
 
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Model;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Criteria;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Locks;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Users;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Permissions;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.SessionToken;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Edits;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Synchronization;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Message;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.Helper;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.Model;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.Locks;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.SessionToken;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.Message;
+using Autodesk.Revit.RS.Common.ClientServer.Helper;
 
 namespace DataStorageClient
 {

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Message;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Model;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.ModelAccess;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.SessionToken;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.Message;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.Model;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.ModelAccess;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.SessionToken;
 
 namespace DataStorageClient
 {
@@ -213,15 +213,15 @@ namespace DataStorageClient
         /// <param name="basePermTransactionId">Transaction identifier of the current permissions set.</param>
         /// <param name="relinquishPermissionsData">List of checkedout elements to release them in the transaction.</param>
         /// <returns></returns>
-        public PermissionsUpdateData RelinquishPermissions(ServiceModelSessionToken serviceModelSessionToken,
+        public PermissionsRelinquishUpdateData RelinquishPermissions(ServiceModelSessionToken serviceModelSessionToken,
             ModelVersion localModelVersion,
             PermissionsTransactionId basePermTransactionId,
             RelinquishPermissionsOperationData relinquishPermissionsData)
         {
             Func<ServiceModelSessionToken, ModelVersion, PermissionsTransactionId,
-                RelinquishPermissionsOperationData, PermissionsUpdateData> del =
+                RelinquishPermissionsOperationData, PermissionsRelinquishUpdateData> del =
                 new Func<ServiceModelSessionToken, ModelVersion, PermissionsTransactionId,
-                RelinquishPermissionsOperationData, PermissionsUpdateData>(
+                RelinquishPermissionsOperationData, PermissionsRelinquishUpdateData>(
                     ModelServiceClientImplementation.RelinquishPermissions);
 
             using (var patienceRetry = new PatientOperationRetry(mRetry, new ModelAccessContentionRetryAlgo(serviceModelSessionToken, "RelinquishPermissions", mCentralLockedCallBackWrapper)))

@@ -1,10 +1,10 @@
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Message;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Model;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.ModelAccess;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.SessionToken;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.Proxy;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.ServiceContract.Local;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.ServiceContract.Model;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.Message;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.Model;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.ModelAccess;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.SessionToken;
+using Autodesk.Revit.RS.Common.ClientServer.Proxy;
+using Autodesk.Revit.RS.Common.ClientServer.ServiceContract.Local;
+using Autodesk.Revit.RS.Common.ClientServer.ServiceContract.Model;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -39,12 +39,13 @@ namespace DataStorageClient
             out bool bPossibleConflictsExist)
         {
             IModelService modelServiceProxy = GetBufferedProxy(serviceModelSessionToken).Proxy;
-            return modelServiceProxy.BeginReadData(
+            return new List<KeyValuePair<ModelDataResourceInfo, ModelDataResourceMetadata>>(modelServiceProxy.BeginReadData(
                 serviceModelSessionToken,
                 localModelVersion,
+                null,
                 out dataAccessToken,
                 out bPossibleConflictsExist,
-                true);
+                ReadDataOption.LatestRevisions).convertToModelDataResourceList());
         }
 
         public static void ReadData(
@@ -84,7 +85,7 @@ namespace DataStorageClient
             ModelDataAccessToken dataAccessToken)
         {
             IModelService modelServiceProxy = GetBufferedProxy(serviceModelSessionToken).Proxy;
-            modelServiceProxy.EndReadData(serviceModelSessionToken, dataAccessToken);
+            modelServiceProxy.EndReadData(serviceModelSessionToken, dataAccessToken, Guid.Empty);
         }
 
         public static ModelDataAccessToken BeginWriteData(
@@ -92,7 +93,7 @@ namespace DataStorageClient
             ModelVersion localModelVersion)
         {
             var modelServiceProxy = GetRoutedProxy(serviceModelSessionToken).Proxy;
-            return modelServiceProxy.BeginWriteData(serviceModelSessionToken, localModelVersion);
+            return modelServiceProxy.BeginWriteData(serviceModelSessionToken, localModelVersion, null);
         }
 
         public static void WriteData(
@@ -152,7 +153,7 @@ namespace DataStorageClient
 
         public static ServerStatisticsResponseMessage GatherServerStatistics(ServiceModelSessionToken serviceModelSessionToken, bool forceCollection, bool clearLog)
         {
-            using (var modelServiceProxy = GetBufferedProxy(serviceModelSessionToken, false))
+            using (var modelServiceProxy = DataStorageServiceProxies.GetBufferedProxy(ServerInfo.RevitServerHostNode(serviceModelSessionToken)))
             {
                 var requestMessage = new ServerStatisticsRequestMessage();
                 requestMessage.ForceCollection = forceCollection;
@@ -164,7 +165,7 @@ namespace DataStorageClient
             
         }
 
-        public static PermissionsUpdateData RelinquishPermissions(ServiceModelSessionToken serviceModelSessionToken,
+        public static PermissionsRelinquishUpdateData RelinquishPermissions(ServiceModelSessionToken serviceModelSessionToken,
                                                                     ModelVersion localModelVersion,
                                                                     PermissionsTransactionId basePermTransactionId,
                                                                     RelinquishPermissionsOperationData relinquishPermissionsData)
@@ -180,7 +181,7 @@ namespace DataStorageClient
             requestMessage.BasePermTransactionId = basePermTransactionId;
             requestMessage.RelinquishPermissionsData = relinquishPermissionsData;
 
-            PermissionsUpdateData permissionsUpdateData = new PermissionsUpdateData();
+            PermissionsRelinquishUpdateData permissionsUpdateData = new PermissionsRelinquishUpdateData();
 
             using (var responseMessage = proxy.RelinquishPermissions(requestMessage))
             {
@@ -329,7 +330,7 @@ namespace DataStorageClient
 
                 bool bResult = false;
 
-                using (var responseMessage = proxy.checkoutElements(requestMessage))
+                using (var responseMessage = proxy.CheckoutElements(requestMessage))
                 {
                     permissionsUpdateData = new PermissionsElementCheckoutUpdateData();
                     using (BinaryReader binReader = new BinaryReader(responseMessage.PermissionsUpdatesData, Encoding.Unicode))
@@ -376,7 +377,7 @@ namespace DataStorageClient
             }
             else
             {
-                return ProxyProvider.Instance.GetSecuredStreamedProxy<IModelService>(serverNode, useCache);
+                return ProxyProvider.Instance.GetStreamedProxy<IModelService>(serverNode, useCache);
             }
         }
 
@@ -389,7 +390,7 @@ namespace DataStorageClient
             }
             else
             {
-                return ProxyProvider.Instance.GetSecuredBufferedProxy<IModelService>(serverNode, useCache);
+                return ProxyProvider.Instance.GetBufferedProxy<IModelService>(serverNode, useCache);
             }
         }
 
@@ -401,18 +402,18 @@ namespace DataStorageClient
             }
             else
             {
-                return ProxyProvider.Instance.GetSecuredRoutedProxy<ILocalService, IModelService>(viaNode, targetNode, useCache);
+                return ProxyProvider.Instance.GetRoutedProxy<ILocalService, IModelService>(viaNode, targetNode, useCache);
             }
         }
 
         private static ReadAllPermissionsUpdatesResult ReadAllPermissionUpdatesFromServer(IModelService proxy, ReadAllPermissionsUpdatesRequestMessage requestMessage)
         {
-            using (var responseMessage = proxy.readAllPermissionsUpdates_Stream(requestMessage))
+            using (var responseMessage = proxy.ReadAllPermissionsUpdates_Stream(requestMessage))
             {
-                PermissionsUpdatesExt permsUpdatesExt = null;
+                PermissionsUpdates permsUpdatesExt = null;
                 if (responseMessage.PermissionsUpdatesData != null)
                 {
-                    permsUpdatesExt = new PermissionsUpdatesExt();
+                    permsUpdatesExt = new PermissionsUpdates();
                     using (BinaryReader binReader = new BinaryReader(responseMessage.PermissionsUpdatesData, Encoding.Unicode))
                     {
                         permsUpdatesExt.deserialize(binReader);

@@ -1,4 +1,4 @@
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Model;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.Model;
 
 namespace DataStorageClient
 {

@@ -6,20 +6,13 @@ using System.Threading;
 
 using BRM = BasicRevitModel;
 using RevitCommon = BasicRevitModel.RevitSessionCommon;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.CommandExecution;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.DataAccess;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Exceptions;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.FileTransfer;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.History;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Locking;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.ModelAccess;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.ModelManagement;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Model;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.SessionToken;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Settings;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.Helper;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.Proxy;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.ServiceContract.Model;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.Exceptions;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.ModelAccess;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.Model;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.SessionToken;
+using Autodesk.Revit.RS.Common.ClientServer.Helper;
+using Autodesk.Revit.RS.Common.ClientServer.Proxy;
+using Autodesk.Revit.RS.Common.ClientServer.ServiceContract.Model;
 
 namespace DataStorageClient
 {
@@ -338,7 +331,7 @@ namespace DataStorageClient
                     // be counted by the host
                     string operationGUID = "NodeInfoManager";
                     string accessDescription = "NodeInfoManager";
-                    ServiceModelSessionToken sessionToken = new ServiceModelSessionToken(modelIdentity, operationGUID, accessDescription, Environment.MachineName, Guid.NewGuid().ToString());
+                    ServiceModelSessionToken sessionToken = new ServiceModelSessionToken(modelIdentity, operationGUID, accessDescription, string.Empty, Environment.MachineName, Guid.NewGuid().ToString());
 
                     exists = DataStorageDataClient.ModelExists(sessionToken, node);
                 }

@@ -1,14 +1,10 @@
 using System;
 using System.Collections.Generic;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.Helper;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Locks;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Edits;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Synchronization;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Model;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Criteria;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Message;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Users;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Permissions;
+using Autodesk.Revit.RS.Common.ClientServer.Helper;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.Locks;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.Model;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.Exceptions;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.Message;
 using DataStorageClient.Exceptions;
 
 namespace DataStorageClient

@@ -3,14 +3,14 @@ using System;
 using DataStorageClient.Exceptions;
 using DataStorageServices;
 
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Model;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Exceptions;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.SessionToken;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.ModelAccess;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.ServiceContract.Model;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.Proxy;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.Helper;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.ServiceContract.Local;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.Model;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.Exceptions;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.SessionToken;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.ModelAccess;
+using Autodesk.Revit.RS.Common.ClientServer.ServiceContract.Model;
+using Autodesk.Revit.RS.Common.ClientServer.Proxy;
+using Autodesk.Revit.RS.Common.ClientServer.Helper;
+using Autodesk.Revit.RS.Common.ClientServer.ServiceContract.Local;
 using System.ServiceModel;
 
 namespace DataStorageClient
@@ -405,9 +405,9 @@ namespace DataStorageClient
                 string user = "Unknown";
                 string rev = "Unknown";
 
-                tempToken = new ServiceSessionToken(user, rev, Environment.MachineName, Guid.NewGuid().ToString());
+                tempToken = new ServiceSessionToken(user, rev, string.Empty, Environment.MachineName, Guid.NewGuid().ToString());
 
-                modelLocation = new ModelLocation(string.Empty, string.Empty, ModelLocationType.ModelLocationTypeUndefined);
+                modelLocation = new ModelLocation(string.Empty, string.Empty, default(ModelLocationType));
             }
             else
             {

@@ -1,9 +1,9 @@
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.Helper;
+using Autodesk.Revit.RS.Common.ClientServer.Helper;
 using System;
 using System.Collections;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Model;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.Helper.Utils;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.SessionToken;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.Model;
+using Autodesk.Revit.RS.Common.ClientServer.Helper.Utils;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.SessionToken;
 using RSEnterpriseClient.Properties;
 using DataStorageClient.Exceptions;
 
@@ -182,7 +182,7 @@ namespace DataStorageClient
             sCurrentRevitServerAccelerator = sCurrentRevitServerAccelerator.Trim();
             if (sCurrentRevitServerAccelerator.Equals(Resources.STR_NONE, StringComparison.CurrentCultureIgnoreCase) || sCurrentRevitServerAccelerator.Equals("None", StringComparison.InvariantCultureIgnoreCase))
                sCurrentRevitServerAccelerator = string.Empty;
-            else if (!Autodesk.RevitServer.Enterprise.Common.ClientServer.Helper.Utils.SharedUtils.isWellFormedServerName(sCurrentRevitServerAccelerator))
+            else if (!Autodesk.Revit.RS.Common.ClientServer.Helper.Utils.SharedUtils.isWellFormedServerName(sCurrentRevitServerAccelerator))
                sCurrentRevitServerAccelerator = string.Empty;
          }
          return sCurrentRevitServerAccelerator;

@@ -3,7 +3,7 @@ namespace DataStorageClient.Exceptions
     using System;
     using System.ServiceModel;
     using System.Runtime.Serialization;
-    using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.ModelAccess;
+    using Autodesk.Revit.RS.Common.ClientServer.DataContract.ModelAccess;
 
     [FaultToExceptionMap(typeof(FaultException<ModelAccessDeniedFault>))]
     public class CentralModelAccessDeniedException : CentralModelException

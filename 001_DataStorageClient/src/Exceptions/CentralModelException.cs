@@ -6,8 +6,9 @@ namespace DataStorageClient.Exceptions
     using System.Reflection;
     using System.ServiceModel;
     using System.Runtime.Serialization;
-    using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Model;
-    using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.ModelAccess;
+    using Autodesk.Revit.RS.Common.ClientServer.DataContract.Model;
+    using Autodesk.Revit.RS.Common.ClientServer.DataContract.Exceptions;
+    using Autodesk.Revit.RS.Common.ClientServer.DataContract.ModelAccess;
 
     /// <summary>
     /// Central-model related exception base class 

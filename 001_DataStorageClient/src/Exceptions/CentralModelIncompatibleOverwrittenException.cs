@@ -3,7 +3,8 @@ namespace DataStorageClient.Exceptions
     using System;
     using System.ServiceModel;
     using System.Runtime.Serialization;
-    using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Model;
+    using Autodesk.Revit.RS.Common.ClientServer.DataContract.Model;
+    using Autodesk.Revit.RS.Common.ClientServer.DataContract.Exceptions;
 
     [FaultToExceptionMap(typeof(FaultException<ModelIncompatibleOverwrittenFault>))]
     public class CentralModelIncompatibleOverwrittenException : CentralModelException

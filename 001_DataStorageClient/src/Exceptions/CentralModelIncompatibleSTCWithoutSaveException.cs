@@ -3,7 +3,7 @@ namespace DataStorageClient.Exceptions
     using System;
     using System.ServiceModel;
     using System.Runtime.Serialization;
-    using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Model;
+    using Autodesk.Revit.RS.Common.ClientServer.DataContract.Model;
 
     [FaultToExceptionMap(typeof(FaultException<ModelIncompatibleSTCWithoutSaveFault>))]
     public class CentralModelIncompatibleSTCWithoutSaveException : CentralModelException

@@ -3,11 +3,7 @@ using System.ServiceModel;
 using System.ServiceModel.Security;
 using System.Management;
 using System.Runtime.Serialization;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Common;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.IOError;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Model;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.SessionService;
-using Autodesk.RevitServer.Enterprise.Common.ClientServer.Helper.BuildConfiguration;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.Model;
 
 namespace DataStorageClient.Exceptions
 {

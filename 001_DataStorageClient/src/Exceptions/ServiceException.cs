@@ -6,11 +6,11 @@ namespace DataStorageClient.Exceptions
     using System.Reflection;
     using System.ServiceModel;
     using System.Runtime.Serialization;
-    using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Authorization;
-    using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Local;
-    using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.Model;
-    using Autodesk.RevitServer.Enterprise.Common.ClientServer.DataContract.System;
-    using Autodesk.RevitServer.Enterprise.Common.ClientServer.Helper.Exceptions;
+    using Autodesk.Revit.RS.Common.ClientServer.DataContract.Authorization;
+    using Autodesk.Revit.RS.Common.ClientServer.DataContract.Model;
+    using Autodesk.Revit.RS.Common.ClientServer.DataContract.Exceptions;
+    using Autodesk.Revit.RS.Common.ClientServer.DataContract.SystemFault;
+    using Autodesk.Revit.RS.Common.ClientServer.Helper.Exceptions;
 
 
     /// <summary>
