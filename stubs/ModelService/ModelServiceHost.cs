@@ -1,7 +1,8 @@
-// Stand-in for the model storage service: hosts LocalModelService on 127.0.0.1 under the relative
-// address that part 029's ProxyManager builds ("/ModelService2015/ModelService.svc/" + binding name),
-// one endpoint for each of 029's HTTP client bindings.
+// Stand-in for the model storage service: hosts LocalModelService on 127.0.0.1, each service contract it
+// implements under the relative address that part 029's ProxyManager builds (for IModelService
+// "/ModelService2015/ModelService.svc/" + binding name), one endpoint for each of 029's HTTP client bindings.
 using System;
+using System.Linq;
 using System.ServiceModel;
 using Autodesk.Revit.RS.Common.ClientServer.Proxy;
 using Autodesk.Revit.RS.Common.ClientServer.Proxy.Bindings;
@@ -17,12 +18,18 @@ namespace LocalModelServer
         {
             Service = new LocalModelService(storeFolder);
             Node = "127.0.0.1:" + port;
-            host = new ServiceHost(Service, new Uri("http://" + Node + "/ModelService2015/ModelService.svc/"));
+            host = new ServiceHost(Service);
             var security = new BaseProxySecurityHelper();
-            foreach (IClientBinding binding in new[] { BasicHttpBufferBinding.Binding, BasicHttpStreamBinding.Binding,
-                BasicHttpFastBinding.Binding, BasicHttpLongRunningBufferBinding.Binding })
+            // every service contract that LocalModelService implements, at the address ProxyManager gives it
+            foreach (Type contract in typeof(LocalModelService).GetInterfaces().Where(i => i.IsDefined(typeof(ServiceContractAttribute), false)))
             {
-                host.AddServiceEndpoint(typeof(IModelService), binding.GetBinding(security), binding.BindingName);
+                string name = contract.Name.Substring(1);
+                foreach (IClientBinding binding in new[] { BasicHttpBufferBinding.Binding, BasicHttpStreamBinding.Binding,
+                    BasicHttpFastBinding.Binding, BasicHttpLongRunningBufferBinding.Binding })
+                {
+                    host.AddServiceEndpoint(contract, binding.GetBinding(security),
+                        new Uri("http://" + Node + "/" + name + "2015/" + name + ".svc/" + binding.BindingName));
+                }
             }
             host.Open();
         }
