@@ -213,7 +213,8 @@ namespace LocalModelServer
 
         private static T Open<T>(T source, StoredModel model, string name, bool readOnly) where T : PermissionFileSource
         {
-            source.openPermissionSource(PermissionFile(model, name), model.PermissionsFormat, SourceOption.OpenOrCreate, readOnly);
+            // the records go to clients as PermissionsUpdates, which carry the latest format's records
+            source.openPermissionSource(PermissionFile(model, name), PermissionsFormatVersion.Latest, SourceOption.OpenOrCreate, readOnly);
             return source;
         }
 
