@@ -22,7 +22,7 @@ namespace Autodesk.Social.Core.InversionOfControl
 
     public partial class CastleClassFactory : ISocialCore
     {
-        public const string ConfigFileName = "castle.config";
+        private const string ConfigFileName = "castle.config";
 
         private static readonly Lazy<CastleClassFactory> instance = new Lazy<CastleClassFactory>(() => new CastleClassFactory());
         private readonly IWindsorContainer container = new WindsorContainer();
