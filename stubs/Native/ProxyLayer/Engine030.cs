@@ -105,12 +105,7 @@ internal unsafe struct b
 internal unsafe struct zw { }
 namespace Autodesk.Revit.Proxy.DB
 {
-  internal unsafe class ArgumentExceptionProxy : global::System.Exception
-  {
-    internal ArgumentExceptionProxy() { }
-    internal ArgumentExceptionProxy(Autodesk.Revit.Proxy.Exceptions.FunctionIdProxy a0, string a1, string a2) { }
-  }
-  internal unsafe class BeamSystemJustifyTypeProxy { }
+  internal enum BeamSystemJustifyTypeProxy {  }
 }
 namespace Autodesk.Revit.Proxy.DB.ExternalService
 {
@@ -129,5 +124,12 @@ namespace Autodesk.Revit.Proxy.DB.Structure
     internal StructuralSectionProxy() { }
     internal StructuralSectionProxy(void* a0, bool a1) { }
     internal StructuralSectionProxy(void* a0) : base(a0) { }
+  }
+}
+namespace Autodesk.Revit.Proxy.Exceptions
+{
+  internal unsafe class ArgumentExceptionProxy : Exception
+  {
+    internal ArgumentExceptionProxy(FunctionIdProxy id, string argName, string message) : base(message) { }
   }
 }

@@ -4,6 +4,8 @@
 using System;
 using System.Runtime.InteropServices;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
+
 internal unsafe struct AObject { }
 internal unsafe struct ControlledDocAccess { }
 internal unsafe struct Element { }
