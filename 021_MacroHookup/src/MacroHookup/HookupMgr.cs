@@ -172,6 +172,11 @@ namespace MacroHookup
             {
                 pHookup = m_appHookup;
             }
+            // the hookup is handed out with its modules
+            if (null != pHookup && !pHookup.AreModulesInitialized)
+            {
+                pHookup.InitializeModules();
+            }
             return pHookup;
         }            
         [HandleProcessCorruptedStateExceptions]
@@ -288,7 +293,9 @@ namespace MacroHookup
             if (null == GetDocHookup(pADoc))
             {
                 string folder = Path.Combine(s_docHookupParentFolder, Guid.NewGuid().ToString("N"));
-                m_dicDocHookups.Add((IntPtr)pADoc, new DocHookup(pADoc, Module1.GetUIDocument(pADoc), folder));
+                DocHookup docHookup = new DocHookup(pADoc, Module1.GetUIDocument(pADoc), folder);
+                docHookup.IsEditEnabled = MacroStatus.NORMAL == s_macroStatus;
+                m_dicDocHookups.Add((IntPtr)pADoc, docHookup);
             }
         }
 

@@ -101,7 +101,7 @@ internal static unsafe partial class Module1
     internal static void MacroModuleWeakLink_Delete(MacroModuleWeakLink* link, uint flags) { MacroNativeBlock.Free(link); }
     internal static void validateManagedInstance(void* weakPtr)
     {
-        if (weakPtr == null) throw new ObjectDisposedException("The managed object was disposed.");
+        if (weakPtr == null) throw new ObjectDisposedException(null, "The managed object was disposed.");
     }
     internal static void* GetCachedAccessPointer(ProxyLink* link)
     {
