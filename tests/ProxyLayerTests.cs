@@ -57,5 +57,19 @@ namespace Tests
             Assert.Equal("below", field(DimensionSegmentTextFieldProxy.BelowField));
             Assert.Equal("value", field(DimensionSegmentTextFieldProxy.ValueOverrideField));
         }
+
+        [Fact]
+        public void PropertyBlobBufferGrowsToTheBlobAndIsEmptyForOtherAssets()
+        {
+            var blob = new byte[300000];
+            blob[299999] = 42;
+            int size;
+            IntPtr buffer = Autodesk.Revit.DB.SPD.RevitAPIInternalAcess.GetPropertyBlobBuffer(new Autodesk.Revit.Utility.Asset(Autodesk.Revit.Utility.AssetType.Content, blob), out size);
+            Assert.Equal(300000, size);
+            Assert.Equal(42, System.Runtime.InteropServices.Marshal.ReadByte(buffer, 299999));
+            System.Runtime.InteropServices.Marshal.FreeHGlobal(buffer);
+            Assert.Equal(IntPtr.Zero, Autodesk.Revit.DB.SPD.RevitAPIInternalAcess.GetPropertyBlobBuffer(new Autodesk.Revit.Utility.Asset(Autodesk.Revit.Utility.AssetType.Appearance, blob), out size));
+            Assert.Equal(0, size);
+        }
     }
 }
