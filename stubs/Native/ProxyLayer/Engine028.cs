@@ -5,6 +5,13 @@
 using System;
 using System.Runtime.InteropServices;
 
+// Namespaces the files import and take nothing from.
+namespace Autodesk.Internal.Proxy { }
+namespace Autodesk.Revit.DB { }
+namespace Autodesk.Revit.Proxy.Geometry { }
+namespace Autodesk.Revit.Proxy.Runtime.InteropServices { }
+namespace Autodesk.Revit.Proxy.UtilDataTypes { }
+namespace Autodesk.Revit.Utility.IO { }
 internal unsafe struct ADocument { }
 internal unsafe struct ARuntimeClass { }
 internal unsafe struct ATL
@@ -975,21 +982,6 @@ internal unsafe struct std70
 }
 internal unsafe struct tagVARIANT { }
 internal unsafe struct ur { }
-namespace Autodesk.Internal
-{
-}
-namespace Autodesk.Internal.Proxy
-{
-}
-namespace Autodesk.Revit
-{
-}
-namespace Autodesk.Revit.DB
-{
-}
-namespace Autodesk.Revit.Proxy
-{
-}
 namespace Autodesk.Revit.Proxy.Creation
 {
   internal unsafe class UVProxy { }
@@ -1353,24 +1345,6 @@ namespace Autodesk.Revit.Proxy.DB.PointClouds
   {
     internal PointCloudFilter* getNativeObjectAsPointCloudFilter() { return default; }
   }
-}
-namespace Autodesk.Revit.Proxy.Geometry
-{
-}
-namespace Autodesk.Revit.Proxy.Runtime
-{
-}
-namespace Autodesk.Revit.Proxy.Runtime.InteropServices
-{
-}
-namespace Autodesk.Revit.Proxy.UtilDataTypes
-{
-}
-namespace Autodesk.Revit.Utility
-{
-}
-namespace Autodesk.Revit.Utility.IO
-{
 }
 namespace std
 {

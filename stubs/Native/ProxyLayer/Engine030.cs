@@ -1,10 +1,12 @@
 // Stand-in for the CAD host's native engine as part 030 (the decompiled structural proxy layer) names it: the
-// native structs and enums, the native functions its Module1 call, and the proxies of
+// native structs and enums, the native functions its Module1 calls, and the proxies of
 // the host's API layer that no file here defines. Plain declarations with the smallest bodies,
 // generated from the build's errors; a native object is the pointer the proxy was given.
 using System;
 using System.Runtime.InteropServices;
 
+// Namespaces the files import and take nothing from.
+namespace Autodesk.Revit.Proxy.DB.ExternalService { }
 internal unsafe struct AreaLoadType { }
 internal unsafe struct CodeCheckingParameterServiceData { }
 internal unsafe interface ICodeCheckingParameterServerBase { }
@@ -106,9 +108,6 @@ internal unsafe struct zw { }
 namespace Autodesk.Revit.Proxy.DB
 {
   internal enum BeamSystemJustifyTypeProxy {  }
-}
-namespace Autodesk.Revit.Proxy.DB.ExternalService
-{
 }
 namespace Autodesk.Revit.Proxy.DB.Structure
 {

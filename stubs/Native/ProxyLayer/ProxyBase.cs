@@ -16,9 +16,6 @@ internal unsafe struct ReferenceableClass
   internal unsafe struct ProxyHolder { }
 }
 internal unsafe struct RevitApplication { }
-namespace Autodesk.Revit.Proxy
-{
-}
 namespace Autodesk.Revit.Proxy.DB
 {
   internal unsafe class APIObjectProxy : IDisposable
