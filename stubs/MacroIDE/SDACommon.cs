@@ -45,6 +45,7 @@ namespace SDACommon
         void SetProperty(string name, string value);
         void SaveAll();
         bool Build();
+        void Debug(Action run);
         void StopDebugging();
         void Close();
         event BuildStartedEventHandler BuildStarted;

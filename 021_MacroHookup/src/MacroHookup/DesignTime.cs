@@ -376,7 +376,7 @@ namespace MacroHookup
                 return false;
             }
             this.m_bInAttaching = true;
-            ((SharpDevelopIDE)this.m_sdIDE).Debug(delegate
+            this.m_sdIDE.Debug(delegate
             {
                 if (this.m_bAttachSucceeded && this.m_autoEvent.WaitOne(0))
                 {

@@ -337,10 +337,6 @@ namespace MacroHookup
         }
         unsafe public void GetModuleDatas(ModuleDataBuffer* moduleDatas)
         {
-            if (!m_areModulesInitialized)
-            {
-                InitializeModules();
-            }
             List<IntPtr> datas = ModuleDataBuffer.Of(moduleDatas);
             foreach (Module module in m_dicModules.Values)
             {
