@@ -5,6 +5,7 @@ using System;
 using System.Runtime.InteropServices;
 
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tests")]
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("example")]
 
 internal unsafe struct AObject { }
 internal unsafe struct ControlledDocAccess { }
