@@ -145,12 +145,7 @@ namespace DataStorageClient
 
         public static ModelIdentity IdentifyModel(ServiceSessionToken sessionToken, string targetNode, string modelPath, bool bUsedForAccess)
         {
-            ModelIdentity modelIdentity = GetModelServiceProxy(targetNode).Proxy.IdentifyModel(sessionToken, modelPath, bUsedForAccess);
-            if (modelIdentity != null && modelIdentity.isValid())
-            {
-                NodeInfoManager.Instance.AddNodeInfo(modelIdentity, targetNode);
-            }
-            return modelIdentity;
+            return GetModelServiceProxy(targetNode).Proxy.IdentifyModel(sessionToken, modelPath, bUsedForAccess);
         }
 
         public static ModelLocation LocateModel(ServiceModelSessionToken sessionToken)
@@ -209,9 +204,7 @@ namespace DataStorageClient
         public static ModelIdentity CreateModel(ServiceSessionToken sessionToken, string targetNode, string modelPath, ProductReleaseVersion productReleaseVersion, DataFormatVersion dataFormatVersion, PermissionsFormatVersion permissionsFormatVersion)
         {
             ServiceModelSessionToken modelToken = new ServiceModelSessionToken(ModelIdentity.InvalidModelIdentity, sessionToken.UserName.ToString(), sessionToken.SSO_UserName == null ? string.Empty : sessionToken.SSO_UserName.ToString(), string.Empty, sessionToken.ClientMachineName, sessionToken.OperationGUID);
-            ModelIdentity modelIdentity = GetModelServiceProxy(targetNode).Proxy.CreateModel(modelToken, modelPath, productReleaseVersion, dataFormatVersion, permissionsFormatVersion);
-            NodeInfoManager.Instance.AddNodeInfo(modelIdentity, targetNode);
-            return modelIdentity;
+            return GetModelServiceProxy(targetNode).Proxy.CreateModel(modelToken, modelPath, productReleaseVersion, dataFormatVersion, permissionsFormatVersion);
         }
 
         public static bool UpgradeModel(ServiceModelSessionToken sessionToken, ProductReleaseVersion productReleaseVersion, DataFormatVersion dataFormatVersion, PermissionsFormatVersion permissionsFormatVersion)
