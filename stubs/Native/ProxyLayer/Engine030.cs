@@ -25,12 +25,8 @@ internal static class MapOfBridgeCreators { internal static void add(Type type, 
 internal unsafe partial class Module1
 {
   internal static void fnt(void* a0, void* a1) { }
-  internal static bool fmu() { return default; }
-  internal static void fmq(object a0) { }
   internal static void ebt(void* a0, void* a1) { }
   internal static void fnv(void* a0) { }
-  internal static void fmt() { }
-  internal static object fms() { return default; }
   internal static void foh(void* a0, void* a1) { }
   internal static void fnh(void* a0, void* a1) { }
   internal static void fns(void* a0) { }
@@ -73,6 +69,12 @@ internal unsafe partial class Module1
   internal static void* getJoistSystemAttrRuntimeClass() { return default; }
   internal static bool dtIsKindOf(void* a0, void* a1) { return default; }
   internal static void* @new(ulong size) => (void*)Marshal.AllocHGlobal((IntPtr)(long)size);
+  // The runtime's at-exit lock object, kept as given.
+  static object atExitLock;
+  internal static bool fmu() => atExitLock != null;
+  internal static void fmq(object lockObject) { atExitLock = lockObject; }
+  internal static object fms() => atExitLock;
+  internal static void fmt() { atExitLock = null; }
 }
 internal unsafe struct PointLoadType { }
 internal unsafe struct StructuralSection { }
