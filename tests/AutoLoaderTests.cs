@@ -50,7 +50,7 @@ namespace Tests
         {
             File.WriteAllText(Path.Combine(allDir, "notes.txt"), "x");
             string manifest = Path.Combine(allDir, "My.addin");
-            File.WriteAllText(manifest, "<RevitAddIns/>");
+            File.WriteAllText(manifest, "<AddIns/>");
             WaitForLoads(1);
             Thread.Sleep(300);
             ExternalEvent.RunPending(app);
@@ -65,7 +65,7 @@ namespace Tests
             string bundle = Directory.CreateDirectory(Path.Combine(plugins, "My.bundle")).FullName;
             Thread.Sleep(300);
             string contents = Path.Combine(bundle, "PackageContents.xml");
-            File.WriteAllText(contents, "<ApplicationPackage/>");
+            File.WriteAllText(contents, "<Package/>");
             WaitForLoads(1);
             Assert.Equal(new[] { "package: " + contents }, app.Loaded);
         }

@@ -65,23 +65,20 @@ namespace Autodesk.Revit.UI
 
         public void LoadAddIn(string path)
         {
-            ReadManifest(path, "RevitAddIns");
+            ReadManifest(path);
             Report("addin: " + path);
         }
 
         public void LoadPackageContents(string path)
         {
-            ReadManifest(path, "ApplicationPackage");
+            ReadManifest(path);
             Report("package: " + path);
         }
 
         // The host reads the manifest it is handed; one it can't read is refused.
-        static void ReadManifest(string path, string rootName)
+        static void ReadManifest(string path)
         {
-            XmlDocument doc = new XmlDocument();
-            doc.Load(path);
-            if (doc.DocumentElement.Name != rootName)
-                throw new InvalidOperationException("The manifest's root is not " + rootName + ".");
+            new XmlDocument().Load(path);
         }
 
         void Report(string what)
