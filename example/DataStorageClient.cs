@@ -1,0 +1,83 @@
+// 001, 006, 016: the model storage service's client against the local model service stand-in on 127.0.0.1
+// (started by each verb over a store folder, with the node list that the client reads written beside it).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.Locks;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.Model;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.ModelAccess;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.SessionToken;
+using Autodesk.Revit.RS.Common.ClientServer.Helper.ModelStorage;
+using DataStorageClient;
+using LocalModelServer;
+
+namespace Example
+{
+    static partial class Program
+    {
+        /// <summary>Starts the model service (both its contracts) on 127.0.0.1; the node list file names this node.</summary>
+        static IDisposable StartModelService(string store, int port, params string[] moreNodes)
+        {
+            var modelHost = new ModelServiceHost(store, port);
+            NodeInfoIniFileHandler.DefaultFolder = Path.GetFullPath(store).TrimEnd('/') + ".nodes";
+            Directory.CreateDirectory(NodeInfoIniFileHandler.DefaultFolder);
+            File.WriteAllLines(Path.Combine(NodeInfoIniFileHandler.DefaultFolder, NodeInfoIniFileHandler.IniFileName), moreNodes.Concat(new[] { modelHost.Node }));
+            Console.WriteLine("model service on " + modelHost.Node);
+            return modelHost;
+        }
+
+        static ServiceModelSessionToken ModelToken(ModelIdentity identity, string user, string node, string path)
+        {
+            var token = new ServiceModelSessionToken(identity, user, string.Empty, string.Empty, Environment.MachineName, Guid.NewGuid().ToString());
+            token.ModelLocation = new ModelLocation(node, path, ModelLocationType.Server);
+            return token;
+        }
+
+        static ServiceSessionToken UserToken(string user)
+        {
+            return new ServiceSessionToken(user, string.Empty, string.Empty, Environment.MachineName, Guid.NewGuid().ToString());
+        }
+
+        static ModelIdentity CreateModel(string node, string path)
+        {
+            return DataStorageDataClient.CreateModel(UserToken("alice"), node, path, ProductReleaseVersion.Version2015, DataFormatVersion.Latest, PermissionsFormatVersion.Latest);
+        }
+
+        [Verb("modelfiles", "<store folder> <port>: creates a model, uploads, lists, sizes, downloads and deletes files; locks the model data")]
+        static int ModelFiles(string[] args)
+        {
+            if (args.Length < 2) { Console.WriteLine("modelfiles needs a store folder and a port"); return 1; }
+            using (StartModelService(args[0], int.Parse(args[1])))
+            {
+                string node = "127.0.0.1:" + args[1];
+                ModelIdentity identity = CreateModel(node, "Projects/Tower.rvt");
+                var alice = ModelToken(identity, "alice", node, "Projects/Tower.rvt");
+                CreateModel(node, "Projects/Annexes/Annex.rvt");
+                string local = Path.Combine(Path.GetTempPath(), "modelfiles-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(local);
+                File.WriteAllText(Path.Combine(local, "notes.txt"), "level 1 to level 12");
+                File.WriteAllBytes(Path.Combine(local, "links.bin"), Enumerable.Range(0, 300).Select(i => (byte)i).ToArray());
+                Console.WriteLine("upload notes.txt: " + DataStorageDataClient.UploadFile(alice, Path.Combine(local, "notes.txt"), "notes.txt"));
+                Console.WriteLine("upload links/links.bin: " + DataStorageDataClient.UploadFile(alice, Path.Combine(local, "links.bin"), "links/links.bin"));
+                ArrayList folders, models;
+                DataStorageDataClient.ListSubFoldersAndModels(UserToken("alice"), node, "Projects", out folders, out models);
+                Console.WriteLine("Projects: folders [" + string.Join(", ", folders.ToArray()) + "], models [" + string.Join(", ", models.ToArray()) + "]");
+                Console.WriteLine("size notes.txt: " + DataStorageDataClient.GetSize(alice, "notes.txt") + ", links/links.bin: " + DataStorageDataClient.GetSize(alice, "links/links.bin"));
+                Console.WriteLine("latest model version: " + DataStorageDataClient.LatestModelVersion(alice));
+                DataStorageDataClient.DownloadFile(alice, "links/links.bin", Path.Combine(local, "back.bin"), null);
+                Console.WriteLine("downloaded links.bin equal: " + File.ReadAllBytes(Path.Combine(local, "links.bin")).SequenceEqual(File.ReadAllBytes(Path.Combine(local, "back.bin"))));
+                Console.WriteLine("delete notes.txt: " + DataStorageDataClient.DeleteFile(alice, "notes.txt") + ", again: " + DataStorageDataClient.DeleteFile(alice, "notes.txt"));
+
+                var bob = ModelToken(identity, "bob", node, "Projects/Tower.rvt");
+                EpisodeGuid creation;
+                Console.WriteLine("alice locks data: " + DataStorageDataClient.LockData(alice, (uint)ModelLockOption.LockWrite, null, out creation));
+                Console.WriteLine("bob sees locked: " + DataStorageDataClient.IsDataLocked(bob) + ", bob locks: " + DataStorageDataClient.LockData(bob, (uint)ModelLockOption.LockWrite, null, out creation));
+                Console.WriteLine("alice unlocks: " + DataStorageDataClient.UnlockData(alice) + ", bob sees locked: " + DataStorageDataClient.IsDataLocked(bob));
+                Directory.Delete(local, true);
+            }
+            return 0;
+        }
+    }
+}
