@@ -79,5 +79,75 @@ namespace Example
             }
             return 0;
         }
+
+        [Verb("modelpermissions", "<store folder> <port>: locks a model's permissions, writes and reads back element and workset records and the user table, commits")]
+        static int ModelPermissions(string[] args)
+        {
+            if (args.Length < 2) { Console.WriteLine("modelpermissions needs a store folder and a port"); return 1; }
+            using (StartModelService(args[0], int.Parse(args[1])))
+            {
+                string node = "127.0.0.1:" + args[1];
+                ModelIdentity identity = CreateModel(node, "Projects/Permissions.rvt");
+                var alice = ModelToken(identity, "alice", node, "Projects/Permissions.rvt");
+                var bob = ModelToken(identity, "bob", node, "Projects/Permissions.rvt");
+                uint tally;
+                Console.WriteLine("alice locks permissions: " + DataStoragePermissionsClient.lockPermissions(alice, false, null, out tally) + ", holders " + tally);
+                Console.WriteLine("bob locks permissions: " + DataStoragePermissionsClient.lockPermissions(bob, false, null, out tally));
+
+                var users = new UserTable();
+                UserId aliceId = users.addName(new UserName("alice"));
+                UserId bobId = users.addName(new UserName("bob"));
+                var worksets = new List<PermissionRecord> { new PermissionRecord(new WorksetPermissionId(new GUIDValue(Guid.NewGuid())), new WorksetPermissionInfo(bobId)) };
+                var elements = Enumerable.Range(1, 3).Select(i => new PermissionRecord(
+                    new ElementPermissionId(new GUIDValue(Guid.NewGuid()), new OriginalElementId(100 + i)),
+                    new ElementPermissionInfoExt(new EpisodeId(1), aliceId, aliceId))).ToList();
+                DataStoragePermissionsClient.writeUserTable(alice, users);
+                DataStoragePermissionsClient.writeWorksetCheckoutRecords(alice, worksets);
+                PermissionsTransactionId transaction;
+                DataStoragePermissionsClient.writeElementPermissionRecords(alice, elements, out transaction);
+                try
+                {
+                    DataStoragePermissionsClient.writeUserTable(bob, new UserTable());
+                }
+                catch (Exception e)
+                {
+                    Console.WriteLine("bob writes the user table: " + e.GetType().Name + ": " + e.Message);
+                }
+
+                UserTable readUsers;
+                List<PermissionRecord> readWorksets, readElements;
+                RequestsPack requests;
+                DataStoragePermissionsClient.readAllNonElementPermissions(bob, out readUsers, out readWorksets, out requests);
+                DataStoragePermissionsClient.readAllElementPermissionRecords(bob, out readElements, out transaction);
+                UserName ownerName;
+                readUsers.getName(readWorksets[0].PermInfo.Owner, out ownerName);
+                Console.WriteLine("read (buffered): " + readUsers.Size + " users, " + readWorksets.Count + " workset records, workset owner " + ownerName);
+                Console.WriteLine("read (streamed): " + readElements.Count + " element records, elements " + string.Join(" ", readElements.Select(r => ((ElementPermissionId)r.PermElementId).OriginalElementId.asInteger()).OrderBy(i => i)));
+                DataStoragePermissionsClient.commitPermissions(alice);
+                DataStoragePermissionsClient.readAllElementPermissionRecords(bob, out readElements, out transaction);
+                Console.WriteLine("committed, transaction " + transaction.TransactionId.asInteger());
+                Console.WriteLine("alice unlocks: " + DataStoragePermissionsClient.unlockPermissions(alice) + ", bob locks: " + DataStoragePermissionsClient.lockPermissions(bob, false, null, out tally));
+            }
+            return 0;
+        }
+
+        [Verb("modelnodes", "<store folder> <port>: reads the node list (one dead node before this one), probes the nodes, finds a model's host node")]
+        static int ModelNodes(string[] args)
+        {
+            if (args.Length < 2) { Console.WriteLine("modelnodes needs a store folder and a port"); return 1; }
+            using (StartModelService(args[0], int.Parse(args[1]), "127.0.0.1:1"))
+            {
+                string node = "127.0.0.1:" + args[1];
+                ArrayList nodes;
+                ServerInfo.RevitServerNodes(out nodes);
+                Console.WriteLine("nodes: " + string.Join(", ", nodes.ToArray()));
+                bool all = ServerInfo.RevitServerHostNodes(out nodes);
+                Console.WriteLine("host nodes: " + string.Join(", ", nodes.ToArray()) + (all ? "" : " (a node did not answer)"));
+                ModelIdentity identity = CreateModel(node, "Projects/Nodes.rvt");
+                Console.WriteLine("host node of the model: " + ServerInfo.RevitServerHostNode(identity, string.Empty));
+                Console.WriteLine("accelerator: \"" + ServerInfo.CurrentRevitServerAccelerator() + "\"");
+            }
+            return 0;
+        }
     }
 }

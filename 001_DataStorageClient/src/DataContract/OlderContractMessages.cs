@@ -64,7 +64,16 @@ namespace Autodesk.Revit.RS.Common.ClientServer.DataContract.Message
     {
         [MessageHeader] public ServiceModelSessionToken SessionToken { get; set; }
         [MessageHeader] public bool isCompressedStream { get; set; }
-        [MessageBodyMember] public Stream stream { get; set; }
+
+        /// <summary>The records to write; a read request sends none (an empty body).</summary>
+        [MessageBodyMember]
+        public Stream stream
+        {
+            get { return mStream ?? Stream.Null; }
+            set { mStream = value; }
+        }
+
+        private Stream mStream;
     }
 
     [MessageContract]
