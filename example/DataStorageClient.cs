@@ -149,5 +149,71 @@ namespace Example
             }
             return 0;
         }
+
+        /// <summary>The model's streams as the model-file builder reads them: file name and resource they are written as.</summary>
+        static readonly KeyValuePair<string, ModelDataResourceType>[] ModelStreams = new[] { "global", "history", "elemtable", "partitiontable", "incrementtable",
+            "formats", "contents", "basicfileinfo", "contentdocuments", "transmissiondata", "projectinformation" }
+            .Zip(new[] { ModelDataResourceType.GlobalData, ModelDataResourceType.HistoryTable, ModelDataResourceType.ElementTable, ModelDataResourceType.WorksetTable,
+                ModelDataResourceType.IncrementTable, ModelDataResourceType.Formats, ModelDataResourceType.Contents, ModelDataResourceType.BasicFileInfo,
+                ModelDataResourceType.ContentDocuments, ModelDataResourceType.TransmissionData, ModelDataResourceType.ProjectInformation },
+                (name, type) => new KeyValuePair<string, ModelDataResourceType>(name + ".1.dat", type))
+            .Concat(new[] { new KeyValuePair<string, ModelDataResourceType>("0_1.rws", ModelDataResourceType.ElementStream) }).ToArray();
+
+        [Verb("modeldata", "<store folder> <port> <model path>: creates a central model and writes its streams with ModelServiceClient; a second writer waits, then aborts")]
+        static int ModelData(string[] args)
+        {
+            if (args.Length < 3) { Console.WriteLine("modeldata needs a store folder, a port and a model path"); return 1; }
+            using (StartModelService(args[0], int.Parse(args[1])))
+            {
+                string node = "127.0.0.1:" + args[1];
+                ModelIdentity identity = CreateModel(node, args[2]);
+                var alice = ModelToken(identity, "alice", node, args[2]);
+                var client = new ModelServiceClient();
+                string local = Path.Combine(Path.GetTempPath(), "modeldata-" + Guid.NewGuid().ToString("N"));
+                Directory.CreateDirectory(local);
+                var start = new ModelVersion(new VersionNumber(0), new ModelHistoryCheckInfo(EpisodeGuid.Invalid, GUIDValue.Invalid));
+                ModelDataAccessToken write = client.BeginWriteData(alice, start);
+                foreach (var stream in ModelStreams)
+                {
+                    string file = Path.Combine(local, stream.Key);
+                    using (var writer = new BinaryWriter(File.Create(file)))
+                    {
+                        if (stream.Value == ModelDataResourceType.BasicFileInfo)
+                            ModelBasicFileInfoStream.Write(writer, new BasicFileInfo { Username = "alice", CentralPath = args[2], Identity = identity, CentralIdentity = identity });
+                        else
+                            writer.Write("stream " + stream.Key);
+                    }
+                    client.WriteData(alice, write, new ModelDataResourceId(stream.Value, 0), ModelDataResourceWriteAction.Add, file, stream.Key);
+                }
+                // bob's write waits while alice's is open (the model is busy), and gets its turn once she commits
+                var bob = ModelToken(identity, "bob", node, args[2]);
+                var commit = new System.Threading.Thread(() => { System.Threading.Thread.Sleep(1000); client.CommitWriteData(alice, write, start, "streams"); Console.WriteLine("alice committed"); });
+                commit.Start();
+                ModelDataAccessToken bobWrite = new ModelServiceClient().BeginWriteData(bob, null);
+                commit.Join();
+                Console.WriteLine("bob writes after waiting; aborts");
+                client.AbortWriteData(bob, bobWrite);
+
+                ModelDataAccessToken read;
+                bool conflicts;
+                var resources = client.BeginReadData(alice, null, out read, out conflicts);
+                Console.WriteLine("model " + args[2] + " holds " + resources.Count + " resources: " + string.Join(" ", resources.Select(r => r.Key.ResourceFileName)));
+                client.ReadData(alice, read, resources.First(r => r.Key.ResourceFileName == "contents.1.dat").Key, Path.Combine(local, "read.dat"));
+                client.EndReadData(alice, read);
+                Console.WriteLine("contents read back equal: " + File.ReadAllBytes(Path.Combine(local, "read.dat")).SequenceEqual(File.ReadAllBytes(Path.Combine(local, "contents.1.dat"))));
+                Directory.Delete(local, true);
+            }
+            return 0;
+        }
+
+        [Verb("revitservertool", "<store folder> <port> createLocalRvt <central model path> -s 127.0.0.1:<port> -d <destination> [-u <user>] [-l] [-o]: runs the command-line tool against the model service")]
+        static int RevitServerTool(string[] args)
+        {
+            if (args.Length < 2) { Console.WriteLine("revitservertool needs a store folder and a port"); return 1; }
+            using (StartModelService(args[0], int.Parse(args[1])))
+            {
+                return Autodesk.RevitServer.Enterprise.ToolCommand.Program.Main(args.Skip(2).ToArray());
+            }
+        }
     }
 }

@@ -23,6 +23,7 @@ namespace LocalModelServer
             public bool Write;
             public string PendingFolder;
             public Dictionary<ModelDataResourceId, ModelDataResourceWriteAction> Pending = new Dictionary<ModelDataResourceId, ModelDataResourceWriteAction>();
+            public Dictionary<ModelDataResourceId, string> FileNames = new Dictionary<ModelDataResourceId, string>();
         }
 
         private readonly Dictionary<Guid, DataSession> sessions = new Dictionary<Guid, DataSession>();
@@ -126,6 +127,7 @@ namespace LocalModelServer
             lock (sync)
             {
                 session.Pending[id] = writeDataRequestMesseage.ResourceWriteAction;
+                session.FileNames[id] = writeDataRequestMesseage.ModelDataResourceFileName;
             }
             return new WriteDataResponseMessage(Path.GetFileName(pending), GUIDValue.NewGUIDValue());
         }
@@ -164,7 +166,10 @@ namespace LocalModelServer
                         Episode = model.Episode,
                         Deleted = pending.Value == ModelDataResourceWriteAction.Delete,
                     };
-                    resource.FileName = (int)id.ResourceType + "_" + id.ResourceNumber + "." + resource.Revision + ".dat";
+                    // the file name the client gave the resource (the model data folder's "<data name>.<version>.dat"), else its id
+                    string fileName;
+                    resource.FileName = session.FileNames.TryGetValue(id, out fileName) && !string.IsNullOrEmpty(fileName) ? fileName
+                        : (int)id.ResourceType + "_" + id.ResourceNumber + "." + resource.Revision + ".dat";
                     File.Move(Path.Combine(session.PendingFolder, (int)id.ResourceType + "_" + id.ResourceNumber), ResourceFile(model, resource));
                     model.Resources.Add(resource);
                     written[resource.FileName] = new ModelDataResourceInfo(id, resource.Revision) { ResourceFileName = resource.FileName };
