@@ -215,5 +215,51 @@ namespace Example
                 return Autodesk.RevitServer.Enterprise.ToolCommand.Program.Main(args.Skip(2).ToArray());
             }
         }
+
+        [Verb("worksharing", "<store folder> <port>: two users on one model check out elements and worksets, request, grant, relinquish, and read each other's permissions")]
+        static int Worksharing(string[] args)
+        {
+            if (args.Length < 2) { Console.WriteLine("worksharing needs a store folder and a port"); return 1; }
+            using (StartModelService(args[0], int.Parse(args[1])))
+            {
+                string node = "127.0.0.1:" + args[1];
+                ModelIdentity identity = CreateModel(node, "Projects/Shared.rvt");
+                var alice = ModelToken(identity, "alice", node, "Projects/Shared.rvt");
+                var bob = ModelToken(identity, "bob", node, "Projects/Shared.rvt");
+                var client = new ModelServiceClient();
+                Func<ServiceModelSessionToken, PermissionsTransactionId> latest = token => client.readAllPermissionsUpdates(token, new PermissionsTransactionId(), null).LatestTransId;
+                var walls = new[] { 101, 102 }.Select(i => new ElementPermissionId(new GUIDValue(Guid.NewGuid()), new OriginalElementId(i))).ToList();
+
+                PermissionsElementCheckoutUpdateData update;
+                Console.WriteLine("alice checks out 101 102: " + client.checkoutElements(alice, latest(alice), walls.Select(w => new KingElementSnapshot(w)).ToList(), false, false, null, out update));
+                Console.WriteLine("bob checks out 101 (placing a request): " + client.checkoutElements(bob, latest(bob), new List<KingElementSnapshot> { new KingElementSnapshot(walls[0]) }, false, true, null, out update));
+                var seen = client.readAllPermissionsUpdates(bob, new PermissionsTransactionId(), null).PermissionsUpdates;
+                Console.WriteLine("bob reads: " + seen.UpdatedElementPermissionRecords.Count + " elements checked out, " + seen.RequestsPack.Requests.Count + " editing request");
+
+                var grant = new EditingRequestsData();
+                grant.RequestIdsToGrant.Add(update.RequestPlaced);
+                grant.ElemCountToGrant = 1;
+                client.GrantDenyRetractEditingRequests(alice, null, latest(alice), grant);
+                seen = client.readAllPermissionsUpdates(bob, new PermissionsTransactionId(), null).PermissionsUpdates;
+                UserName owner;
+                seen.UserTable.getName(seen.UpdatedElementPermissionRecords.First(r => ((ElementPermissionId)r.PermElementId).OriginalElementId.asInteger() == 101).PermInfo.Owner, out owner);
+                Console.WriteLine("alice grants; 101 belongs to " + owner + ", requests left " + seen.RequestsPack.Requests.Count);
+
+                var level = new WorksetPermissionId(new GUIDValue(Guid.NewGuid()));
+                var worksets = new CheckoutAndRelinquishWorksetsData();
+                worksets.WorksetsToCheckout.Add(level);
+                Console.WriteLine("alice checks out a workset, in contention: " + client.CheckoutAndRelinquishWorksets(alice, null, latest(alice), worksets).ContentionWorksetIds.Count);
+                Console.WriteLine("bob checks out the workset, in contention: " + client.CheckoutAndRelinquishWorksets(bob, null, latest(bob), worksets).ContentionWorksetIds.Count);
+
+                var relinquish = new RelinquishPermissionsOperationData();
+                relinquish.RelinquishAllMyKingElements(1);
+                relinquish.RelinquishAllWorksets(1);
+                client.RelinquishPermissions(alice, null, latest(alice), relinquish);
+                seen = client.readAllPermissionsUpdates(bob, new PermissionsTransactionId(), null).PermissionsUpdates;
+                Console.WriteLine("alice relinquishes; elements checked out: " + seen.UpdatedElementPermissionRecords.Count + ", bob checks out the workset, in contention: "
+                    + client.CheckoutAndRelinquishWorksets(bob, null, latest(bob), worksets).ContentionWorksetIds.Count);
+            }
+            return 0;
+        }
     }
 }
