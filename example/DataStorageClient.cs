@@ -124,8 +124,14 @@ namespace Example
                 Console.WriteLine("read (buffered): " + readUsers.Size + " users, " + readWorksets.Count + " workset records, workset owner " + ownerName);
                 Console.WriteLine("read (streamed): " + readElements.Count + " element records, elements " + string.Join(" ", readElements.Select(r => ((ElementPermissionId)r.PermElementId).OriginalElementId.asInteger()).OrderBy(i => i)));
                 DataStoragePermissionsClient.commitPermissions(alice);
-                DataStoragePermissionsClient.readAllElementPermissionRecords(bob, out readElements, out transaction);
-                Console.WriteLine("committed, transaction " + transaction.TransactionId.asInteger());
+                List<PermissionRecord> updated, deleted;
+                DataStoragePermissionsClient.readLatestElementPermissionsUpdates(bob, new PermissionsTransactionId(), out updated, out deleted, out transaction);
+                Console.WriteLine("committed, transaction " + transaction.TransactionId.asInteger() + ", element updates " + updated.Count);
+                DataStoragePermissionsClient.readAllElementPermissionRecordsIntoTempFileOnServer(bob, "ElementPermissions.tmp", true, out transaction);
+                string local = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".tmp");
+                DataStorageDataClient.DownloadFile(bob, "ElementPermissions.tmp", local, null);
+                Console.WriteLine("element records in a file on the server, downloaded: " + new FileInfo(local).Length + " bytes (compressed)");
+                File.Delete(local);
                 Console.WriteLine("alice unlocks: " + DataStoragePermissionsClient.unlockPermissions(alice) + ", bob locks: " + DataStoragePermissionsClient.lockPermissions(bob, false, null, out tally));
             }
             return 0;

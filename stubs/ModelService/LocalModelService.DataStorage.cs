@@ -5,7 +5,9 @@
 // The data lock and the permissions lock belong to a user on a machine and last as long as the service runs:
 // what one client locks, another client sees locked until it is unlocked, and permission writes by a client
 // that does not hold the permissions lock are refused with PermissionsFault.
-// Operations that no job of the tree reaches answer with the contract's ServiceFault.
+// The element permission updates are the records as they stand (the file source keeps no history of
+// transactions). IsModelLockedByAdmin and GatherServerStatistics, which no job of the tree reaches, answer
+// with the contract's ServiceFault.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -475,14 +477,7 @@ namespace LocalModelServer
         {
             StoredModel model = GetModel(requestMessage.SessionToken);
             var buffer = new MemoryStream();
-            using (Stream target = requestMessage.isCompressedStream ? (Stream)new GZipStream(buffer, CompressionMode.Compress, true) : buffer)
-            using (var writer = new BinaryWriter(target, Encoding.Unicode, true))
-            {
-                foreach (PermissionRecord record in ReadElements(model))
-                {
-                    record.serialize(writer);
-                }
-            }
+            WriteElementRecords(buffer, ReadElements(model), requestMessage.isCompressedStream);
             buffer.Position = 0;
             return new PermissionsStreamResponseMessage { stream = buffer, newTransactionId = TransactionOf(model) };
         }
@@ -490,8 +485,121 @@ namespace LocalModelServer
         public PermissionsStreamResponseMessage writeAllElementPermissionsToStream(PermissionsStreamRequestMessage requestMessage)
         {
             StoredModel model = CheckPermissionsWriter(requestMessage.SessionToken);
+            WriteAllElements(model, ReadElementRecords(requestMessage.stream, requestMessage.isCompressedStream));
+            return new PermissionsStreamResponseMessage { stream = new MemoryStream(), newTransactionId = TransactionOf(model) };
+        }
+
+        /// <summary>The element permission records into one of the model's files, in the stream's form.</summary>
+        public void readAllElementPermissionsIntoTempFile(ServiceModelSessionToken sessionToken, string strFileName, bool bCompressFile, out PermissionsTransactionId latestTransId)
+        {
+            StoredModel model = GetModel(sessionToken);
+            string file = ModelFile(sessionToken, strFileName);
+            Directory.CreateDirectory(Path.GetDirectoryName(file));
+            using (FileStream target = File.Create(file))
+            {
+                WriteElementRecords(target, ReadElements(model), bCompressFile);
+            }
+            latestTransId = TransactionOf(model);
+        }
+
+        /// <summary>The element permission records from one of the model's files (uploaded before), replacing all.</summary>
+        public void writeAllElementPermissionsFromTempFile(ServiceModelSessionToken sessionToken, string strFileName, bool isCompressedFile, out PermissionsTransactionId newTransId)
+        {
+            StoredModel model = CheckPermissionsWriter(sessionToken);
+            string file = ModelFile(sessionToken, strFileName);
+            if (!File.Exists(file))
+            {
+                throw Fault(new ServiceDataFault(), "No file " + strFileName);
+            }
+            WriteAllElements(model, ReadElementRecords(File.OpenRead(file), isCompressedFile));
+            newTransId = TransactionOf(model);
+        }
+
+        /// <summary>The element records as they stand (erased ones as their tombstones) when the client's transaction is not the latest.</summary>
+        public void readElementPermissionsUpdates(ServiceModelSessionToken sessionToken, PermissionsTransactionId localTransId, out List<PermissionRecord> updatedElements, out List<PermissionRecord> deletedElements, out PermissionsTransactionId latestTransId)
+        {
+            StoredModel model = GetModel(sessionToken);
+            latestTransId = TransactionOf(model);
+            List<PermissionRecord> records = localTransId != null && localTransId.TransactionId != null
+                && localTransId.TransactionId.asInteger() == latestTransId.TransactionId.asInteger() ? new List<PermissionRecord>() : ReadElements(model);
+            updatedElements = records.Where(r => !r.isDeleted()).ToList();
+            deletedElements = records.Where(r => r.isDeleted()).ToList();
+        }
+
+        public void readElementPermissionsUpdates_Data(ServiceModelSessionToken sessionToken, PermissionsTransactionId localTransId, out byte[] compressedUpdatedElements, out byte[] compressedDeletedElements, out PermissionsTransactionId latestTransId)
+        {
+            List<PermissionRecord> updated, deleted;
+            readElementPermissionsUpdates(sessionToken, localTransId, out updated, out deleted, out latestTransId);
+            compressedUpdatedElements = CompressionUtil.compressElementPermissionRecordCollection(updated);
+            compressedDeletedElements = CompressionUtil.compressElementPermissionRecordCollection(deleted);
+        }
+
+        public void writeElementPermissionsUpdates(ServiceModelSessionToken sessionToken, List<PermissionRecord> added, List<PermissionRecord> updated, List<PermissionRecord> erased, out PermissionsTransactionId newTransId)
+        {
+            StoredModel model = CheckPermissionsWriter(sessionToken);
+            PermissionsTransactionId transaction = TransactionOf(model);
+            WithSource<ElementPermissionFileSource, bool>(model, "elements.dat", false, s => { s.writeRecords(transaction.TransactionId, updated, added, erased); return true; });
+            newTransId = transaction;
+        }
+
+        public void writeElementPermissionsUpdates_Data(ServiceModelSessionToken sessionToken, byte[] compressedAdded, byte[] compressedUpdated, byte[] compressedErased, out PermissionsTransactionId newTransId)
+        {
+            var added = new List<PermissionRecord>();
+            var updated = new List<PermissionRecord>();
+            var erased = new List<PermissionRecord>();
+            CompressionUtil.decompressElementPermissionRecordCollection(compressedAdded, added, PermissionsFormatVersion.Latest);
+            CompressionUtil.decompressElementPermissionRecordCollection(compressedUpdated, updated, PermissionsFormatVersion.Latest);
+            CompressionUtil.decompressElementPermissionRecordCollection(compressedErased, erased, PermissionsFormatVersion.Latest);
+            writeElementPermissionsUpdates(sessionToken, added, updated, erased, out newTransId);
+        }
+
+        /// <summary>All of the model's permissions, as IModelService's ReadAllPermissionsUpdates_Stream gives them.</summary>
+        public void readAllPermissionsUpdates(ServiceModelSessionToken sessionToken, PermissionsTransactionId localTransId, ModelVersion localModelVersion, out PermissionsUpdates permissionUpdates, out PermissionsTransactionId latestTransId)
+        {
+            StoredModel model = GetModel(sessionToken);
+            lock (sync)
+            {
+                Permissions p = ReadPermissions(model, sessionToken);
+                latestTransId = TransactionOf(model);
+                permissionUpdates = new PermissionsUpdates(p.Elements.Values.ToList(), new List<PermissionRecord>(), p.Worksets.Values.ToList(), p.Users, p.Requests, latestTransId);
+            }
+        }
+
+        public void readAllPermissionsUpdates_Data(ServiceModelSessionToken sessionToken, PermissionsTransactionId localTransId, ModelVersion localModelVersion, out CompressedPermissionsUpdatesExt compressedUpdates, out PermissionsTransactionId latestTransId)
+        {
+            PermissionsUpdates permissionUpdates;
+            readAllPermissionsUpdates(sessionToken, localTransId, localModelVersion, out permissionUpdates, out latestTransId);
+            compressedUpdates = CompressionUtil.compressPermissionsUpdates(permissionUpdates);
+        }
+
+        public bool UpgradeModel(ServiceModelSessionToken sessionToken, ProductReleaseVersion productReleaseVersion, DataFormatVersion dataFormatVersion, PermissionsFormatVersion permissionsFormatVersion)
+        {
+            StoredModel model = GetModel(sessionToken);
+            lock (sync)
+            {
+                model.DataFormat = dataFormatVersion;
+                model.PermissionsFormat = permissionsFormatVersion;
+                Save(model);
+                return true;
+            }
+        }
+
+        private static void WriteElementRecords(Stream target, List<PermissionRecord> records, bool compressed)
+        {
+            using (Stream stream = compressed ? (Stream)new GZipStream(target, CompressionMode.Compress, true) : target)
+            using (var writer = new BinaryWriter(stream, Encoding.Unicode, true))
+            {
+                foreach (PermissionRecord record in records)
+                {
+                    record.serialize(writer);
+                }
+            }
+        }
+
+        private static List<PermissionRecord> ReadElementRecords(Stream stream, bool compressed)
+        {
             var records = new List<PermissionRecord>();
-            using (Stream source = requestMessage.isCompressedStream ? new GZipStream(requestMessage.stream, CompressionMode.Decompress) : requestMessage.stream)
+            using (Stream source = compressed ? new GZipStream(stream, CompressionMode.Decompress) : stream)
             using (var reader = new BinaryReader(source, Encoding.Unicode))
             {
                 try
@@ -507,22 +615,17 @@ namespace LocalModelServer
                 {
                 }
             }
+            return records;
+        }
+
+        private void WriteAllElements(StoredModel model, List<PermissionRecord> records)
+        {
             PermissionsTransactionId transaction = TransactionOf(model);
             WithSource<ElementPermissionFileSource, bool>(model, "elements.dat", false, s => { s.writeAllRecords(transaction.TransactionId, records); return true; });
-            return new PermissionsStreamResponseMessage { stream = new MemoryStream(), newTransactionId = transaction };
         }
 
         public IsModelLockedByAdminResponseMessage IsModelLockedByAdmin(IsModelLockedByAdminRequestMessage requestMessage) { throw NotServed(); }
-        public bool UpgradeModel(ServiceModelSessionToken sessionToken, ProductReleaseVersion productReleaseVersion, DataFormatVersion dataFormatVersion, PermissionsFormatVersion permissionsFormatVersion) { throw NotServed(); }
         public ServerStatisticsResponseMessage GatherServerStatistics(ServerStatisticsRequestMessage requestMessage) { throw NotServed(); }
         public bool IsServiceAlive(ServiceSessionToken sessionToken) { return true; }
-        public void readAllElementPermissionsIntoTempFile(ServiceModelSessionToken sessionToken, string strFileName, bool bCompressFile, out PermissionsTransactionId latestTransId) { throw NotServed(); }
-        public void writeAllElementPermissionsFromTempFile(ServiceModelSessionToken sessionToken, string strFileName, bool isCompressedFile, out PermissionsTransactionId newTransId) { throw NotServed(); }
-        public void readElementPermissionsUpdates(ServiceModelSessionToken sessionToken, PermissionsTransactionId localTransId, out List<PermissionRecord> updatedElements, out List<PermissionRecord> deletedElements, out PermissionsTransactionId latestTransId) { throw NotServed(); }
-        public void readElementPermissionsUpdates_Data(ServiceModelSessionToken sessionToken, PermissionsTransactionId localTransId, out byte[] compressedUpdatedElements, out byte[] compressedDeletedElements, out PermissionsTransactionId latestTransId) { throw NotServed(); }
-        public void writeElementPermissionsUpdates(ServiceModelSessionToken sessionToken, List<PermissionRecord> added, List<PermissionRecord> updated, List<PermissionRecord> erased, out PermissionsTransactionId newTransId) { throw NotServed(); }
-        public void writeElementPermissionsUpdates_Data(ServiceModelSessionToken sessionToken, byte[] compressedAdded, byte[] compressedUpdated, byte[] compressedErased, out PermissionsTransactionId newTransId) { throw NotServed(); }
-        public void readAllPermissionsUpdates(ServiceModelSessionToken sessionToken, PermissionsTransactionId localTransId, ModelVersion localModelVersion, out PermissionsUpdates permissionUpdates, out PermissionsTransactionId latestTransId) { throw NotServed(); }
-        public void readAllPermissionsUpdates_Data(ServiceModelSessionToken sessionToken, PermissionsTransactionId localTransId, ModelVersion localModelVersion, out CompressedPermissionsUpdatesExt compressedUpdates, out PermissionsTransactionId latestTransId) { throw NotServed(); }
     }
 }
