@@ -152,6 +152,15 @@ namespace Example
                 ModelIdentity identity = CreateModel(node, "Projects/Nodes.rvt");
                 Console.WriteLine("host node of the model: " + ServerInfo.RevitServerHostNode(identity, string.Empty));
                 Console.WriteLine("accelerator: \"" + ServerInfo.CurrentRevitServerAccelerator() + "\"");
+                try
+                {
+                    Console.WriteLine("other host processes of this user: " + DataStorageDataClient.MultipleRevitApplicationsAreOpen());
+                }
+                catch (Exception e)
+                {
+                    // the process owner comes from a WMI query, which only Windows answers
+                    Console.WriteLine("counting host processes: " + e.GetType().Name + ": " + e.Message);
+                }
             }
             return 0;
         }
