@@ -1,5 +1,5 @@
 // Stand-in for the CAD host's internal data-storage services that part 001 calls: the host's DB service
-// (server access switches and model-path helpers), its journal, auto-name and options services, the patient
+// (server access switches and the server path of a model), its journal, auto-name and options services, the patient
 // model access service with its surrogate and central-locked callback, and the session helper 001 imports.
 // Plain: the switches hold what a run sets, the options profile is what a run puts in it, and patient
 // access runs the surrogate until it is done.
@@ -25,12 +25,6 @@ namespace DataStorageServices
 
         /// <summary>The server path of a model that a project location names: its relative path.</summary>
         public static string getRevitServerPathForCloudModel(ModelLocation modelLocation) { return modelLocation.RelativePath; }
-
-        /// <summary>The path a user sees for a model location: "RSN://server/relative path".</summary>
-        public static string getUserVisiblePathFromModelLocation(ModelLocation modelLocation)
-        {
-            return "RSN://" + modelLocation.CentralServer + "/" + modelLocation.RelativePath.Replace('\\', '/').TrimStart('/');
-        }
     }
 
     public static class JournalService
