@@ -99,13 +99,13 @@ namespace DataStorageClient
 
     /// <summary>
     /// The node list: one server node ("host" or "host:port") a line, blank lines and lines starting with ';' skipped.
-    /// The file is RSN.ini in the given folder, or in DefaultFolder when none is given.
+    /// The file is RSN.ini in the given folder, or in DefaultFolder (the program's folder) when none is given.
     /// </summary>
     public class NodeInfoIniFileHandler : IDisposable
     {
         public const string IniFileName = "RSN.ini";
 
-        public static string DefaultFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
+        public static string DefaultFolder = AppDomain.CurrentDomain.BaseDirectory;
 
         private readonly string mIniFilePath;
 
