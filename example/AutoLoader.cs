@@ -1,6 +1,5 @@
 // 010: start the auto-loader on two add-in folders and run its raised events until Enter or a timeout.
 using System;
-using System.IO;
 using System.Threading;
 using Autodesk.Revit.ApplicationServices;
 using Autodesk.Revit.UI;
@@ -10,15 +9,16 @@ namespace Example
 {
     static partial class Program
     {
-        [Verb("autoloader", "<current-user folder> <all-users folder> [seconds]: watches both folders and their ApplicationPlugins bundle folders")]
+        [Verb("autoloader", "<current-user folder> <all-users folder> [seconds]: watches both folders for .addin files and, at any depth, PackageContents.xml files")]
         static int AutoLoader(string[] args)
         {
             if (args.Length < 2) { Console.WriteLine("autoloader needs two folders"); return 1; }
             var uiControlled = new UIControlledApplication();
             uiControlled.ControlledApplication.CurrentUserAddinsLocation = args[0];
             uiControlled.ControlledApplication.AllUsersAddinsLocation = args[1];
-            PackageContentsParser.CurrUserFolder = Path.Combine(args[0], "ApplicationPlugins");
-            PackageContentsParser.AllUserFolder = Path.Combine(args[1], "ApplicationPlugins");
+            // The same folders serve as the app-store bundle folders.
+            PackageContentsParser.CurrUserFolder = args[0];
+            PackageContentsParser.AllUserFolder = args[1];
             var app = new UIApplication(uiControlled.ControlledApplication.Application);
             app.LoadRequested += what => Console.WriteLine("load " + what);
 
