@@ -19,6 +19,7 @@ using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.Structure.StructuralSections;
 using SectionProperties;
 using System.Windows.Markup;
+using Autodesk.Revit.WPFFramework;
 using Settings = SectionProperties.Properties.Settings;
 
 namespace SectionProperties

@@ -13,6 +13,7 @@ using System.Windows.Input;
 using System.Collections.ObjectModel;
 using System.Windows.Media;
 using BIM.Numbering.UI;
+using Autodesk.Revit.WPFFramework;
 
 namespace MemberForcesUI
 {
