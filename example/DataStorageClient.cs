@@ -221,10 +221,10 @@ namespace Example
             return 0;
         }
 
-        [Verb("revitservertool", "<store folder> <port> createLocalRvt <central model path> -s 127.0.0.1:<port> -d <destination> [-u <user>] [-l] [-o]: runs the command-line tool against the model service")]
-        static int RevitServerTool(string[] args)
+        [Verb("servertool", "<store folder> <port> createLocalRvt <central model path> -s 127.0.0.1:<port> -d <destination> [-u <user>] [-l] [-o]: runs the command-line tool against the model service")]
+        static int ServerTool(string[] args)
         {
-            if (args.Length < 2) { Console.WriteLine("revitservertool needs a store folder and a port"); return 1; }
+            if (args.Length < 2) { Console.WriteLine("servertool needs a store folder and a port"); return 1; }
             using (StartModelService(args[0], int.Parse(args[1])))
             {
                 return Autodesk.RevitServer.Enterprise.ToolCommand.Program.Main(args.Skip(2).ToArray());
