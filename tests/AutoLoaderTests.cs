@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Threading;
 using Autodesk.ExchangeStore;
 using Autodesk.Revit.UI;
@@ -23,8 +22,7 @@ namespace Tests
             PackageContentsParser.CurrUserFolder = Path.Combine(userDir, "ApplicationPlugins");
             PackageContentsParser.AllUserFolder = Path.Combine(allDir, "ApplicationPlugins");
             app = new UIApplication(uiControlled.ControlledApplication.Application);
-            addIn = (IExternalApplication)Activator.CreateInstance(
-                Assembly.Load("AutoLoader").GetType("AutoLoader.AutoLoader", true), true);
+            addIn = Host.StartClass<IExternalApplication>("AutoLoader", "AutoLoader.AutoLoader");
             Assert.Equal(Result.Succeeded, addIn.OnStartup(uiControlled));
         }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using BIM.Numbering.UI.Partitioning;
@@ -45,7 +44,7 @@ namespace Tests
         public void CommandMayRunOnlyForAWritableIdleProjectDocument()
         {
             var uiControlled = new UIControlledApplication();
-            var addIn = (IExternalApplication)Activator.CreateInstance(Assembly.Load("BIM.Numbering.UI").GetType("BIM.Numbering.UI.NumberingUIApplication", true));
+            var addIn = Host.StartClass<IExternalApplication>("BIM.Numbering.UI", "BIM.Numbering.UI.NumberingUIApplication");
             Assert.Equal(Result.Succeeded, addIn.OnStartup(uiControlled));
             AddInCommandBinding binding = uiControlled.GetAddInCommandBinding("ID_NUMBERING_REINF_PARTITIONS");
             var app = new UIApplication(uiControlled.ControlledApplication.Application);
@@ -70,7 +69,7 @@ namespace Tests
         {
             var uiControlled = new UIControlledApplication();
             AddInCommandBinding other = uiControlled.CreateAddInCommandBinding(RevitCommandId.LookupCommandId("ID_NUMBERING_REINF_PARTITIONS"));
-            var addIn = (IExternalApplication)Activator.CreateInstance(Assembly.Load("BIM.Numbering.UI").GetType("BIM.Numbering.UI.NumberingUIApplication", true));
+            var addIn = Host.StartClass<IExternalApplication>("BIM.Numbering.UI", "BIM.Numbering.UI.NumberingUIApplication");
             Assert.Equal(Result.Succeeded, addIn.OnStartup(uiControlled));
             Assert.Equal(Result.Succeeded, addIn.OnShutdown(uiControlled));
             Assert.Same(other, uiControlled.GetAddInCommandBinding("ID_NUMBERING_REINF_PARTITIONS"));

@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Threading;
 using Autodesk.Revit.RS.Common.ClientServer.DataContract.Locks;
 using Autodesk.Revit.RS.Common.ClientServer.DataContract.Model;
@@ -27,11 +25,7 @@ namespace Tests
 
         public DataStorageClientTests()
         {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            host = new ModelServiceHost(Path.Combine(dir, "store"), port);
+            host = new ModelServiceHost(Path.Combine(dir, "store"), Host.FreePort());
             node = host.Node;
             WriteNodes(node);
         }

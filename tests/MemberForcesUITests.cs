@@ -1,5 +1,4 @@
 using System;
-using System.Reflection;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.DB.ExternalService;
 using Autodesk.Revit.UI;
@@ -15,7 +14,7 @@ namespace Tests
 
         static IExternalApplication StartClass()
         {
-            return (IExternalApplication)Activator.CreateInstance(Assembly.Load("MemberForcesUI").GetType("MemberForcesUI.ServerApp", true), true);
+            return Host.StartClass<IExternalApplication>("MemberForcesUI", "MemberForcesUI.ServerApp");
         }
 
         [Fact]

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Text;
 using Autodesk.Revit.RS.Common.Client.Helper;
 using Autodesk.Revit.RS.Common.ClientServer.DataContract.Message;
@@ -35,19 +33,10 @@ namespace Tests
             Directory.Delete(dir, true);
         }
 
-        static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
         [Fact]
         public void ProxiesWriteAndReadBackAModelResource()
         {
-            using (var host = new ModelServiceHost(Path.Combine(dir, "store"), FreePort()))
+            using (var host = new ModelServiceHost(Path.Combine(dir, "store"), Host.FreePort()))
             {
                 IModelService buffered = ProxyProvider.Instance.GetBufferedProxy<IModelService>(host.Node).Proxy;
                 IModelService streamed = ProxyProvider.Instance.GetStreamedProxy<IModelService>(host.Node).Proxy;
@@ -82,7 +71,7 @@ namespace Tests
         public void ANodeThatDoesNotAnswerEndsInACommunicationFault()
         {
             var watch = Stopwatch.StartNew();
-            Exception e = Record.Exception(() => ProxyProvider.Instance.GetBufferedProxy<IModelService>("127.0.0.1:" + FreePort()).Proxy.IsServiceAlive());
+            Exception e = Record.Exception(() => ProxyProvider.Instance.GetBufferedProxy<IModelService>("127.0.0.1:" + Host.FreePort()).Proxy.IsServiceAlive());
             Assert.Equal("EndpointNotFoundException", e.GetType().Name);
             Assert.True(watch.Elapsed < TimeSpan.FromSeconds(30));
         }

@@ -31,8 +31,7 @@ namespace Tests
         public void StartupRegistersAndActivatesServerOnlyOnASingleServerService()
         {
             ExternalServiceId id = ExternalServices.BuiltInExternalServices.StructuralSectionsService;
-            Func<IExternalApplication> startClass = () => (IExternalApplication)Activator.CreateInstance(
-                Assembly.Load("SectionProperties").GetType("SectionProperties.ServerApp", true), true);
+            Func<IExternalApplication> startClass = () => Host.StartClass<IExternalApplication>("SectionProperties", "SectionProperties.ServerApp");
             var service = ExternalServiceRegistry.RegisterService(new SingleServerService(id));
             Assert.Equal(Result.Succeeded, startClass().OnStartup(new UIControlledApplication()));
             Assert.Equal("SectionTypeParameterServer", service.GetActiveServer().GetName());
