@@ -65,13 +65,7 @@ namespace Example
                 }
                 form.Close();
             };
-            string state = null;
-            form.FormClosing += (s, e) => state = form.ToString();
-            Application.Run(form);
-            Console.WriteLine("dialog: " + state);
-            foreach (string line in HostApplication.JournalLines)
-                Console.WriteLine("journal " + line);
-            return 0;
+            return RunAndPrint(form);
         }
 
         [Verb("journal-replay", "<journal file> [interval ms]: plays the journal back on a fresh dialog through the playback driver; prints the dialog's state and the journal the replay writes")]
@@ -96,6 +90,12 @@ namespace Example
                 AddInJournalPlaybackDriver.StartPlayback(args.Length > 1 ? int.Parse(args[1]) : 0);
                 watch.Start();
             };
+            return RunAndPrint(form);
+        }
+
+        // Runs the dialog until it closes, then prints its state and the journal.
+        static int RunAndPrint(JournalDemoForm form)
+        {
             string state = null;
             form.FormClosing += (s, e) => state = form.ToString();
             Application.Run(form);
