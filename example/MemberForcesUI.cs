@@ -76,8 +76,9 @@ namespace Example
             {
                 var row = rows[Array.IndexOf(names, args[set + 1])];
                 var cell = args[set + 2] == "start" ? row.Start : row.End;
-                try { cell.ValueText = args[set + 3]; }
-                catch (FormatException e) { Console.WriteLine("refused: " + e.Message); return 1; }
+                // the dialog's cell of a released component is disabled
+                if (!cell.IsCellEnable) { Console.WriteLine("refused: the " + args[set + 1] + " " + args[set + 2] + " cell is not enabled"); return 1; }
+                cell.ValueText = args[set + 3];
 
                 // OK: the rows back into start and end forces, then each stick's modified forces.
                 for (int end = 0; end < 2; end++)

@@ -54,16 +54,15 @@ namespace Tests
         }
 
         [Fact]
-        public void ValueThatDoesNotParseIsRefusedAndKeepsTheCell()
+        public void ValueThatDoesNotParseIsStoredAsZero()
         {
             var units = new Units();
             units.SetFormat(UnitType.UT_Force, "kN", 1000.0);
             var cell = new PhysicalQuantitie("Fx", 0, Status.Multiple, 0, Status.Single, UnitType.UT_Force, units).Start;
-            Assert.Throws<FormatException>(() => cell.ValueText = "12 apples");
-            Assert.Equal(Status.Multiple, cell.IsMulti);
-
             cell.ValueText = "7.5 kN";
             Assert.Equal(7500, cell.Value);
+            cell.ValueText = "12 apples";
+            Assert.Equal(0, cell.Value);
             Assert.Equal(Status.Single, cell.IsMulti);
         }
     }

@@ -37,7 +37,10 @@ namespace Tests
             WorkflowEngine.Register("B", "Beta", "", "");
             var menu = OpenMenu();
             var beta = (ApplicationMenuItem)menu.Items[3];
+            Assert.True(beta.CommandHandler.CanExecute(beta));
+            WorkflowEngine.CanExecuteWorkflow = false;
             Assert.False(beta.CommandHandler.CanExecute(beta));
+            WorkflowEngine.CanExecuteWorkflow = true;
             Assert.False(beta.CommandHandler.CanExecute(new ApplicationMenuItem { Id = "X" }));
             beta.CommandHandler.Execute(beta);
             Assert.Equal(new[] { "B" }, WorkflowEngine.Executed);

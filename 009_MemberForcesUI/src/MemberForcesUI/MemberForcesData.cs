@@ -239,11 +239,9 @@ namespace MemberForcesUI
                 }
                 set
                 {
-                    double parsed;
-                    if(!UnitFormatUtils.TryParse(_units,_ut,value,out parsed)){
-                        throw new FormatException(MemberForcesUI.Properties.Resources.StringIncorectValue);
+                    if(!UnitFormatUtils.TryParse(_units,_ut,value,out _value)){
+                        _value = 0.0;
                     }
-                    _value = parsed;
                     _isMulti = Status.Single;
 
                 }

@@ -55,8 +55,9 @@ internal static unsafe class Module1
 
     internal static Autodesk.WorkflowCore.Workflow* Workflow_Manager_GetCurrentWorkflow(Autodesk.WorkflowCore.WorkflowManager* manager, bool create)
     {
+        // with create, the engine makes a (blank) current workflow when it has none
         int current = Autodesk.WorkflowCore.WorkflowEngine.CurrentWorkflow;
-        return current < 0 ? null : (Autodesk.WorkflowCore.Workflow*)Alloc(current);
+        return current < 0 && !create ? null : (Autodesk.WorkflowCore.Workflow*)Alloc(current);
     }
 
     internal static bool Workflow_Ptr_Exclaim(Autodesk.WorkflowCore.Workflow* workflow) { return workflow == null; }
