@@ -61,7 +61,7 @@ namespace Example
                     });
                 }
                 CommitWriteDataResponseMessage commit = buffered.CommitWriteData(new CommitWriteDataRequestMessage { SessionToken = token, DataAccessToken = writeToken, Comment = "rs-proxy" });
-                Console.WriteLine("committed: " + string.Join(", ", commit.ResourcePathInfoList.Keys));
+                Console.WriteLine("committed: " + string.Join(", ", commit.ResourcePathInfoList.Select(r => r.Key + " revision " + r.Value.Revision)));
 
                 map = buffered.BeginReadData(token, version, ModelVersion.MaxModelVersion, out readToken, out conflicts, ReadDataOption.LatestRevisions);
                 foreach (var resource in map.convertToModelDataResourceList())

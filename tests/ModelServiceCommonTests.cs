@@ -34,7 +34,7 @@ namespace Tests
         }
 
         [Fact]
-        public void ProxiesWriteAndReadBackAModelResource()
+        public void ProxiesWriteAModelResourceTwiceUnderItsNameAndReadBackTheSecond()
         {
             using (var host = new ModelServiceHost(Path.Combine(dir, "store"), Host.FreePort()))
             {
@@ -47,16 +47,20 @@ namespace Tests
                 Assert.Equal(created.IdentityGUID, identified.IdentityGUID);
 
                 var token = new ServiceModelSessionToken(identified, "u", "", "", "m", "op");
-                ModelDataAccessToken write = buffered.BeginWriteData(token, new ModelVersion(new VersionNumber(0), null), null);
-                byte[] content = Encoding.UTF8.GetBytes("element data");
-                streamed.WriteData(new WriteDataRequestMessage { SessionToken = token, DataAccessToken = write, Stream = new MemoryStream(content),
-                    ResourceIdToWrite = new ModelDataResourceId(ModelDataResourceType.ElementTable, 0), ResourceWriteAction = ModelDataResourceWriteAction.Add });
-                buffered.CommitWriteData(new CommitWriteDataRequestMessage { SessionToken = token, DataAccessToken = write });
+                byte[] content = null;
+                for (int version = 0; version < 2; version++)
+                {
+                    ModelDataAccessToken write = buffered.BeginWriteData(token, new ModelVersion(new VersionNumber(version), null), null);
+                    content = Encoding.UTF8.GetBytes("element data " + version);
+                    streamed.WriteData(new WriteDataRequestMessage { SessionToken = token, DataAccessToken = write, Stream = new MemoryStream(content), ModelDataResourceFileName = "elemtable.dat",
+                        ResourceIdToWrite = new ModelDataResourceId(ModelDataResourceType.ElementTable, 0), ResourceWriteAction = ModelDataResourceWriteAction.Add });
+                    buffered.CommitWriteData(new CommitWriteDataRequestMessage { SessionToken = token, DataAccessToken = write });
+                }
 
                 ModelDataAccessToken read;
                 bool conflicts;
                 var resources = buffered.BeginReadData(token, new ModelVersion(), ModelVersion.MaxModelVersion, out read, out conflicts, ReadDataOption.LatestRevisions);
-                Assert.Equal(1, resources.Keys.Single().Version.Version);
+                Assert.Equal(2, resources.Keys.Single().Version.Version);
                 using (var response = streamed.ReadData(new ReadDataRequestMessage { SessionToken = token, DataAccessToken = read, ResourceInfoToRead = resources.convertToModelDataResourceList().Single().Key }))
                 using (var back = new MemoryStream())
                 {

@@ -1,8 +1,9 @@
 // Stand-in for the model storage service: the data operations. BeginWriteData opens the model's one
 // write session (a second one meets ModelAccessContentionFault, a stale base version ModelHasNewVersionFault),
 // WriteData keeps each resource in the session's pending folder, CommitWriteData makes them the next
-// model version under a new episode, AbortWriteData drops them. BeginReadData lists the latest revision
-// of each resource committed after the client's version, ReadData streams one back, EndReadData ends the read.
+// model version under a new episode (each revision a file of its own under data/, the client's file name kept
+// with it), AbortWriteData drops them. BeginReadData lists the latest revision of each resource committed after
+// the client's version, ReadData streams one back, EndReadData ends the read.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -148,10 +149,11 @@ namespace LocalModelServer
             StoredModel model = GetModel(commitWriteDataRequestMessage.SessionToken);
             DataSession session = GetSession(commitWriteDataRequestMessage.DataAccessToken, model, true);
             var written = new Dictionary<string, ModelDataResourceInfo>();
+            var committed = new List<StoredResource>();
+            Guid episode = Guid.NewGuid();
             lock (sync)
             {
-                model.Version++;
-                model.Episode = Guid.NewGuid();
+                sessions.Remove(commitWriteDataRequestMessage.DataAccessToken.AccessGuid.GUID);
                 foreach (var pending in session.Pending.OrderBy(p => p.Key))
                 {
                     ModelDataResourceId id = pending.Key;
@@ -162,20 +164,22 @@ namespace LocalModelServer
                         Type = id.ResourceType,
                         Number = id.ResourceNumber,
                         Revision = previous == null ? 1 : previous.Revision + 1,
-                        Version = model.Version,
-                        Episode = model.Episode,
+                        Version = model.Version + 1,
+                        Episode = episode,
                         Deleted = pending.Value == ModelDataResourceWriteAction.Delete,
                     };
                     // the file name the client gave the resource (the model data folder's "<data name>.<version>.dat"), else its id
                     string fileName;
                     resource.FileName = session.FileNames.TryGetValue(id, out fileName) && !string.IsNullOrEmpty(fileName) ? fileName
-                        : (int)id.ResourceType + "_" + id.ResourceNumber + "." + resource.Revision + ".dat";
+                        : Path.GetFileName(ResourceFile(model, resource));
                     File.Move(Path.Combine(session.PendingFolder, (int)id.ResourceType + "_" + id.ResourceNumber), ResourceFile(model, resource));
-                    model.Resources.Add(resource);
+                    committed.Add(resource);
                     written[resource.FileName] = new ModelDataResourceInfo(id, resource.Revision) { ResourceFileName = resource.FileName };
                 }
+                model.Version++;
+                model.Episode = episode;
+                model.Resources.AddRange(committed);
                 Save(model);
-                sessions.Remove(commitWriteDataRequestMessage.DataAccessToken.AccessGuid.GUID);
             }
             Directory.Delete(session.PendingFolder, true);
             return new CommitWriteDataResponseMessage { ModelIdentity = model.ModelIdentity, ResourcePathInfoList = written };
@@ -198,7 +202,7 @@ namespace LocalModelServer
 
         private static string ResourceFile(StoredModel model, StoredResource resource)
         {
-            return Path.Combine(model.Folder, "data", resource.FileName);
+            return Path.Combine(model.Folder, "data", (int)resource.Type + "_" + resource.Number + "." + resource.Revision + ".dat");
         }
 
         private ModelDataAccessToken OpenSession(StoredModel model, bool write)
