@@ -115,6 +115,20 @@ namespace Tests
         }
 
         [Fact]
+        public void ASaveCommittedForTheModelsVersionAdvancesIt()
+        {
+            ModelIdentity identity = CreateModel("Saved.rvt");
+            var alice = Token(identity, "alice");
+            EpisodeGuid episode;
+            DataStorageDataClient.LockData(alice, 0, null, out episode);
+            VersionNumber before = DataStorageDataClient.LatestModelVersion(alice);
+            Assert.True(DataStorageDataClient.BeginSave(alice, before, false));
+            Assert.Equal(identity, DataStorageDataClient.CommitSave(alice, before, "saved", episode, episode));
+            Assert.Equal(before.Version + 1, DataStorageDataClient.LatestModelVersion(alice).Version);
+            Assert.Throws<ServerServiceInsideException>(() => DataStorageDataClient.BeginSave(alice, before, false));
+        }
+
+        [Fact]
         public void DiscoverySkipsANodeThatDoesNotAnswer()
         {
             WriteNodes("127.0.0.1:1", node);

@@ -2,8 +2,9 @@
 // write session (a second one meets ModelAccessContentionFault, a stale base version ModelHasNewVersionFault),
 // WriteData keeps each resource in the session's pending folder, CommitWriteData makes them the next
 // model version under a new episode (each revision a file of its own under data/, the client's file name kept
-// with it), AbortWriteData drops them. BeginReadData lists the latest revision of each resource committed after
-// the client's version, ReadData streams one back, EndReadData ends the read.
+// with it), AbortWriteData drops them; a save (BeginSave, CommitSave) is such a write session. BeginReadData
+// lists the latest revision of each resource committed after the client's version, ReadData streams one back,
+// EndReadData ends the read.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -12,6 +13,7 @@ using Autodesk.Revit.RS.Common.ClientServer.DataContract.Message;
 using Autodesk.Revit.RS.Common.ClientServer.DataContract.Model;
 using Autodesk.Revit.RS.Common.ClientServer.DataContract.ModelAccess;
 using Autodesk.Revit.RS.Common.ClientServer.DataContract.SessionToken;
+using Autodesk.Revit.RS.Common.ClientServer.DataContract.TransactionalSafety;
 
 namespace LocalModelServer
 {
@@ -183,6 +185,32 @@ namespace LocalModelServer
             }
             Directory.Delete(session.PendingFolder, true);
             return new CommitWriteDataResponseMessage { ModelIdentity = model.ModelIdentity, ResourcePathInfoList = written };
+        }
+
+        /// <summary>A save is the model's write session, begun for the model's version as BeginWriteData begins one.</summary>
+        public BeginSaveResponseMessage BeginSave(SaveRequestMessage message)
+        {
+            return new BeginSaveResponseMessage { DataAccessToken = BeginWriteData(message.SessionToken, new ModelVersion(message.TargetVersion, null), null) };
+        }
+
+        /// <summary>Commits the model's save (the open write session, where the client names none) if the model still has the
+        /// version and the latest episode the client sends.</summary>
+        public CommitSaveResponseMessage CommitSave(CommitSaveRequestMessage message)
+        {
+            StoredModel model = GetModel(message.SessionToken);
+            ModelDataAccessToken token = message.DataAccessToken;
+            lock (sync)
+            {
+                if (VersionOf(new ModelVersion(message.TargetVersion, null), model.Version) != model.Version
+                    || message.LatestEpisodeGuid != null && message.LatestEpisodeGuid.GUIDValue.GUID != model.Episode)
+                {
+                    throw Fault(new ModelHasNewVersionFault(), "The model has version " + model.Version + ".");
+                }
+                Guid save = sessions.Where(s => s.Value.Write && s.Value.Model == model).Select(s => s.Key).FirstOrDefault();
+                token = token ?? new ModelDataAccessToken(new GUIDValue(save), new EpisodeGuid(new GUIDValue(model.Episode)));
+            }
+            CommitWriteDataResponseMessage commit = CommitWriteData(new CommitWriteDataRequestMessage { SessionToken = message.SessionToken, DataAccessToken = token, Comment = message.Comment });
+            return new CommitSaveResponseMessage { ModelIdentity = commit.ModelIdentity, ResourcePathInfoList = commit.ResourcePathInfoList, CreationDate = new EpisodeGuid(new GUIDValue(model.Episode)) };
         }
 
         public bool IsUpToDate(ServiceModelSessionToken serviceModelSessionToken, ModelVersion localModelVersion)

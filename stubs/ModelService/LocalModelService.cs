@@ -15,7 +15,6 @@ using Autodesk.Revit.RS.Common.ClientServer.DataContract.Model;
 using Autodesk.Revit.RS.Common.ClientServer.DataContract.ModelAccess;
 using Autodesk.Revit.RS.Common.ClientServer.DataContract.SessionToken;
 using Autodesk.Revit.RS.Common.ClientServer.DataContract.SystemFault;
-using Autodesk.Revit.RS.Common.ClientServer.DataContract.TransactionalSafety;
 using Autodesk.Revit.RS.Common.ClientServer.ServiceContract.Model;
 using Newtonsoft.Json;
 
@@ -197,8 +196,6 @@ namespace LocalModelServer
 
         public string CheckHealth(int depthOfCheck) { throw NotServed(); }
         public void TimingLog(double time, string logString) { throw NotServed(); }
-        public BeginSaveResponseMessage BeginSave(SaveRequestMessage message) { throw NotServed(); }
-        public CommitSaveResponseMessage CommitSave(CommitSaveRequestMessage message) { throw NotServed(); }
         public SynchronousFileUploadResponseMessage SynchronousUpload(SynchronousFileUploadRequestMessage message) { throw NotServed(); }
         public Uri GetDataURI(ServiceModelSessionToken serviceModelSessionToken, ModelDataAccessToken dataAccessToken, ModelDataResourceInfo resoureInfo) { throw NotServed(); }
         public DataWritingCredentials GetWriteDataCredentials(ServiceModelSessionToken serviceModelSessionToken) { throw NotServed(); }
