@@ -45,7 +45,7 @@ namespace Example
             return DataStorageDataClient.CreateModel(UserToken("alice"), node, path, ProductReleaseVersion.Version2015, DataFormatVersion.Latest, PermissionsFormatVersion.Latest);
         }
 
-        [Verb("modelfiles", "<store folder> <port>: creates a model, uploads, lists, sizes, downloads and deletes files; locks the model data")]
+        [Verb("modelfiles", "<store folder> <port>: creates a model, uploads, lists, sizes, downloads and deletes files; locks the model data, saves it, gathers the statistics")]
         static int ModelFiles(string[] args)
         {
             if (args.Length < 2) { Console.WriteLine("modelfiles needs a store folder and a port"); return 1; }
@@ -73,8 +73,18 @@ namespace Example
                 var bob = ModelToken(identity, "bob", node, "Projects/Tower.rvt");
                 EpisodeGuid creation;
                 Console.WriteLine("alice locks data: " + DataStorageDataClient.LockData(alice, (uint)ModelLockOption.LockWrite, null, out creation));
-                Console.WriteLine("bob sees locked: " + DataStorageDataClient.IsDataLocked(bob) + ", bob locks: " + DataStorageDataClient.LockData(bob, (uint)ModelLockOption.LockWrite, null, out creation));
-                Console.WriteLine("alice unlocks: " + DataStorageDataClient.UnlockData(alice) + ", bob sees locked: " + DataStorageDataClient.IsDataLocked(bob));
+                bool readOnly;
+                Console.WriteLine("bob sees locked: " + DataStorageDataClient.IsDataLocked(bob) + ", by admin: " + DataStorageDataClient.IsModelLockedByAdmin(bob, out readOnly)
+                    + " (read-only " + readOnly + "), bob locks: " + DataStorageDataClient.LockData(bob, (uint)ModelLockOption.LockWrite, null, out creation));
+                Console.WriteLine("alice unlocks: " + DataStorageDataClient.UnlockData(alice) + ", bob sees locked: " + DataStorageDataClient.IsDataLocked(bob)
+                    + ", by admin: " + DataStorageDataClient.IsModelLockedByAdmin(bob, out readOnly));
+                VersionNumber before = DataStorageDataClient.LatestModelVersion(alice);
+                Console.WriteLine("alice begins a save of version " + before.Version + ": " + DataStorageDataClient.BeginSave(alice, before, false));
+                Console.WriteLine("commits it, same model: " + identity.Equals(DataStorageDataClient.CommitSave(alice, before, "level 12", creation, creation))
+                    + ", model version now " + DataStorageDataClient.LatestModelVersion(alice).Version);
+                var client = new ModelServiceClient();
+                Console.WriteLine("statistics, cleared: " + client.GatherServerStatistics(alice, true, true).Statistics);
+                Console.WriteLine("statistics since: " + client.GatherServerStatistics(alice, true, false).Statistics);
                 Directory.Delete(local, true);
             }
             return 0;

@@ -6,8 +6,9 @@
 // what one client locks, another client sees locked until it is unlocked, and permission writes by a client
 // that does not hold the permissions lock are refused with PermissionsFault.
 // The element permission updates are the records as they stand (the file source keeps no history of
-// transactions). IsModelLockedByAdmin and GatherServerStatistics, which no job of the tree reaches, answer
-// with the contract's ServiceFault.
+// transactions). The service has no administrator of its own: to a caller, a model is locked by admin while another
+// user holds its data lock, for read-only as reads are never refused. GatherServerStatistics counts the calls the
+// service has served, by operation, since the log was last cleared.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -33,6 +34,7 @@ namespace LocalModelServer
         private readonly Dictionary<Guid, string> dataLocks = new Dictionary<Guid, string>();
         private readonly Dictionary<Guid, string> permissionLocks = new Dictionary<Guid, string>();
         private readonly Dictionary<Guid, HashSet<string>> permissionReadLocks = new Dictionary<Guid, HashSet<string>>();
+        private readonly SortedDictionary<string, int> served = new SortedDictionary<string, int>(StringComparer.Ordinal);
 
         /// <summary>Whether this node hosts models (a node of this service always does).</summary>
         public bool IsHostNode()
@@ -624,8 +626,43 @@ namespace LocalModelServer
             WithSource<ElementPermissionFileSource, bool>(model, "elements.dat", false, s => { s.writeAllRecords(transaction.TransactionId, records); return true; });
         }
 
-        public IsModelLockedByAdminResponseMessage IsModelLockedByAdmin(IsModelLockedByAdminRequestMessage requestMessage) { throw NotServed(); }
-        public ServerStatisticsResponseMessage GatherServerStatistics(ServerStatisticsRequestMessage requestMessage) { throw NotServed(); }
+        public IsModelLockedByAdminResponseMessage IsModelLockedByAdmin(IsModelLockedByAdminRequestMessage requestMessage)
+        {
+            StoredModel model = GetModel(requestMessage.SessionToken);
+            lock (sync)
+            {
+                string holder;
+                bool locked = dataLocks.TryGetValue(model.Identity, out holder) && holder != Owner(requestMessage.SessionToken);
+                return new IsModelLockedByAdminResponseMessage { bModelLockedByAdmin = locked, bLockedForReadOnly = locked };
+            }
+        }
+
+        /// <summary>Counts a call the service serves under its operation's name (the last segment of its action).</summary>
+        public void Served(string action)
+        {
+            string operation = action.Substring(action.LastIndexOf('/') + 1);
+            lock (sync)
+            {
+                int count;
+                served.TryGetValue(operation, out count);
+                served[operation] = count + 1;
+            }
+        }
+
+        /// <summary>The calls served, as "operation count" pairs; clearing the log starts the counts again.</summary>
+        public ServerStatisticsResponseMessage GatherServerStatistics(ServerStatisticsRequestMessage requestMessage)
+        {
+            lock (sync)
+            {
+                string statistics = string.Join(", ", served.Select(s => s.Key + " " + s.Value));
+                if (requestMessage.ClearLog)
+                {
+                    served.Clear();
+                }
+                return new ServerStatisticsResponseMessage { Statistics = statistics };
+            }
+        }
+
         public bool IsServiceAlive(ServiceSessionToken sessionToken) { return true; }
     }
 }

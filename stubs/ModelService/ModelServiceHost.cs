@@ -1,9 +1,14 @@
 // Stand-in for the model storage service: hosts LocalModelService on 127.0.0.1, each service contract it
 // implements under the relative address that part 029's ProxyManager builds (for IModelService
 // "/ModelService2015/ModelService.svc/" + binding name), one endpoint for each of 029's HTTP client bindings.
+// Each request it receives is counted in the service's statistics.
 using System;
+using System.Collections.ObjectModel;
 using System.Linq;
 using System.ServiceModel;
+using System.ServiceModel.Channels;
+using System.ServiceModel.Description;
+using System.ServiceModel.Dispatcher;
 using Autodesk.Revit.RS.Common.ClientServer.Proxy;
 using Autodesk.Revit.RS.Common.ClientServer.Proxy.Bindings;
 using Autodesk.Revit.RS.Common.ClientServer.ServiceContract.Model;
@@ -31,6 +36,7 @@ namespace LocalModelServer
                         new Uri("http://" + Node + "/" + name + "2015/" + name + ".svc/" + binding.BindingName));
                 }
             }
+            host.Description.Behaviors.Add(new CallCounter(Service));
             host.Open();
         }
 
@@ -42,6 +48,38 @@ namespace LocalModelServer
         public void Dispose()
         {
             try { host.Close(); } catch (CommunicationException) { host.Abort(); } catch (TimeoutException) { host.Abort(); }
+        }
+
+        /// <summary>Hands the action of each request the host receives to the service's statistics.</summary>
+        private sealed class CallCounter : IServiceBehavior, IDispatchMessageInspector
+        {
+            private readonly LocalModelService service;
+
+            public CallCounter(LocalModelService service)
+            {
+                this.service = service;
+            }
+
+            public void ApplyDispatchBehavior(ServiceDescription description, ServiceHostBase serviceHost)
+            {
+                foreach (ChannelDispatcher channel in serviceHost.ChannelDispatchers)
+                {
+                    foreach (EndpointDispatcher endpoint in channel.Endpoints)
+                    {
+                        endpoint.DispatchRuntime.MessageInspectors.Add(this);
+                    }
+                }
+            }
+
+            public object AfterReceiveRequest(ref Message request, IClientChannel channel, InstanceContext instanceContext)
+            {
+                service.Served(request.Headers.Action);
+                return null;
+            }
+
+            public void AddBindingParameters(ServiceDescription description, ServiceHostBase serviceHost, Collection<ServiceEndpoint> endpoints, BindingParameterCollection parameters) { }
+            public void Validate(ServiceDescription description, ServiceHostBase serviceHost) { }
+            public void BeforeSendReply(ref Message reply, object correlationState) { }
         }
     }
 }
