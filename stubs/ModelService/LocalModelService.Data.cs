@@ -206,8 +206,11 @@ namespace LocalModelServer
                 {
                     throw Fault(new ModelHasNewVersionFault(), "The model has version " + model.Version + ".");
                 }
-                Guid save = sessions.Where(s => s.Value.Write && s.Value.Model == model).Select(s => s.Key).FirstOrDefault();
-                token = token ?? new ModelDataAccessToken(new GUIDValue(save), new EpisodeGuid(new GUIDValue(model.Episode)));
+                if (token == null)
+                {
+                    Guid save = sessions.Where(s => s.Value.Write && s.Value.Model == model).Select(s => s.Key).FirstOrDefault();
+                    token = new ModelDataAccessToken(new GUIDValue(save), new EpisodeGuid(new GUIDValue(model.Episode)));
+                }
             }
             CommitWriteDataResponseMessage commit = CommitWriteData(new CommitWriteDataRequestMessage { SessionToken = message.SessionToken, DataAccessToken = token, Comment = message.Comment });
             return new CommitSaveResponseMessage { ModelIdentity = commit.ModelIdentity, ResourcePathInfoList = commit.ResourcePathInfoList, CreationDate = new EpisodeGuid(new GUIDValue(model.Episode)) };
