@@ -193,14 +193,16 @@ namespace DataStorageClient {
 
         private static string ProcessUserName(int processId) {
             string query = "Select * From Win32_Process Where ProcessID = " + processId;
-            System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(query);
-            System.Management.ManagementObjectCollection processList = searcher.Get();
-
-            foreach (System.Management.ManagementObject proc in processList) {
-                string[] argList = new string[] { string.Empty };
-                int returnVal = Convert.ToInt32(proc.InvokeMethod("GetOwner", argList));
-                if (returnVal == 0) {
-                    return argList[0];
+            using (System.Management.ManagementObjectSearcher searcher = new System.Management.ManagementObjectSearcher(query))
+            using (System.Management.ManagementObjectCollection processList = searcher.Get()) {
+                foreach (System.Management.ManagementObject proc in processList) {
+                    using (proc) {
+                        string[] argList = new string[] { string.Empty };
+                        int returnVal = Convert.ToInt32(proc.InvokeMethod("GetOwner", argList));
+                        if (returnVal == 0) {
+                            return argList[0];
+                        }
+                    }
                 }
             }
 
@@ -459,7 +461,7 @@ namespace DataStorageClient {
             Retry retryObj = new Retry(new HostFailoverRetryAlgo(sessionToken.ModelIdentity), false);
             using (PatientOperationRetry patientRetry = new PatientOperationRetry(retryObj, new ModelLockDBContentionRetryAlgo((PatientOperationRetryAlgo)new ModelLockBusyRetryAlgo(sessionToken, "data")))) {
                 try {
-                    modelIdentity = Retry.FuncWith5Params<ModelIdentity, ServiceModelSessionToken, VersionNumber, string, EpisodeGuid, EpisodeGuid>(DataStorageDataClientImplementation.CommitSave, sessionToken, version, comment, latestEpisodeGUID, creationDate);
+                    modelIdentity = retryObj.FuncWith5Params<ModelIdentity, ServiceModelSessionToken, VersionNumber, string, EpisodeGuid, EpisodeGuid>(DataStorageDataClientImplementation.CommitSave, sessionToken, version, comment, latestEpisodeGUID, creationDate);
                 } catch (Exception e) {
                     if (!DataStorageExceptionHandlerUtility.HandleAdminLockDBException(e) &&
                         !DataStorageExceptionHandlerUtility.HandleAdminLockBusyException(e)) {
