@@ -179,6 +179,7 @@ namespace DataStorageClient
                 if (!Utils.CompressionUtil.decompressRequestsPack(compressedRequestsPack, requestsPack))
                 {
                     requestsPack = null;
+                    return false;
                 }
                 return readSuccessful;
             }
@@ -539,7 +540,7 @@ namespace DataStorageClient
             if (DataStorageClientUtils.IsCompressAllPermissionsOverNetworkEnabled() ||
                 DataStorageClientOptions.NeedCompressUserTableToWrite(userTable.Size) ||
                 DataStorageClientOptions.NeedCompressWorksetPermissionRecordsToWrite(totalPermRecCount) ||
-                DataStorageClientOptions.NeedCompressElementPermissionRecordsToWrite(requestsPack.Requests.Count))
+                DataStorageClientOptions.NeedCompressRequestsToWrite(requestsPack.Requests.Count))
             {
                 byte[] compressedUserTable = Utils.CompressionUtil.compressUserTable(userTable);
                 byte[] compressedWorksetCheckoutRecords = Utils.CompressionUtil.compressWorksetPermissionRecordCollection(worksetCheckoutRecords);
