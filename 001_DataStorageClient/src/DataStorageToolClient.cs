@@ -87,7 +87,7 @@ namespace DataStorageClient
             string finalPrefix = String.Format( "{0}{1}", basePrefix, Guid.NewGuid().ToString( "N" ) );
             string tempDir = Path.Combine( Path.GetTempPath(), finalPrefix );
 
-            string tempDataFile = Path.Combine( Path.GetTempPath(), Path.GetTempFileName() + Guid.NewGuid().ToString() );
+            string tempDataFile = Path.Combine( Path.GetTempPath(), Path.GetRandomFileName() + Guid.NewGuid().ToString() );
 
             //service instance creation
             ModelServiceClient m_proxy = new ModelServiceClient();
