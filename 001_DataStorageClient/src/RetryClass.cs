@@ -338,6 +338,7 @@ namespace DataStorageClient
         {
             mInnerAccessSurrogate = innerPatientOperationRetryAlgo;
             mBaseRetryAlgo = null;
+            mCentralLockedCallBackWrapper = innerPatientOperationRetryAlgo.mCentralLockedCallBackWrapper;
             SessionToken = innerPatientOperationRetryAlgo.SessionToken;
             AccessDescription = innerPatientOperationRetryAlgo.AccessDescription;
         }
