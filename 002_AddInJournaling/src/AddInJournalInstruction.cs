@@ -52,7 +52,7 @@ namespace AddInJournaling
             }
             else if (TimeSpan.TryParse(timeToSleep, out tp))
             {
-                nTime = (int)tp.TotalMilliseconds;
+                nTime = (int)tp.Duration().TotalMilliseconds;
             }
             else
             {
