@@ -68,6 +68,11 @@ namespace AddInJournalClient
     {
       int i = Convert.ToInt32(index);
       CheckedListBox list = Get<CheckedListBox>();
+      if (i == -1)
+      {
+        list.SelectedIndex = -1;
+        return;
+      }
       String text2 = list.GetItemText(list.Items[i]);
       if (text2.Equals(text))
       {
