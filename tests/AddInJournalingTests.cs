@@ -106,6 +106,23 @@ namespace Tests
         }
 
         [Fact]
+        public void ReplayOfASelectionRecordedAsMinusOneClearsTheSelection()
+        {
+            HostApplication.PlaybackLines.Enqueue(Path + "WinformComboBox(kind).SelectItem(1,Column)");
+            HostApplication.PlaybackLines.Enqueue(Path + "WinformComboBox(kind).SelectItem(-1,)");
+            HostApplication.PlaybackLines.Enqueue(Path + "WinformCheckedListBox(levels).SelectItem(-1,)");
+            string state = Run(form =>
+            {
+                AddInJournalPlaybackDriver.StartPlayback(0);
+                var watch = new Timer { Interval = 50 };
+                watch.Tick += (s, e) => { if (HostApplication.PlaybackLines.Count == 0) { watch.Stop(); AddInJournalPlaybackDriver.StopPlayback(); form.Close(); } };
+                watch.Start();
+            });
+            Assert.Equal("0 Unchecked -1  Unchecked", state);
+            Assert.DoesNotContain(HostApplication.JournalLines, l => l.StartsWith("' Fatal error"));
+        }
+
+        [Fact]
         public void InstructionLinesAreParsedAndUnknownMethodsRefused()
         {
             Assert.False(AddInJournalInstruction.Parse("Other.Sleep(10)"));

@@ -46,6 +46,11 @@ namespace AddInJournalClient
     {
       int i = Convert.ToInt32(index);
       ComboBox box = Get<ComboBox>();
+      if (i < 0)
+      {
+        box.SelectedIndex = -1;
+        return;
+      }
       String text2 = box.GetItemText(box.Items[i]);
       if (text2.Equals(text))
       {
