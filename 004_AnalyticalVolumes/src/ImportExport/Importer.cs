@@ -114,6 +114,8 @@ namespace AnalyticalVolumes.ImportExport
         {
             this._model = model;
             this._fileName = fileName;
+            Statistics = new MinStatistics();
+            StatisticsHeader = "Importer: ";
             EnabledDebugModes = new HashSet<string>();
         }
 
@@ -122,6 +124,7 @@ namespace AnalyticalVolumes.ImportExport
             Model model;
             Utils.FromXmlFile(out model, _fileName);
             _model = model;
+            StartAPC();
             EndAPC();
         }
 
