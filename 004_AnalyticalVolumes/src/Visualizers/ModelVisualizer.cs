@@ -185,6 +185,7 @@ namespace AnalyticalVolumes.Visualizers
             if (!model.Spaces.IsSpaceIdValid(spaceId)) return selVoxels;
 
             List<int> space_fill_and_shell = model.Spaces[spaceId].VoxelIds.ToList();
+            if (space_fill_and_shell.Count == 0) return selVoxels;
 
             List<int> space_outer_shell = OuterSpaceVoxelsForSameSpace(space_fill_and_shell[0]);
             List<int> space_fill = new List<int>();
