@@ -247,6 +247,7 @@ namespace AnalyticalVolumes
         {
             get
             {
+                _voxelType = VoxelType.Unclassified;
                 if (_voxelType == VoxelType.Unclassified)
                 {
                     if (_isBounding)
@@ -288,6 +289,8 @@ namespace AnalyticalVolumes
             _isVFEV = false;
             _wasSpace = false;
             _isVFEVOutlier = false ;
+            InSpaces.Clear();
+            _isAir = false;
         }
 
         public int vFaceId
