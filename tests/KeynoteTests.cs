@@ -80,5 +80,21 @@ namespace Tests
                 Console.SetOut(previous);
             }
         }
+
+        [Fact]
+        public void AnExplicitReloadOfACurrentTableDoesNotHideTheFailuresOfTheNextTable()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path, "A\tGeneral\n");
+            var doc = new Document();
+            var context = new ExternalResourceLoadContext(LoadOperationType.Explicit);
+            var current = Load(path, LoadOperationType.Explicit);
+            current.LoadStatus = ExternalResourceLoadStatus.ResourceAlreadyCurrent;
+            ui.HandleLoadResourceResults(doc, new List<ExternalResourceLoadData> {
+                new ExternalResourceLoadData(ExternalResourceTypes.BuiltInExternalResourceTypes.KeynoteTable, context, current),
+                new ExternalResourceLoadData(ExternalResourceTypes.BuiltInExternalResourceTypes.KeynoteTable, context, Load(path + ".missing", LoadOperationType.Explicit)) });
+            Assert.Single(doc.PostedFailures);
+            Assert.Equal(BuiltInFailures.KeyBasedTreeFileFailures.CannotOpenFileForRead, doc.PostedFailures[0].GetFailureDefinitionId());
+        }
     }
 }

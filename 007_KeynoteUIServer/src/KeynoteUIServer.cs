@@ -52,13 +52,13 @@ namespace KeynoteUIServer
                   {
                      // Show a modal dialog box if this is user initiated reload
                      ShowLoadSuccessDlg(xReloadSuccessful);
-                     return;
+                     continue;
                   }
 
                   // Further checking is needed only if the external resource is of KeyBasedTreeEntries type.
                   // There is no accessible failure messages for non-KeyBasedTreeEntries type, which must have a valid load result.
                   if (ketteLoadContext == null)
-                     return;
+                     continue;
 
                   KeyBasedTreeEntriesLoadResults loadResult = (KeyBasedTreeEntriesLoadContent.IsEntriesBuilt(ketteLoadContext)) ? ketteLoadContext.GetLoadResults() : null;
 
