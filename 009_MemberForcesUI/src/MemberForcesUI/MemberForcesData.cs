@@ -114,8 +114,8 @@ namespace MemberForcesUI
         {
             MemberForces result = new MemberForces(mf2);
 
-            result.ForceStatus = mf1.ForceStatus;
-            result.MomentStatus = mf1.MomentStatus;
+            result.ForceStatus = new XYZStatus { X = mf1.ForceStatus.X, Y = mf1.ForceStatus.Y, Z = mf1.ForceStatus.Z };
+            result.MomentStatus = new XYZStatus { X = mf1.MomentStatus.X, Y = mf1.MomentStatus.Y, Z = mf1.MomentStatus.Z };
 
             if (mf2.ForceStatus.X == Status.Released)
             {
