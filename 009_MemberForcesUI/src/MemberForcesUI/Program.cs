@@ -136,7 +136,8 @@ namespace MemberForcesUI
         {
 
             if ( DialogCategory == Category.Beam && category.IntegerValue == (int)BuiltInCategory.OST_ColumnAnalytical || 
-                 DialogCategory == Category.Column && category.IntegerValue != (int)BuiltInCategory.OST_ColumnAnalytical)
+                 DialogCategory == Category.Column && category.IntegerValue != (int)BuiltInCategory.OST_ColumnAnalytical ||
+                 DialogCategory == Category.Multi)
             {
                 DialogCategory = Category.Multi;
             }
