@@ -171,7 +171,8 @@ namespace FittingAndAccessoryCalculationUIServers.Dialogs
             {
               foreach (string tableName in sameCate)
               {
-                TreeNode tableNode = newTreeNode(tableName, ref selectedNode);
+                TreeNode matchedNode = null;
+                TreeNode tableNode = newTreeNode(tableName, ref matchedNode);
 
                 // Tag 2 marks a valid table and Tag 1 a table that does not apply;
                 // setControlAppearance reads these values to decide whether OK is enabled.
@@ -194,6 +195,10 @@ namespace FittingAndAccessoryCalculationUIServers.Dialogs
                 {
                   sameCateFound = true;
                   cateNode.Nodes.Add(tableNode);
+                  if (matchedNode != null)
+                  {
+                    selectedNode = matchedNode;
+                  }
                 }
               }
             }
