@@ -80,10 +80,11 @@ namespace FittingAndAccessoryCalculationUIServers.Duct
     public static string GetTableDescription(string table)
     {
       string dec = string.Empty;
+      StreamReader sr = null;
       try
       {
         string strTableFileName = TableFilePath(table);
-        StreamReader sr = new StreamReader(strTableFileName);
+        sr = new StreamReader(strTableFileName);
         sr.ReadLine();
         string secondLine = sr.ReadLine();
 
@@ -100,6 +101,11 @@ namespace FittingAndAccessoryCalculationUIServers.Duct
       catch
       {
         dec = "Could not read .tbl file";
+      }
+      finally
+      {
+        if (sr != null)
+          sr.Close();
       }
 
       return dec;
