@@ -75,7 +75,7 @@ namespace BIM.Numbering.UI.Partitioning
     /// <param name="usedNumberRanges">Used numbers.</param>
     public void SetNumbers(IEnumerable<IntegerRange> usedNumberRanges)
     {
-      if (usedNumberRanges != null)
+      if (usedNumberRanges != null && usedNumberRanges.Any())
       {
         LowestNumber = usedNumberRanges.Min(x => x.Low);
         HighestNumber = usedNumberRanges.Max(x => x.High);
