@@ -103,6 +103,17 @@ namespace Tests
         }
 
         [Fact]
+        public void EditsOfPartitionsHiddenByTheSearchAreSaved()
+        {
+            var viewModel = new ReinfPartitionsViewModel(document);
+            Partition(viewModel, "A").Rebar.NewStartNumber = "5";
+            viewModel.Partitions = new System.Collections.ObjectModel.ObservableCollection<ReinforcementPartition>(viewModel.Partitions.Where(p => p.Name == "B")); // as a search for "B" leaves it
+
+            Assert.True(viewModel.Save());
+            Assert.Equal("A:5-7,11-12 B:1-2 C:10-10", Numbers(Rebar));
+        }
+
+        [Fact]
         public void RenamesOntoOtherSequencesAppendOrMergeAfterTheWarning()
         {
             var viewModel = new ReinfPartitionsViewModel(document);

@@ -125,7 +125,7 @@ namespace BIM.Numbering.UI.Partitioning
 
         private void UpdateDirtyFlag()
         {
-            IsDirty = Partitions.Any(x=>x.IsDirty) || NewMinimumNumberOfDigits != CurrentMinimumNumberOfDigits;
+            IsDirty = m_allPartitions.Any(x=>x.IsDirty) || NewMinimumNumberOfDigits != CurrentMinimumNumberOfDigits;
         }
 
         private void UpdateIsClosingAllGaps()
@@ -159,7 +159,8 @@ namespace BIM.Numbering.UI.Partitioning
 
                     IReinforcementPartitionSerializer reinforcementPartitionSerializer
                         = new ReinforcementPartitionSerializer(m_revitDocument);
-                    reinforcementPartitionSerializer.SerializePartitions(Partitions);
+                    reinforcementPartitionSerializer.SerializePartitions(
+                        new ObservableCollection<ReinforcementPartition>(m_allPartitions));
 
                     NumberingSchema.SetMinimumNumberOfDigits(m_revitDocument, NewMinimumNumberOfDigits);
 
@@ -201,7 +202,7 @@ namespace BIM.Numbering.UI.Partitioning
         private bool AreAllRenamesPermitted()
         {
             // This list of modified nodes contains all rows that have change, NewName != Name
-            var modifiedNodes = Partitions.Where( x=>x.Name != x.NewName.Trim() );
+            var modifiedNodes = m_allPartitions.Where( x=>x.Name != x.NewName.Trim() );
 
             // build a dictionary where key = Name and value = NewName, prior to renaming
             var updatedNameMap = modifiedNodes.ToDictionary(x => x.Name, x => x.NewName.Trim());
@@ -259,7 +260,7 @@ namespace BIM.Numbering.UI.Partitioning
         private bool CheckDuplicateNames()
         {
             // Check for duplicate names
-            IList<ReinforcementPartition> modifiedNodes = Partitions.Where(
+            IList<ReinforcementPartition> modifiedNodes = m_allPartitions.Where(
                 x => !x.Name.Equals(x.NewName.Trim()) ).ToList();
 
             var nameSet = new HashSet<string>( 
