@@ -52,7 +52,10 @@ namespace BIM.Numbering.UI.Sorting
                     }
                     transaction.Commit();
                 }
-                catch { }
+                catch (System.Exception ex)
+                {
+                    ErrorMessageBox.Show(ex.Message);
+                }
             }
         }
 
