@@ -171,8 +171,6 @@ namespace BIM.Numbering.UI.Sorting
             },
             (param) => 
             {
-                if (SortingFields.Count > 0) return false;
-
                 List<ParameterSortingField> fields = GetListOfFieldsFromParameter(param);
                 if (fields.Count() == 0) return false;
                 return !(from x in fields where x.IsSelectedForSorting == true select x).Any();
