@@ -251,6 +251,7 @@ namespace Autodesk.RevitServer.Enterprise.CommandServiceClient
                             // ...and unlock it so it is available for other downloads / markups etc...
                             UnlockData(centralModelLoc, modelIdentity, strUserName, strSSO_UserName, strHostServerName);
                             strMutex.ReleaseMutex();
+                            strMutex.Close();
                             strMutex = null;
                         }
 
@@ -327,6 +328,7 @@ namespace Autodesk.RevitServer.Enterprise.CommandServiceClient
                     {
                         // Already released....  Ignore
                     }
+                    strMutex.Close();
                 }
             }
 
