@@ -122,7 +122,7 @@ namespace SectionProperties
             foreach (PropertyInfo propertyInfo in properties)
             {
                 Type type = propertyInfo.PropertyType;
-                if (propertyInfo.CanWrite)
+                if (propertyInfo.CanWrite && null != propertyInfo.GetSetMethod())
                 {
                     object value = other.GetType().InvokeMember(propertyInfo.Name,
                         BindingFlags.GetProperty, null, other, null);
