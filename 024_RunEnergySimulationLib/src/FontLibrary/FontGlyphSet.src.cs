@@ -111,6 +111,10 @@ namespace FontLibrary
 				if (hgdiobj != HGDI_ERROR)
 					SelectObject(hdc, hgdiobj);
 
+				// Delete the GDI font handle created from the font.
+				if (hFont != HGDI_ERROR)
+					DeleteObject(hFont);
+
 				if (g != null)
 				{
 					// Release device context.
@@ -434,6 +438,9 @@ namespace FontLibrary
 
 		[DllImport("gdi32.dll")]
 		private static extern IntPtr SelectObject(IntPtr hdc, IntPtr hgdiobj);
+
+		[DllImport("gdi32.dll")]
+		private static extern bool DeleteObject(IntPtr hObject);
 		static readonly IntPtr HGDI_ERROR = new IntPtr(-1);
 
 		uint flags;

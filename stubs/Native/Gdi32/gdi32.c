@@ -1,9 +1,10 @@
 /*
  * Stands in for the OS's font renderer (gdi32) where part 024's FontGlyphSet calls it: Mono maps
- * gdi32 to its own graphics library, which has neither SelectObject nor GetFontUnicodeRanges.
+ * gdi32 to its own graphics library, which has neither SelectObject, DeleteObject nor GetFontUnicodeRanges.
  * SelectObject keeps the object selected into a device context; GetFontUnicodeRanges answers the
  * GLYPHSET of the selected font: the code points of the font that fontconfig draws for its family.
  * On Mono a font handle is the graphics library's font, a device context its graphics.
+ * DeleteObject frees nothing: the font handle belongs to its Font, which frees it.
  */
 #include <stdint.h>
 #include <string.h>
@@ -38,6 +39,11 @@ HANDLE SelectObject(HANDLE hdc, HANDLE obj)
 	dcs[free] = hdc;
 	selected[free] = obj;
 	return NULL;
+}
+
+int DeleteObject(HANDLE obj)
+{
+	return obj != NULL;
 }
 
 /* GLYPHSET: DWORD cbThis, flAccel, cGlyphsSupported, cRanges; then { WCHAR wcLow; USHORT cGlyphs; } per range */
