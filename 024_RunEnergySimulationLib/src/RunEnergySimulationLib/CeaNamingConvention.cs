@@ -33,10 +33,14 @@ namespace RunEnergySimulationLib {
         private bool _getRunListServerResponse(int projectId, out string response) {
             bool bResult = true;
             response = String.Empty;
+            RunEnergySimulationLib.CEAService.GBS_oListRunsClient client = null;
             try {
-                RunEnergySimulationLib.CEAService.GBS_oListRunsClient client = new CEAService.GBS_oListRunsClient(_binding, new System.ServiceModel.EndpointAddress(_serverUrl));
+                client = new CEAService.GBS_oListRunsClient(_binding, new System.ServiceModel.EndpointAddress(_serverUrl));
                 response = client.GBS_oListRuns(_accessKey, projectId);
+                client.Close();
             } catch {
+                if (client != null)
+                    client.Abort();
                 bResult = false;
             } finally { }
             return bResult;
