@@ -114,6 +114,38 @@ namespace Tests
         }
 
         [Fact]
+        public void CancellingTheBillListKeepsTheBillChosenBefore()
+        {
+            int office = CreateProject("Office", 45.5);
+            NewRun(office, "Run");
+            for (int i = 0; i < 11; i++)
+                service.AddUtilityBill(office, "Bills " + (2000 + i));
+            var simulation = Simulation(Token);
+
+            int result = ShowAndPress(simulation, dialog =>
+            {
+                var bills = Find<ComboBox>(dialog, "UtilityDataWeatherPeriodComboBox");
+                var cancel = new Timer { Interval = 200 };
+                cancel.Tick += (s, e) =>
+                {
+                    var list = Application.OpenForms.OfType<RunEnergySimulationSelectUtilityDataDialog>().FirstOrDefault();
+                    if (list == null) return;
+                    cancel.Stop();
+                    Find<Button>(list, "CancelSelectUtilityDataButton").PerformClick();
+                };
+                cancel.Start();
+                bills.SelectedIndex = 10; // "more...": opens the list of all bills, which is cancelled
+                typeof(RunEnergySimulationDialog).GetMethod("UtilityDataWeatherPeriodComboBox_SelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(dialog, new object[] { bills, EventArgs.Empty });
+                cancel.Dispose();
+            });
+
+            Assert.Equal((int)DialogResult.OK, result);
+            Assert.Equal(office, simulation.ProjectId);
+            Assert.Equal(Guid.Empty.ToString(), simulation.UtilityDataId);
+        }
+
+        [Fact]
         public void AProjectOfTheSameNameElsewhereLeavesANewProjectUnderAnUnusedName()
         {
             CreateProject("Office", 40);

@@ -431,8 +431,8 @@ namespace RunEnergySimulationLib
 					if( DialogResult.OK == utilityData.ShowDialog(this) )
 					{	
 						SelectProjectBill(utilityData.UtilityDataListBox.SelectedIndex, utilityData.UtilityDataListBox.SelectedItem as Serialization.Bill, p);
-						LoadProjectUtilityDataItemsIntoComboBox();
 					}
+					LoadProjectUtilityDataItemsIntoComboBox();
 				}
 			}
 			Serialization.Project bill_project = Document.ExistingProjects.DisplayedProjectList.ElementAt(Serialization.XExistingProjects.GetIndexOfProjectLastSelected(Document.ExistingProjects));
@@ -912,9 +912,10 @@ namespace RunEnergySimulationLib
 
 			string queryHeader = string.Empty;
 
+			CEAService.GBS_oGetRunEnergySimulationDialogClient svc = null;
 			try
 			{
-				CEAService.GBS_oGetRunEnergySimulationDialogClient svc
+				svc
 					= new CEAService.GBS_oGetRunEnergySimulationDialogClient(BindingLongTimeout, new EndpointAddress(ServerUrl));
 				response
 					= svc.GBS_oGetRunEnergySimulationDialog(AccessKey, ref queryHeader, CultureInfo.CurrentUICulture.ToString(), (int)BindingLongTimeout.MaxReceivedMessageSize);
@@ -925,6 +926,7 @@ namespace RunEnergySimulationLib
 			}
 			finally
 			{
+				CloseServiceClient(svc);
 				if( string.Empty.Equals(queryHeader) == false )
 					success = false;
 				if( success == false )
@@ -941,9 +943,10 @@ namespace RunEnergySimulationLib
 
 			string queryHeader = string.Empty;
 
+			CEAService.GBS_oGetRunEnergySimulationDialogExistingProjectsPageClient svc = null;
 			try
 			{
-				CEAService.GBS_oGetRunEnergySimulationDialogExistingProjectsPageClient svc
+				svc
 					= new CEAService.GBS_oGetRunEnergySimulationDialogExistingProjectsPageClient(BindingLongTimeout, new EndpointAddress(ServerUrl));
 				response
 					= svc.GBS_oGetRunEnergySimulationDialogExistingProjectsPage(AccessKey, ref queryHeader, CultureInfo.CurrentUICulture.ToString(), nToSkip, (int)BindingLongTimeout.MaxReceivedMessageSize);
@@ -954,6 +957,7 @@ namespace RunEnergySimulationLib
 			}
 			finally
 			{
+				CloseServiceClient(svc);
 				if( string.Empty.Equals(queryHeader) == false )
 					success = false;
 				if( success == false )
@@ -969,9 +973,10 @@ namespace RunEnergySimulationLib
 
 			string queryHeader = string.Empty;
 
+			CEAService.GBS_oGetRunEnergySimulationDialogUtilityDataPageClient svc = null;
 			try
 			{
-				CEAService.GBS_oGetRunEnergySimulationDialogUtilityDataPageClient svc
+				svc
 					= new CEAService.GBS_oGetRunEnergySimulationDialogUtilityDataPageClient(BindingLongTimeout, new EndpointAddress(ServerUrl));
 				response
 					= svc.GBS_oGetRunEnergySimulationDialogUtilityDataPage(AccessKey, ref queryHeader, CultureInfo.CurrentUICulture.ToString(), nToSkip, projectId, (int)BindingLongTimeout.MaxReceivedMessageSize);
@@ -982,10 +987,31 @@ namespace RunEnergySimulationLib
 			}
 			finally
 			{
+				CloseServiceClient(svc);
 				if( string.Empty.Equals(queryHeader) == false )
 					success = false;
+				if( success == false )
+					this.Invoke(OnWarningEvent, new object[2]);
+				else ;
 			}
 			return success;
+		}
+
+		private static void CloseServiceClient(object client)
+		{
+			ICommunicationObject channel = client as ICommunicationObject;
+			if( channel == null ) return ;
+			try
+			{
+				if( channel.State == CommunicationState.Faulted )
+					channel.Abort();
+				else
+					channel.Close();
+			}
+			catch
+			{
+				channel.Abort();
+			}
 		}
 
 		private bool ParseServerDocumentResponse(string response, out Serialization.RunEnergySimulationDialogXml doc)
