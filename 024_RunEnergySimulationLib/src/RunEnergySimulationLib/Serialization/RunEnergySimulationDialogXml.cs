@@ -98,7 +98,7 @@ namespace RunEnergySimulationLib.Serialization {
                 for (int i = 0, count = data.Project.Length; i < count; i++)
                     if (data.Project[i].Id == givenId)
                         index = i;
-            return index > 0;
+            return index >= 0;
         }
 
         public static void Merge(this ExistingProjects mergedResult, ExistingProjects docToMerge) {
