@@ -41,6 +41,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.DataContract.Model
       {
          this.GUIDValue = other.GUIDValue;
          this.mOriginalElementId = other.mOriginalElementId;
+         this.mHashCode = 0;
       }
 
       public override bool isValid()
@@ -166,7 +167,9 @@ namespace Autodesk.Revit.RS.Common.ClientServer.DataContract.Model
 
          public void Reset()
          {
-            ( (global::System.Collections.IEnumerator)this.mEnumerator ).Reset();
+            global::System.Collections.IEnumerator boxed = this.mEnumerator;
+            boxed.Reset();
+            this.mEnumerator = (SortedDictionary<T, T>.KeyCollection.Enumerator)boxed;
          }
 
          private SortedDictionary<T, T>.KeyCollection.Enumerator mEnumerator;
@@ -328,7 +331,15 @@ namespace Autodesk.Revit.RS.Common.ClientServer.DataContract.Model
       /// <returns>A hash code.</returns>
       public override int GetHashCode()
       {
-         return m_set.GetHashCode();
+         int hash = 0;
+         unchecked
+         {
+            foreach ( T item in m_set.Keys )
+            {
+               hash = hash * 31 + ( object.ReferenceEquals( item, null ) ? 0 : item.GetHashCode() );
+            }
+         }
+         return hash;
       }
    }
 
