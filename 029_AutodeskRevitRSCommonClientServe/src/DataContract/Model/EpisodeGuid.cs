@@ -68,7 +68,9 @@ namespace Autodesk.Revit.RS.Common.ClientServer.DataContract.Model
 
         public virtual void deserialize(BinaryReader reader)
         {
-            GUIDValue.deserialize(reader);
+            GUIDValue guid = GUIDValue;
+            guid.deserialize(reader);
+            GUIDValue = guid;
         }
         #endregion
 
