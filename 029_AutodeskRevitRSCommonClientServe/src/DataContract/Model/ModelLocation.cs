@@ -77,7 +77,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.DataContract.Model
 
         public override int GetHashCode()
         {
-            return mRelativePath.GetHashCode();
+            return StringComparer.CurrentCultureIgnoreCase.GetHashCode(mRelativePath);
         }
 
         public override String ToString()
