@@ -46,7 +46,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.DataContract.Model
 
        if ( ! userId.isValid() )
        {
-          throw new ArithmeticException();
+          throw new ArgumentException( "userId is not valid" );
        }
        return userId.asShort() < mIdToNameList.Count;
     }
