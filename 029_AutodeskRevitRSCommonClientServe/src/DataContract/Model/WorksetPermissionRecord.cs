@@ -121,7 +121,14 @@ namespace Autodesk.Revit.RS.Common.ClientServer.DataContract.Model
 		}
 		public override int GetHashCode()
 		{
-		    return base.GetHashCode();
+		    unchecked
+		    {
+		        int hash = mPermRcd.GetHashCode();
+		        hash = hash * 31 + mWorksetId.GetHashCode();
+		        hash = hash * 31 + mIsDeleted.GetHashCode();
+		        hash = hash * 31 + mLastDataModificationDate.GetHashCode();
+		        return hash;
+		    }
 		}
 
 		#region ICloneable
