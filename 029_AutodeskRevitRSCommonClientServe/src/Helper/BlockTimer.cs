@@ -47,9 +47,11 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Helper
     {
        try
        { 
-           Process currentProcess = Process.GetCurrentProcess();
-           string mem1Str = " Current Private Memory Size: " + currentProcess.PrivateMemorySize64 / 1024 / 1024 + " MB. ";
-           return mem1Str;
+           using (Process currentProcess = Process.GetCurrentProcess())
+           {
+               string mem1Str = " Current Private Memory Size: " + currentProcess.PrivateMemorySize64 / 1024 / 1024 + " MB. ";
+               return mem1Str;
+           }
        }
        catch (Exception e)
        {
