@@ -172,12 +172,33 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Helper.Castle
             // typename,assemblyname
             string value = attribute.Value.Trim();
             if (string.IsNullOrWhiteSpace(value)) return;
-            string[] names = value.Split(',');
-            string typeName = names[0].Trim();
-            string assemblyName = names[1].Trim();
+            int comma = IndexOfTopLevelComma(value);
+            if (comma < 0)
+            {
+                throw new Exception("Assembly name missing, expected typename,assemblyname: " + value);
+            }
+
+            string typeName = value.Substring(0, comma).Trim();
+            string rest = value.Substring(comma + 1);
+            int restComma = IndexOfTopLevelComma(rest);
+            string assemblyName = (restComma < 0 ? rest : rest.Substring(0, restComma)).Trim();
 
             Assembly assembly = GetAssembly(assemblyName);
             Type type = GetType(attribute, assembly, typeName);
+        }
+
+        private static int IndexOfTopLevelComma(string value)
+        {
+            int depth = 0;
+            for (int i = 0; i < value.Length; i++)
+            {
+                char c = value[i];
+                if (c == '[') depth++;
+                else if (c == ']') depth--;
+                else if (c == ',' && depth == 0) return i;
+            }
+
+            return -1;
         }
 
         private Assembly GetAssembly(string assemblyName)
