@@ -228,7 +228,10 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Helper.ModelStorage
                     //
                     // Some work we must do to make sure Revit will recognize the file as loadable.
                     //
-                    updateBasicFileInfo(strRvtFilePath, dataFormatVersion, basicFileInfo.Identity, basicFileInfo.CentralIdentity, false);
+                    if (basicFileInfo != null)
+                    {
+                        updateBasicFileInfo(strRvtFilePath, dataFormatVersion, basicFileInfo.Identity, basicFileInfo.CentralIdentity, false);
+                    }
                 }
             }
         }
