@@ -37,7 +37,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Helper.OleFile
 		public bool Create(string filePath, StorageMode grfMode)
 		{
 			Dispose(true);
-			if (!Directory.Exists(System.IO.Path.GetDirectoryName(filePath)))
+			if (!string.IsNullOrEmpty(System.IO.Path.GetDirectoryName(filePath)) && !Directory.Exists(System.IO.Path.GetDirectoryName(filePath)))
 			{
 				Directory.CreateDirectory(System.IO.Path.GetDirectoryName(filePath));
 			}
