@@ -208,6 +208,12 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Helper.OleFile
 		{
 			if (mCOMStorage != null)
 			{
+				OleStream rsStream = FindStream(streamName);
+				if (rsStream != null)
+				{
+					rsStream.Dispose();
+					mStreams.Remove(rsStream);
+				}
 				try
 				{
 					mCOMStorage.DestroyElement(streamName);
