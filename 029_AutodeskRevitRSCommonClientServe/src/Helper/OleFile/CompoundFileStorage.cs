@@ -171,6 +171,20 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Helper.OleFile
 			}
 		}
 
+		public void Seek(long dlibMove, int dwOrigin, IntPtr plibNewPosition)
+		{
+			// only STREAM_SEEK_SET
+			if (dwOrigin != 0)
+			{
+				throw new NotSupportedException();
+			}
+			mPosition = dlibMove;
+			if (plibNewPosition != IntPtr.Zero)
+			{
+				Marshal.WriteInt64(plibNewPosition, mPosition);
+			}
+		}
+
 		public void Stat(out STATSTG pstatstg, int grfStatFlag)
 		{
 			using (OpenMcdf.CfbStream stream = mStorage.OpenStream(mName))
@@ -187,7 +201,6 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Helper.OleFile
 		public void CopyTo(IStream pstm, long cb, IntPtr pcbRead, IntPtr pcbWritten) { throw new NotSupportedException(); }
 		public void LockRegion(long libOffset, long cb, int dwLockType) { throw new NotSupportedException(); }
 		public void Revert() { throw new NotSupportedException(); }
-		public void Seek(long dlibMove, int dwOrigin, IntPtr plibNewPosition) { throw new NotSupportedException(); }
 		public void UnlockRegion(long libOffset, long cb, int dwLockType) { throw new NotSupportedException(); }
 
 		public void Dispose()

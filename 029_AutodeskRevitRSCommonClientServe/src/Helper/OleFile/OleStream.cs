@@ -36,7 +36,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Helper.OleFile
 			}
 			// discard the orignal value
 			mCOMStream.SetSize(0);
-			using (System.IO.FileStream fileStream = new System.IO.FileStream(filePath, System.IO.FileMode.Open))
+			using (System.IO.FileStream fileStream = new System.IO.FileStream(filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read))
 			{
 				long lngPos = fileStream.Length;
 				byte[] buf = new byte[BlockSize];
@@ -71,6 +71,8 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Helper.OleFile
 				fileStream = new System.IO.FileStream(filePath, System.IO.FileMode.Create);
 				System.Runtime.InteropServices.ComTypes.STATSTG stg;
 				mCOMStream.Stat(out stg, 0);
+				// read from the beginning of the stream (STREAM_SEEK_SET)
+				mCOMStream.Seek(0, 0, IntPtr.Zero);
 				int byteReallyRead = 0;
 
 				IntPtr pread = new IntPtr(&byteReallyRead);
