@@ -297,5 +297,21 @@ namespace Tests
             }
             Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(path));
         }
+
+        [Fact]
+        public void AtomFileStreamRestoredFromABlockBegunAtTheStartIsBackAtTheStart()
+        {
+            string path = Path.Combine(dir, "atom");
+            File.WriteAllBytes(path, new byte[] { 9, 9 });
+            using (var stream = new AtomFileStream(path, FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+            {
+                stream.beginAtomWrite();
+                stream.Write(new byte[] { 1, 2, 3 }, 0, 3);
+                Assert.Throws<IOException>(() => stream.FlushForTest());
+                Assert.Equal(AtomFileStatus.RestoreSuccess, stream.AtomStatus);
+                Assert.Equal(0, stream.Position);
+            }
+            Assert.Equal(new byte[] { 9, 9 }, File.ReadAllBytes(path));
+        }
     }
 }

@@ -129,8 +129,14 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Helper.Utils
 
 		public override void Close()
 		{
-			endAtomWrite();
-			base.Close();
+			try
+			{
+				endAtomWrite();
+			}
+			finally
+			{
+				base.Close();
+			}
 		}
 
 		public void beginAtomWrite()
@@ -212,7 +218,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Helper.Utils
 				{
 					base.Write(buffer, 0, ret);
 				}
-				if (mOriginalPosition > 0)
+				if (mOriginalPosition >= 0)
 				{
 					base.Position = mOriginalPosition;
 				}
