@@ -20,12 +20,31 @@ namespace Autodesk.Revit.RS.Common.ClientServer.PermissionSource.Exceptions
             mPermSrcPath = permSrcPath;
         }
 
+        protected PermissionSourceException(string permSrcPath, string errMsg, Exception innerException)
+            : base(errMsg, innerException)
+        {
+            mPermSrcPath = permSrcPath;
+        }
+
 		public PermissionSourceException() { }
 
         public PermissionSourceException(string message) : base(message) { }
 
         protected PermissionSourceException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
-            : base(info, context) { }
+            : base(info, context)
+        {
+            foreach (System.Runtime.Serialization.SerializationEntry entry in info)
+            {
+                if (entry.Name == "PermissionSourcePath")
+                    mPermSrcPath = entry.Value as string;
+            }
+        }
+
+        public override void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
+        {
+            base.GetObjectData(info, context);
+            info.AddValue("PermissionSourcePath", mPermSrcPath);
+        }
 
         public string PermissionSourcePath
         {
@@ -54,7 +73,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.PermissionSource.Exceptions
 		public PermissionSourceCorruptionException() { }
 
         public PermissionSourceCorruptionException(string message, Exception innerException)
-            : base(message, innerException) { }
+            : base(null, message, innerException) { }
 
         protected PermissionSourceCorruptionException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
             : base(info, context) { }
@@ -76,7 +95,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.PermissionSource.Exceptions
 		public PermissionSourceCreateFailedException() { }
 
         public PermissionSourceCreateFailedException(string message, Exception innerException)
-            : base(message, innerException) { }
+            : base(null, message, innerException) { }
 
         protected PermissionSourceCreateFailedException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
             : base(info, context) { }
@@ -98,7 +117,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.PermissionSource.Exceptions
 		public PermissionSourceHasOpenedException() { }
 
         public PermissionSourceHasOpenedException(string message, Exception innerException)
-            : base(message, innerException) { }
+            : base(null, message, innerException) { }
 
         protected PermissionSourceHasOpenedException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
             : base(info, context) { }
@@ -120,7 +139,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.PermissionSource.Exceptions
         public PermissionSourceNotFoundException() { }
 
         public PermissionSourceNotFoundException(string message, Exception innerException)
-            : base(message, innerException) { }
+            : base(null, message, innerException) { }
 
         protected PermissionSourceNotFoundException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
             : base(info, context) { }
@@ -142,7 +161,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.PermissionSource.Exceptions
 		public PermissionSourceNotOpenedException() { }
 
         public PermissionSourceNotOpenedException(string message, Exception innerException)
-            : base(message, innerException) { }
+            : base(null, message, innerException) { }
 
         protected PermissionSourceNotOpenedException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
             : base(info, context) { }
@@ -164,7 +183,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.PermissionSource.Exceptions
 		public PermissionSourceOpenFailedException() { }
 
         public PermissionSourceOpenFailedException(string message, Exception innerException)
-            : base(message, innerException) { }
+            : base(null, message, innerException) { }
 
         protected PermissionSourceOpenFailedException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
             : base(info, context) { }
@@ -186,7 +205,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.PermissionSource.Exceptions
 		public PermissionSourceOutOfLockException() { }
 
         public PermissionSourceOutOfLockException(string message, Exception innerException)
-            : base(message, innerException) { }
+            : base(null, message, innerException) { }
 
         protected PermissionSourceOutOfLockException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context)
             : base(info, context) { }
