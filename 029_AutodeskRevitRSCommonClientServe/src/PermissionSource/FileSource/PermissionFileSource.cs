@@ -171,7 +171,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.PermissionSource.FileSource
                 try
                 {
                     string parentPath = Path.GetDirectoryName(mFilePath);
-                    if (!Directory.Exists(parentPath))
+                    if (!string.IsNullOrEmpty(parentPath) && !Directory.Exists(parentPath))
                     {
                         Directory.CreateDirectory(parentPath);
                     }
