@@ -30,6 +30,10 @@ namespace Autodesk.Revit.RS.Common.ClientServer.PermissionSource
                 int num = 0;
                 foreach (var resp in reqestsPack.Requests)
                 {
+                    if (resp == null)
+                    {
+                        return false;
+                    }
                     if (request.RequestId.Equals(resp.RequestId))
                     {
                         num++;
