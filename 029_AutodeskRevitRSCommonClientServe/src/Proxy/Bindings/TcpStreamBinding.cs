@@ -34,7 +34,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Proxy.Bindings
             BinaryMessageEncodingBindingElement messageElement = new BinaryMessageEncodingBindingElement();
 
             TcpTransportBindingElement transportElement = new TcpTransportBindingElement();
-            SslStreamSecurityBindingElement securityElement = securityHelper.CreateSslStreamSecurityBindingElement();
+            SslStreamSecurityBindingElement securityElement = securityHelper != null ? securityHelper.CreateSslStreamSecurityBindingElement() : null;
 
             transportElement.TransferMode = TransferMode.Streamed;
             transportElement.PortSharingEnabled = true;
