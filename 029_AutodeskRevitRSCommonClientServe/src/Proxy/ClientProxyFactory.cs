@@ -58,7 +58,18 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Proxy
                 string factoryKey = this.CreateFactoryKey<T>(clientAction, hostEndpointAddress);
                 T proxy = default(T);
 
-                proxy = ((ChannelFactory<T>) this.channelFactoryCache[factoryKey]).CreateChannel();
+                ChannelFactory<T> channelFactory;
+                this.rwl.EnterReadLock();
+                try
+                {
+                    channelFactory = (ChannelFactory<T>) this.channelFactoryCache[factoryKey];
+                }
+                finally
+                {
+                    this.rwl.ExitReadLock();
+                }
+
+                proxy = channelFactory.CreateChannel();
 
                 clientProxy = this.CreateClientProxy(proxy);
             }
@@ -97,15 +108,26 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Proxy
                 //The ViaAddress uses the primary node of the origin (remote) node
                 Uri relativeVia = GetUri(this.proxyManager.GetRelativeAddressFromFactory(typeof(S)), clientAction);
 
-                proxy = ((ChannelFactory<T>) this.channelFactoryCache[factoryKey]).CreateChannel(hostEndpointAddress,
+                ChannelFactory<T> channelFactory;
+                this.rwl.EnterReadLock();
+                try
+                {
+                    channelFactory = (ChannelFactory<T>) this.channelFactoryCache[factoryKey];
+                }
+                finally
+                {
+                    this.rwl.ExitReadLock();
+                }
+
+                proxy = channelFactory.CreateChannel(hostEndpointAddress,
                     relativeVia);
 
                 clientProxy = this.CreateClientProxy(proxy);
             }
-            catch (Exception)
+            catch (Exception e)
             {
                 throw new ProxyGenerationException(
-                    "A problem occurred generating a proxy for the client action, " + clientAction.ToString());
+                    "A problem occurred generating a proxy for the client action, " + clientAction.ToString(), e);
             }
 
             return clientProxy;
@@ -140,10 +162,10 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Proxy
                 }
                 return uriString;
             }
-            catch (Exception)
+            catch (Exception e)
             {
                 throw new ProxyGenerationException(
-                    "A problem occurred generating factory key for the client action, " + clientAction.ToString());
+                    "A problem occurred generating factory key for the client action, " + clientAction.ToString(), e);
             }
             finally
             {
@@ -196,6 +218,19 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Proxy
             {
                 if (disposing)
                 {
+                    foreach (IChannelFactory factory in this.channelFactoryCache.Values)
+                    {
+                        try
+                        {
+                            factory.Close();
+                        }
+                        catch (Exception)
+                        {
+                            factory.Abort();
+                        }
+                    }
+                    this.channelFactoryCache.Clear();
+
                     if (this.rwl != null)
                     {
                         this.rwl.Dispose();
