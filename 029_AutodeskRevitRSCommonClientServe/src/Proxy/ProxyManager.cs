@@ -56,7 +56,10 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Proxy
         public IClientProxy<T> GetProxy<T>(IClientAction clientAction, string channelKey)
         {
             IClientProxy<T> proxy = this.GetProxy<T>(clientAction);
-            proxy.ChannelKey = channelKey;
+            if (proxy != null)
+            {
+                proxy.ChannelKey = channelKey;
+            }
 
             return proxy;
         }
@@ -72,7 +75,10 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Proxy
         public IClientProxy<T> GetProxy<S, T>(IClientAction clientAction, string channelKey)
         {
             IClientProxy<T> proxy = this.GetProxy<S, T>(clientAction);
-            proxy.ChannelKey = channelKey;
+            if (proxy != null)
+            {
+                proxy.ChannelKey = channelKey;
+            }
             return proxy;
         }
 
