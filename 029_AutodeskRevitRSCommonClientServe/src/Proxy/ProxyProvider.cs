@@ -277,6 +277,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Proxy
         private IClientProxy<T> GetChannelFromCache<T>(string keyNode, IClientAction clientAction)
         {
             string channelKey = GetChannelKey<T>(keyNode, clientAction);
+            IClientProxy<T> result;
 
             try
             {
@@ -309,6 +310,8 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Proxy
 
                     this.channelCache.Add(channelKey, clientProxy);
                 }
+
+                result = (IClientProxy<T>)this.channelCache[channelKey];
             }
             finally
             {
@@ -322,7 +325,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Proxy
                 }
             }
 
-            return (IClientProxy<T>)this.channelCache[channelKey];
+            return result;
         }
 
         /// <summary>
@@ -336,7 +339,8 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Proxy
         /// <returns>Client proxy for channel factory specified by the channel key</returns>
         private IClientProxy<T> GetChannelFromCache<S, T>(string keyNode, RouteAction clientAction)
         {
-            string channelKey = GetChannelKey<T>(keyNode, clientAction);
+            string channelKey = GetChannelKey<T>(keyNode, clientAction) + ":" + typeof(S).Name;
+            IClientProxy<T> result;
 
             try
             {
@@ -367,6 +371,8 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Proxy
                     clientProxy.FaultedClientProxy += this.HandleFaultedClientProxy;
                     this.channelCache.Add(channelKey, clientProxy);
                 }
+
+                result = (IClientProxy<T>)this.channelCache[channelKey];
             }
             finally
             {
@@ -380,7 +386,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Proxy
                 }
             }
 
-            return (IClientProxy<T>)this.channelCache[channelKey];
+            return result;
         }
 
         /// <summary>
