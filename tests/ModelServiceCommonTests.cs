@@ -313,5 +313,23 @@ namespace Tests
             }
             Assert.Equal(new byte[] { 9, 9 }, File.ReadAllBytes(path));
         }
+
+        [Fact]
+        public void GuidsReadBackWhatWasWritten()
+        {
+            var episode = new EpisodeGuid(GUIDValue.NewGUIDValue());
+            var token = new ModelDataAccessToken(GUIDValue.NewGUIDValue(), episode);
+            var buffer = new MemoryStream();
+            episode.serialize(new BinaryWriter(buffer));
+            token.serialize(new BinaryWriter(buffer));
+            buffer.Position = 0;
+            var reader = new BinaryReader(buffer);
+            var readEpisode = new EpisodeGuid();
+            readEpisode.deserialize(reader);
+            var readToken = new ModelDataAccessToken();
+            readToken.deserialize(reader);
+            Assert.Equal(episode, readEpisode);
+            Assert.Equal(token, readToken);
+        }
     }
 }

@@ -219,7 +219,9 @@ namespace Autodesk.Revit.RS.Common.ClientServer.DataContract.ModelAccess
       /// <param name="reader">The serialization reader.</param>
       public virtual void deserialize(System.IO.BinaryReader reader)
       {
-         this.AccessGuid.deserialize(reader);
+         GUIDValue accessGuid = this.AccessGuid;
+         accessGuid.deserialize(reader);
+         this.AccessGuid = accessGuid;
       }
 
       /// <summary>
