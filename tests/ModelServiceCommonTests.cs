@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.ServiceModel;
+using System.ServiceModel.Channels;
 using System.Text;
 using Autodesk.Revit.RS.Common.Client.Helper;
 using Autodesk.Revit.RS.Common.ClientServer.DataContract.Message;
@@ -18,6 +20,7 @@ using Autodesk.Revit.RS.Common.ClientServer.PermissionSource;
 using Autodesk.Revit.RS.Common.ClientServer.PermissionSource.Exceptions;
 using Autodesk.Revit.RS.Common.ClientServer.PermissionSource.FileSource;
 using Autodesk.Revit.RS.Common.ClientServer.Proxy;
+using Autodesk.Revit.RS.Common.ClientServer.Proxy.Bindings;
 using Autodesk.Revit.RS.Common.ClientServer.ServiceContract.Model;
 using LocalModelServer;
 using Xunit;
@@ -69,6 +72,17 @@ namespace Tests
                 }
                 buffered.EndReadData(token, read, Guid.Empty);
             }
+        }
+
+        [Fact]
+        public void BindingsWithoutASecurityHelperAreUnsecured()
+        {
+            foreach (IClientBinding clientBinding in new[] { TcpBufferBinding.Binding, TcpFastBinding.Binding, TcpLongRunningBufferBinding.Binding, TcpStreamBinding.Binding })
+            {
+                var binding = (CustomBinding)clientBinding.GetBinding(null);
+                Assert.Null(binding.Elements.Find<SslStreamSecurityBindingElement>());
+            }
+            Assert.Equal(BasicHttpSecurityMode.None, ((BasicHttpBinding)BasicHttpBufferBinding.Binding.GetBinding(null)).Security.Mode);
         }
 
         [Fact]

@@ -18,7 +18,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Proxy.Bindings
             return new NetTcpBinding
             {
                 Name = BindingName,
-                Security = securityHelper.GetSecurityModeForNetTcpBinding()
+                Security = (securityHelper ?? new BaseProxySecurityHelper()).GetSecurityModeForNetTcpBinding()
             };
         }
 
@@ -26,7 +26,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Proxy.Bindings
         {
             return new BasicHttpBinding
             {
-                Security = securityHelper.GetSecurityModeForBasicHttpBinding(),
+                Security = (securityHelper ?? new BaseProxySecurityHelper()).GetSecurityModeForBasicHttpBinding(),
                 Name = BindingName
             };
         }
