@@ -3,7 +3,7 @@
  * allocation helpers build nodes, pointer slots and index/ElementId pair values in storage the
  * caller already owns, using the placement form of operator new. Each guards construction with a
  * flag, so a throwing copy sends the block through the two-argument delete before the exception
- * continues. The type checks pair a null test with lgb and a class pointer from one of the
+ * continues. The type checks pair a null test with IsKindOf and a class pointer from one of the
  * runtime-class getters, then reinterpret the AObject pointer. The remaining helpers are small
  * handle, COM, BSTR, VARIANT and reference-count operations. They read or write the first 8 (or 4)
  * bytes of the object they point to and usually return the target so calls can chain.
@@ -791,53 +791,53 @@ internal partial class Module1
   internal static unsafe DimSegInfo* GetDimSegInfoBaseB(abp* h) => (DimSegInfo*) *(long*) h;
 
   /// <summary>
-  /// Returns pObject as a Dimension only when it is non-null and lgb accepts it against the class
-  /// from lga; otherwise it returns null. The second parameter is never read.
+  /// Returns pObject as a Dimension only when it is non-null and IsKindOf accepts it against the class
+  /// from RuntimeClassOfDimension; otherwise it returns null. The second parameter is never read.
   /// </summary>
   internal static unsafe Dimension* TryCastToDimension(AObject* pObject, Dimension* __unnamed001)
   {
-    return pObject != (AObject*) null && Module1.lgb(pObject, Module1.lga()) ? (Dimension*) pObject : (Dimension*) null;
+    return pObject != (AObject*) null && Module1.IsKindOf(pObject, Module1.RuntimeClassOfDimension()) ? (Dimension*) pObject : (Dimension*) null;
   }
 
   /// <summary>
   /// Same test as TryCastToSpotElevation but returns only the boolean. A null pObject yields false
-  /// without lgb being called.
+  /// without IsKindOf being called.
   /// </summary>
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool IsSpotElevation(AObject* pObject, SpotElevation* __unnamed001)
   {
-    return pObject != (AObject*) null && Module1.lgb(pObject, Module1.lfz());
+    return pObject != (AObject*) null && Module1.IsKindOf(pObject, Module1.RuntimeClassOfSpotElevation());
   }
 
   [return: MarshalAs(UnmanagedType.U1)]
   internal static unsafe bool IsRadialDim(AObject* pObject, RadialDim* __unnamed001)
   {
-    return pObject != (AObject*) null && Module1.lgb(pObject, Module1.lfy());
+    return pObject != (AObject*) null && Module1.IsKindOf(pObject, Module1.RuntimeClassOfRadialDim());
   }
 
   /// <summary>
-  /// Returns the class pointer TryCastToDimension tests against, so a caller can run the same lgb
+  /// Returns the class pointer TryCastToDimension tests against, so a caller can run the same IsKindOf
   /// check itself.
   /// </summary>
-  internal static unsafe ARuntimeClass* GetDimensionClass() => Module1.lga();
+  internal static unsafe ARuntimeClass* GetDimensionClass() => Module1.RuntimeClassOfDimension();
 
   /// <summary>
   /// The spot-elevation and radial-dimension casts differ from TryCastToDimension only in the class
-  /// getter, lfz or lfy.
+  /// getter, RuntimeClassOfSpotElevation or RuntimeClassOfRadialDim.
   /// </summary>
   internal static unsafe SpotElevation* TryCastToSpotElevation(AObject* pObject, SpotElevation* __unnamed001)
   {
-    return pObject != (AObject*) null && Module1.lgb(pObject, Module1.lfz()) ? (SpotElevation*) pObject : (SpotElevation*) null;
+    return pObject != (AObject*) null && Module1.IsKindOf(pObject, Module1.RuntimeClassOfSpotElevation()) ? (SpotElevation*) pObject : (SpotElevation*) null;
   }
 
   internal static unsafe RadialDim* TryCastToRadialDim(AObject* pObject, RadialDim* __unnamed001)
   {
-    return pObject != (AObject*) null && Module1.lgb(pObject, Module1.lfy()) ? (RadialDim*) pObject : (RadialDim*) null;
+    return pObject != (AObject*) null && Module1.IsKindOf(pObject, Module1.RuntimeClassOfRadialDim()) ? (RadialDim*) pObject : (RadialDim*) null;
   }
 
-  internal static unsafe ARuntimeClass* GetSpotElevationClass() => Module1.lfz();
+  internal static unsafe ARuntimeClass* GetSpotElevationClass() => Module1.RuntimeClassOfSpotElevation();
 
-  internal static unsafe ARuntimeClass* GetRadialDimClass() => Module1.lfy();
+  internal static unsafe ARuntimeClass* GetRadialDimClass() => Module1.RuntimeClassOfRadialDim();
 
   /// <summary>
   /// Zeroes the first 8 bytes of the qd and returns it.
@@ -895,21 +895,22 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Text3dElem cast following the same null-then-lgb pattern, using lhm as the class source.
+  /// Text3dElem cast following the same null-then-IsKindOf pattern, using RuntimeClassOfText3dElem as
+  /// the class source.
   /// </summary>
   internal static unsafe Text3dElem* TryCastToText3dElem(AObject* pObject, Text3dElem* __unnamed001)
   {
-    return pObject != (AObject*) null && Module1.lgb(pObject, Module1.lhm()) ? (Text3dElem*) pObject : (Text3dElem*) null;
+    return pObject != (AObject*) null && Module1.IsKindOf(pObject, Module1.RuntimeClassOfText3dElem()) ? (Text3dElem*) pObject : (Text3dElem*) null;
   }
 
-  internal static unsafe ARuntimeClass* GetText3dElemClass() => Module1.lhm();
+  internal static unsafe ARuntimeClass* GetText3dElemClass() => Module1.RuntimeClassOfText3dElem();
 
   internal static unsafe SpotElevation* TryCastToSpotElevationB(AObject* pObject, SpotElevation* __unnamed001)
   {
-    return pObject != (AObject*) null && Module1.lgb(pObject, Module1.lfz()) ? (SpotElevation*) pObject : (SpotElevation*) null;
+    return pObject != (AObject*) null && Module1.IsKindOf(pObject, Module1.RuntimeClassOfSpotElevation()) ? (SpotElevation*) pObject : (SpotElevation*) null;
   }
 
-  internal static unsafe ARuntimeClass* GetSpotElevationClassB() => Module1.lfz();
+  internal static unsafe ARuntimeClass* GetSpotElevationClassB() => Module1.RuntimeClassOfSpotElevation();
 
   /// <summary>
   /// Negative HRESULTs mean failure, so any hr below zero goes to _com_issue_error, which raises a
@@ -1069,11 +1070,12 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Sketch-plane cast using lim as the class source; TryCastToSketchPlaneB below is identical.
+  /// Sketch-plane cast using RuntimeClassOfSketchPlane as the class source; TryCastToSketchPlaneB
+  /// below is identical.
   /// </summary>
   internal static unsafe SketchPlane* TryCastToSketchPlane(AObject* pObject, SketchPlane* __unnamed001)
   {
-    return pObject != (AObject*) null && Module1.lgb(pObject, Module1.lim()) ? (SketchPlane*) pObject : (SketchPlane*) null;
+    return pObject != (AObject*) null && Module1.IsKindOf(pObject, Module1.RuntimeClassOfSketchPlane()) ? (SketchPlane*) pObject : (SketchPlane*) null;
   }
 
   /// <summary>
@@ -1090,28 +1092,29 @@ internal partial class Module1
 
   internal static unsafe SketchPlane* TryCastToSketchPlaneB(AObject* pObject, SketchPlane* __unnamed001)
   {
-    return pObject != (AObject*) null && Module1.lgb(pObject, Module1.lim()) ? (SketchPlane*) pObject : (SketchPlane*) null;
+    return pObject != (AObject*) null && Module1.IsKindOf(pObject, Module1.RuntimeClassOfSketchPlane()) ? (SketchPlane*) pObject : (SketchPlane*) null;
   }
 
   /// <summary>
-  /// The curve, GCurve and edge casts differ only in their class getters, lil, lik and lij.
+  /// The curve, GCurve and edge casts differ only in their class getters, RuntimeClassOfCurveElem,
+  /// RuntimeClassOfGCurve and RuntimeClassOfEdge.
   /// </summary>
   internal static unsafe CurveElem* TryCastToCurveElem(AObject* pObject, CurveElem* __unnamed001)
   {
-    return pObject != (AObject*) null && Module1.lgb(pObject, Module1.lil()) ? (CurveElem*) pObject : (CurveElem*) null;
+    return pObject != (AObject*) null && Module1.IsKindOf(pObject, Module1.RuntimeClassOfCurveElem()) ? (CurveElem*) pObject : (CurveElem*) null;
   }
 
   internal static unsafe GCurve* TryCastToGCurve(AObject* pObject, GCurve* __unnamed001)
   {
-    return pObject != (AObject*) null && Module1.lgb(pObject, Module1.lik()) ? (GCurve*) pObject : (GCurve*) null;
+    return pObject != (AObject*) null && Module1.IsKindOf(pObject, Module1.RuntimeClassOfGCurve()) ? (GCurve*) pObject : (GCurve*) null;
   }
 
   internal static unsafe Edge* TryCastToEdge(AObject* pObject, Edge* __unnamed001)
   {
-    return pObject != (AObject*) null && Module1.lgb(pObject, Module1.lij()) ? (Edge*) pObject : (Edge*) null;
+    return pObject != (AObject*) null && Module1.IsKindOf(pObject, Module1.RuntimeClassOfEdge()) ? (Edge*) pObject : (Edge*) null;
   }
 
-  internal static unsafe ARuntimeClass* GetSketchPlaneClass() => Module1.lim();
+  internal static unsafe ARuntimeClass* GetSketchPlaneClass() => Module1.RuntimeClassOfSketchPlane();
 
   internal static unsafe void ConvertUVToNativeB(
     UVProxy managedObj,
@@ -1122,11 +1125,11 @@ internal partial class Module1
     Module1.imv(managedObj, nativeObj, convParam);
   }
 
-  internal static unsafe ARuntimeClass* GetCurveElemClass() => Module1.lil();
+  internal static unsafe ARuntimeClass* GetCurveElemClass() => Module1.RuntimeClassOfCurveElem();
 
-  internal static unsafe ARuntimeClass* GetGCurveClass() => Module1.lik();
+  internal static unsafe ARuntimeClass* GetGCurveClass() => Module1.RuntimeClassOfGCurve();
 
-  internal static unsafe ARuntimeClass* GetEdgeClass() => Module1.lij();
+  internal static unsafe ARuntimeClass* GetEdgeClass() => Module1.RuntimeClassOfEdge();
 
   internal static unsafe ARuntimeClass** GetRuntimeClassRef(ARuntimeClass** _Arg) => _Arg;
 
@@ -1153,21 +1156,22 @@ internal partial class Module1
   internal static unsafe std.StdEmptyWrapper* GetAlxAsTs(std.NativeLongValue* h) => (std.StdEmptyWrapper*) h;
 
   /// <summary>
-  /// Site and location casts use ljo and ljp as class sources, with the usual null test first.
+  /// Site and location casts use RuntimeClassOfGeoSite and RuntimeClassOfGeoLocation as class
+  /// sources, with the usual null test first.
   /// </summary>
   internal static unsafe GeoSite* TryCastToGeoSite(AObject* pObject, GeoSite* __unnamed001)
   {
-    return pObject != (AObject*) null && Module1.lgb(pObject, Module1.ljo()) ? (GeoSite*) pObject : (GeoSite*) null;
+    return pObject != (AObject*) null && Module1.IsKindOf(pObject, Module1.RuntimeClassOfGeoSite()) ? (GeoSite*) pObject : (GeoSite*) null;
   }
 
-  internal static unsafe ARuntimeClass* GetGeoSiteClass() => Module1.ljo();
+  internal static unsafe ARuntimeClass* GetGeoSiteClass() => Module1.RuntimeClassOfGeoSite();
 
   internal static unsafe GeoLocation* TryCastToGeoLocation(AObject* pObject, GeoLocation* __unnamed001)
   {
-    return pObject != (AObject*) null && Module1.lgb(pObject, Module1.ljp()) ? (GeoLocation*) pObject : (GeoLocation*) null;
+    return pObject != (AObject*) null && Module1.IsKindOf(pObject, Module1.RuntimeClassOfGeoLocation()) ? (GeoLocation*) pObject : (GeoLocation*) null;
   }
 
-  internal static unsafe ARuntimeClass* GetGeoLocationClass() => Module1.ljp();
+  internal static unsafe ARuntimeClass* GetGeoLocationClass() => Module1.RuntimeClassOfGeoLocation();
 
   /// <summary>
   /// Calls putInRange with bounds 0 and 6.2831853071795862 (2π) and a final argument of 0; the

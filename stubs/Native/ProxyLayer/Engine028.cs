@@ -343,17 +343,17 @@ internal unsafe partial class Module1
   internal static void lfr(void* a0, void* a1) { }
   internal static void lhi(void* a0) { }
   internal static sbyte* memmove(void* a0, void* a1, ulong a2) { return default; }
-  internal static ARuntimeClass* lga() { return default; }
-  internal static bool lgb(void* a0, void* a1) { return default; }
-  internal static ARuntimeClass* lfz() { return default; }
-  internal static ARuntimeClass* lfy() { return default; }
+  internal static ARuntimeClass* RuntimeClassOfDimension() { return default; }
+  internal static bool IsKindOf(void* a0, void* a1) { return default; }
+  internal static ARuntimeClass* RuntimeClassOfSpotElevation() { return default; }
+  internal static ARuntimeClass* RuntimeClassOfRadialDim() { return default; }
   internal static RevitApplication* getRevitApplication() { return default; }
   internal static void* getDocManager(void* a0) { return default; }
   internal static void pushUnmanagedObjForDeletion(void* a0, void* a1) { }
   internal static bool equal(void* a0, void* a1) { return default; }
   internal static int getHashCode(void* a0) { return default; }
   internal static LightShape* genLightShape(Autodesk.Revit.Proxy.DB.Lighting.CircleLightShapeProxy a0) { return default; }
-  internal static ARuntimeClass* lhm() { return default; }
+  internal static ARuntimeClass* RuntimeClassOfText3dElem() { return default; }
   internal static LightShape* genLightShape() { return default; }
   internal static void _com_issue_error(int a0) { }
   internal static void VariantInit(void* a0) { }
@@ -364,14 +364,14 @@ internal unsafe partial class Module1
   internal static LossFactor* genAdvancedLossFactor() { return default; }
   internal static void lix(void* a0) { }
   internal static void lii(void* a0) { }
-  internal static ARuntimeClass* lim() { return default; }
+  internal static ARuntimeClass* RuntimeClassOfSketchPlane() { return default; }
   internal static void imv(UVProxy a0, void* a1, ManagedProxyToNativeParameter a2) { }
-  internal static ARuntimeClass* lil() { return default; }
-  internal static ARuntimeClass* lik() { return default; }
-  internal static ARuntimeClass* lij() { return default; }
+  internal static ARuntimeClass* RuntimeClassOfCurveElem() { return default; }
+  internal static ARuntimeClass* RuntimeClassOfGCurve() { return default; }
+  internal static ARuntimeClass* RuntimeClassOfEdge() { return default; }
   internal static LossFactor* genBasicLossFactor(Autodesk.Revit.Proxy.DB.Lighting.BasicLossFactorProxy a0) { return default; }
-  internal static ARuntimeClass* ljo() { return default; }
-  internal static ARuntimeClass* ljp() { return default; }
+  internal static ARuntimeClass* RuntimeClassOfGeoSite() { return default; }
+  internal static ARuntimeClass* RuntimeClassOfGeoLocation() { return default; }
   internal static void iqk(void* a0, string a1) { }
   internal static ATL.IAtlStringMgr* AfxGetStringManager() { return default; }
   internal static void AfxThrowMemoryException() { }
