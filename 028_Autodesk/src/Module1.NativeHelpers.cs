@@ -17,9 +17,10 @@ using Autodesk.Revit.Proxy.Exceptions;
 internal partial class Module1
 {
   /// <summary>
-  /// Builds a 24-byte map node in place at _Ptr as a copy of _V0 through idz; __unnamed000 and _Al
-  /// are never read. The flag is set both on the null path and after idz returns, so the finally
-  /// block calls delete only when idz throws.
+  /// Builds a 24-byte map node in place at _Ptr as a copy of _V0 through CopyConstructMapNode;
+  /// __unnamed000 and _Al are never read. The flag is set both on the null path and after
+  /// CopyConstructMapNode returns, so the finally block calls delete only when CopyConstructMapNode
+  /// throws.
   /// </summary>
   internal static unsafe void CreateNodeAndAssign(int __unnamed000, InteropStructs.NativeMapAllocator* _Al, std.NativeMapNode* _Ptr, std.NativeMapNode* _V0)
   {
@@ -35,14 +36,14 @@ internal partial class Module1
       }
       else
       {
-        Module1.idz(zdPtr1, _V0);
+        Module1.CopyConstructMapNode(zdPtr1, _V0);
         flag = true;
       }
     }
     finally
     {
-      // Reached with the flag still false only when idz threw, so the partly built node is handed
-      // back while the exception keeps propagating.
+      // Reached with the flag still false only when CopyConstructMapNode threw, so the partly built
+      // node is handed back while the exception keeps propagating.
       if (!flag)
       {
         Module1.delete((void*) zdPtr1, (void*) _Ptr);
@@ -51,37 +52,38 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Forwards p to ica with a flag of 0; the allocator h is ignored.
+  /// Forwards p to DestroyVectorNode with a flag of 0; the allocator h is ignored.
   /// </summary>
-  internal static unsafe void ReleaseHeaderNode(InteropStructs.NativeVectorAllocator* h, std.NativeVectorNode* p) => Module1.ica(p, 0U);
+  internal static unsafe void ReleaseHeaderNode(InteropStructs.NativeVectorAllocator* h, std.NativeVectorNode* p) => Module1.DestroyVectorNode(p, 0U);
 
   /// <summary>
-  /// Only _Ptr is used: it goes to lfp, and the int and allocator arguments are ignored.
+  /// Only _Ptr is used: it goes to IndexPlusElementIdDestructor, and the int and allocator
+  /// arguments are ignored.
   /// </summary>
   internal static unsafe void ReleaseIndexElementIdNode(int __unnamed000, NativeAllocatorA* _Al, IndexPlusElementId* _Ptr)
   {
-    Module1.lfp(_Ptr);
+    Module1.IndexPlusElementIdDestructor(_Ptr);
   }
 
-  internal static unsafe void ReleaseNodeHeader(InteropStructs.NativeMapAllocator* h, std.NativeMapNode* p) => Module1.icb(p, 0U);
+  internal static unsafe void ReleaseNodeHeader(InteropStructs.NativeMapAllocator* h, std.NativeMapNode* p) => Module1.DestroyMapNode(p, 0U);
 
   internal static unsafe void ReleaseElementIdPlusIndexNode(int __unnamed000, NativeAllocatorB* _Al, ElementIdPlusIndex* _Ptr)
   {
-    Module1.lfs(_Ptr);
+    Module1.ElementIdPlusIndexDestructor(_Ptr);
   }
 
   /// <summary>
   /// The four ReleaseInfoAllocator variants differ only in pointer type; each reinterprets h as
-  /// TreeNodeAllocator.info and passes it to lej, so all four owner and allocator types are treated
-  /// as one layout.
+  /// TreeNodeAllocator.info and passes it to ReleaseTreeNodeAllocatorInfo, so all four owner and
+  /// allocator types are treated as one layout.
   /// </summary>
-  internal static unsafe void ReleaseInfoAllocatorA(std.NativeAllocatorOwnerA* h) => Module1.lej((TreeNodeAllocator.info*) h);
+  internal static unsafe void ReleaseInfoAllocatorA(std.NativeAllocatorOwnerA* h) => Module1.ReleaseTreeNodeAllocatorInfo((TreeNodeAllocator.info*) h);
 
-  internal static unsafe void ReleaseInfoAllocatorB(std.NativeAllocatorOwnerB* h) => Module1.lej((TreeNodeAllocator.info*) h);
+  internal static unsafe void ReleaseInfoAllocatorB(std.NativeAllocatorOwnerB* h) => Module1.ReleaseTreeNodeAllocatorInfo((TreeNodeAllocator.info*) h);
 
-  internal static unsafe void ReleaseInfoAllocatorC(NativeAllocatorA* h) => Module1.lej((TreeNodeAllocator.info*) h);
+  internal static unsafe void ReleaseInfoAllocatorC(NativeAllocatorA* h) => Module1.ReleaseTreeNodeAllocatorInfo((TreeNodeAllocator.info*) h);
 
-  internal static unsafe void ReleaseInfoAllocatorD(NativeAllocatorB* h) => Module1.lej((TreeNodeAllocator.info*) h);
+  internal static unsafe void ReleaseInfoAllocatorD(NativeAllocatorB* h) => Module1.ReleaseTreeNodeAllocatorInfo((TreeNodeAllocator.info*) h);
 
   /// <summary>
   /// Reinterprets the owner as NativeAllocatorA and passes _Count and 0L through to idg unchanged;
@@ -99,7 +101,7 @@ internal partial class Module1
 
   /// <summary>
   /// Same guarded in-place construction as CreateNodeAndAssign, but for a 24-byte vector node
-  /// copied by idw.
+  /// copied by CopyConstructVectorNode.
   /// </summary>
   internal static unsafe void CreateHeaderCopy(InteropStructs.NativeVectorAllocator* h, std.NativeVectorNode* p, std.NativeVectorNode* arg1)
   {
@@ -113,7 +115,7 @@ internal partial class Module1
       }
       else
       {
-        Module1.idw(yzPtr, arg1);
+        Module1.CopyConstructVectorNode(yzPtr, arg1);
         flag = true;
       }
     }
@@ -127,8 +129,8 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Same steps as CreateNodeAndAssign without the leading int: 24 bytes at p, filled by idz from
-  /// arg1.
+  /// Same steps as CreateNodeAndAssign without the leading int: 24 bytes at p, filled by
+  /// CopyConstructMapNode from arg1.
   /// </summary>
   internal static unsafe void CreateNodeCopy(InteropStructs.NativeMapAllocator* h, std.NativeMapNode* p, std.NativeMapNode* arg1)
   {
@@ -142,7 +144,7 @@ internal partial class Module1
       }
       else
       {
-        Module1.idz(zdPtr, arg1);
+        Module1.CopyConstructMapNode(zdPtr, arg1);
         flag = true;
       }
     }
@@ -156,11 +158,12 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Forward to lfp or lfs; the allocator argument is ignored.
+  /// Forward to IndexPlusElementIdDestructor or ElementIdPlusIndexDestructor; the allocator
+  /// argument is ignored.
   /// </summary>
-  internal static unsafe void ReleaseIndexElementIdValue(NativeAllocatorA* h, IndexPlusElementId* p) => Module1.lfp(p);
+  internal static unsafe void ReleaseIndexElementIdValue(NativeAllocatorA* h, IndexPlusElementId* p) => Module1.IndexPlusElementIdDestructor(p);
 
-  internal static unsafe void ReleaseElementIdPlusIndexValue(NativeAllocatorB* h, ElementIdPlusIndex* p) => Module1.lfs(p);
+  internal static unsafe void ReleaseElementIdPlusIndexValue(NativeAllocatorB* h, ElementIdPlusIndex* p) => Module1.ElementIdPlusIndexDestructor(p);
 
   /// <summary>
   /// Identity function: the result is _Val itself, so no pointer is read or copied.
@@ -253,24 +256,25 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Always runs lfp on h, and passes h to lfn only when bit 0 of A_0 is set. For example, A_0 = 1
-  /// runs both calls, while A_0 = 0 or 2 runs lfp alone; h is returned either way.
+  /// Always runs IndexPlusElementIdDestructor on h, and passes h to lfn only when bit 0 of A_0 is
+  /// set. For example, A_0 = 1 runs both calls, while A_0 = 0 or 2 runs
+  /// IndexPlusElementIdDestructor alone; h is returned either way.
   /// </summary>
   internal static unsafe void* DestroyIndexElementId(IndexPlusElementId* h, uint A_0)
   {
-    Module1.lfp(h);
+    Module1.IndexPlusElementIdDestructor(h);
     if (((int) A_0 & 1) != 0)
       Module1.lfn((void*) h);
     return (void*) h;
   }
 
   /// <summary>
-  /// Same flag rule as DestroyIndexElementId, with lfs destroying the value and lfq called only
-  /// when bit 0 of A_0 is set.
+  /// Same flag rule as DestroyIndexElementId, with ElementIdPlusIndexDestructor destroying the
+  /// value and lfq called only when bit 0 of A_0 is set.
   /// </summary>
   internal static unsafe void* DestroyElementIdPlusIndex(ElementIdPlusIndex* h, uint A_0)
   {
-    Module1.lfs(h);
+    Module1.ElementIdPlusIndexDestructor(h);
     if (((int) A_0 & 1) != 0)
       Module1.lfq((void*) h);
     return (void*) h;

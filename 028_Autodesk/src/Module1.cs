@@ -25,7 +25,7 @@ internal unsafe partial class Module1
     }
     internal static void ReleaseTreeNodeInfo(TreeNodeHandle* self)
     {
-        lej((TreeNodeAllocator.info*)self);
+        ReleaseTreeNodeAllocatorInfo((TreeNodeAllocator.info*)self);
     }
     internal static NoOpValueType* AssignNativeCell(NoOpValueType* self, NoOpValueType* other)
     {
@@ -49,8 +49,8 @@ internal unsafe partial class Module1
         return *((NativeNodePointer**)self);
     }
     /// <summary>
-    /// Runs hpo on the pointed-to block before lfb releases its memory, so the contents are torn
-    /// down while still readable. The slot is then zeroed, which makes a second call a no-op
+    /// Runs hpo on the pointed-to block before FreeBlock releases its memory, so the contents are
+    /// torn down while still readable. The slot is then zeroed, which makes a second call a no-op
     /// because the null test fails.
     /// </summary>
     internal static void FreeNodePointer(NativePointerSlot* self)
@@ -61,7 +61,7 @@ internal unsafe partial class Module1
         {
             var node = (NativeNodePointer*)(address);
             hpo((NativeTreeHeader*)node);
-            lfb((void*)*((Int64*)self));
+            FreeBlock((void*)*((Int64*)self));
             *((Int64*)self) = 0;
         }
     }
@@ -96,22 +96,22 @@ internal unsafe partial class Module1
     {
     }
     /// <summary>
-    /// count is ignored because lfb frees the whole block from the pointer alone.
+    /// count is ignored because FreeBlock frees the whole block from the pointer alone.
     /// </summary>
     internal static void DeallocateNodes(NodeAllocator* allocator, NativeNodePointer* ptr, uint count)
     {
-        lfb(ptr);
+        FreeBlock(ptr);
     }
     internal static void DeallocateRaw(NodeAllocator* self, void* ptr, uint count)
     {
-        lfb(ptr);
+        FreeBlock(ptr);
     }
     /// <summary>
-    /// The second argument to hpm is always zero here.
+    /// The second argument to DestroyNode is always zero here.
     /// </summary>
     internal static void DeallocateNodePointer(NodeAllocator* allocator, NativeNodePointer* ptr)
     {
-        hpm(ptr, 0);
+        DestroyNode(ptr, 0);
     }
     /// <summary>
     /// Stores a normal (strong) GCHandle to the Type in the first pointer-sized field, keeping the
@@ -152,20 +152,21 @@ internal unsafe partial class Module1
         *((Int64*)self) = 0;
     }
     /// <summary>
-    /// Requests count elements of 24 bytes each through lfc with no placement hint; for example, a
-    /// count of 4 asks lfc for 96 bytes. Memory from here is released with lfb in DeallocateNodes.
+    /// Requests count elements of 24 bytes each through AllocateBlock with no placement hint; for
+    /// example, a count of 4 asks AllocateBlock for 96 bytes. Memory from here is released with
+    /// FreeBlock in DeallocateNodes.
     /// </summary>
     internal static NativeNodePointer* AllocateNodeStorage(NodeAllocator* allocator, uint count)
     {
-        return ((NativeNodePointer*)(lfc(count, 24, null)));
+        return ((NativeNodePointer*)(AllocateBlock(count, 24, null)));
     }
     /// <summary>
     /// Same 24-byte element size as AllocateNodeStorage, with the caller's hint passed through to
-    /// lfc.
+    /// AllocateBlock.
     /// </summary>
     internal static NativeNodePointer* AllocateNodeStorageWithHint(NodeAllocator* self, uint nObjects, void* hint)
     {
-        return ((NativeNodePointer*)(lfc(nObjects, 24, hint)));
+        return ((NativeNodePointer*)(AllocateBlock(nObjects, 24, hint)));
     }
     internal static NativeNodePointer* IdentityNodePointer(NativeNodePointer* arg)
     {
@@ -199,7 +200,7 @@ internal unsafe partial class Module1
     }
     internal static void DeallocateNodeAt(int index, NodeAllocator* allocator, NativeNodePointer* ptr)
     {
-        hpm(ptr, 0);
+        DestroyNode(ptr, 0);
     }
     internal static void ConstructNodeAtWithIndex(int index, NodeAllocator* allocator, NativeNodePointer* ptr, NativeNodePointer* value)
     {
@@ -223,11 +224,11 @@ internal unsafe partial class Module1
     }
     internal static void DeallocateNodeRaw(NodeAllocator* self, NativeNodePointer* ptr)
     {
-        hpm(ptr, 0);
+        DestroyNode(ptr, 0);
     }
     internal static void ReleaseTreeSetInfo(NativeTreeSet* self)
     {
-        lej((TreeNodeAllocator.info*)self);
+        ReleaseTreeNodeAllocatorInfo((TreeNodeAllocator.info*)self);
     }
     /// <summary>
     /// Copies the header's 8-byte node pointer into the iterator, so the iterator refers to the
@@ -240,7 +241,7 @@ internal unsafe partial class Module1
     }
     internal static void ReleaseNativeBaseInfo(NativeTreeBase* self)
     {
-        lej((TreeNodeAllocator.info*)self);
+        ReleaseTreeNodeAllocatorInfo((TreeNodeAllocator.info*)self);
     }
     /// <summary>
     /// Dereferences the header's first field, so the header must hold a non-null node pointer
@@ -963,8 +964,8 @@ internal unsafe partial class Module1
         return *((Int64*)self) == *((Int64*)right);
     }
     /// <summary>
-    /// Same teardown order as FreeNodePointer: ice runs on the block, lfb releases the memory, and
-    /// the slot is cleared, so repeated calls do nothing.
+    /// Same teardown order as FreeNodePointer: ice runs on the block, FreeBlock releases the
+    /// memory, and the slot is cleared, so repeated calls do nothing.
     /// </summary>
     internal static void FreeVectorNodes(NativeVectorSlot* self)
     {
@@ -974,7 +975,7 @@ internal unsafe partial class Module1
         {
             var node = (NativeVectorNode*)(address);
             ice((NativeMapBase*)node);
-            lfb((void*)*((Int64*)self));
+            FreeBlock((void*)*((Int64*)self));
             *((Int64*)self) = 0;
         }
     }
@@ -1022,8 +1023,8 @@ internal unsafe partial class Module1
         return *((NativeMapNodePointer**)self);
     }
     /// <summary>
-    /// Same teardown order: icf runs on the block, lfb releases it, and the slot is zeroed, so a
-    /// second call is harmless.
+    /// Same teardown order: icf runs on the block, FreeBlock releases it, and the slot is zeroed,
+    /// so a second call is harmless.
     /// </summary>
     internal static void FreeMapNodes(NativeMapSlot* self)
     {
@@ -1033,7 +1034,7 @@ internal unsafe partial class Module1
         {
             var node = (NativeMapNode*)(address);
             icf((NativeSetBase*)node);
-            lfb((void*)*((Int64*)self));
+            FreeBlock((void*)*((Int64*)self));
             *((Int64*)self) = 0;
         }
     }
@@ -1080,27 +1081,28 @@ internal unsafe partial class Module1
         return *((NativeSetNode**)self);
     }
     /// <summary>
-    /// Vector nodes use the same 24-byte element size through lfc and are released with lfb in
-    /// DeallocateVectorNodes.
+    /// Vector nodes use the same 24-byte element size through AllocateBlock and are released with
+    /// FreeBlock in DeallocateVectorNodes.
     /// </summary>
     internal static NativeVectorNode* AllocateVectorNodes(NativeVectorAllocator* allocator, uint count)
     {
-        return ((NativeVectorNode*)(lfc(count, 24, null)));
+        return ((NativeVectorNode*)(AllocateBlock(count, 24, null)));
     }
     internal static void DeallocateVectorNodes(NativeVectorAllocator* allocator, NativeVectorNode* ptr, uint count)
     {
-        lfb((void*)ptr);
+        FreeBlock((void*)ptr);
     }
     /// <summary>
-    /// Map nodes also use 24-byte elements through lfc, matched by lfb in DeallocateMapNodes.
+    /// Map nodes also use 24-byte elements through AllocateBlock, matched by FreeBlock in
+    /// DeallocateMapNodes.
     /// </summary>
     internal static NativeMapNode* AllocateMapNodes(NativeMapAllocator* allocator, uint count)
     {
-        return ((NativeMapNode*)(lfc(count, 24, null)));
+        return ((NativeMapNode*)(AllocateBlock(count, 24, null)));
     }
     internal static void DeallocateMapNodes(NativeMapAllocator* allocator, NativeMapNode* ptr, uint count)
     {
-        lfb((void*)ptr);
+        FreeBlock((void*)ptr);
     }
     /// <summary>
     /// Copies only the first 8-byte field, giving a header that points to the same node as the map
@@ -1124,11 +1126,11 @@ internal unsafe partial class Module1
     }
     internal static NativeVectorNode* AllocateVectorNodesWithHint(NativeVectorAllocator* self, uint nObjects, void* hint)
     {
-        return ((NativeVectorNode*)(lfc(nObjects, 24, hint)));
+        return ((NativeVectorNode*)(AllocateBlock(nObjects, 24, hint)));
     }
     internal static void DeallocateVectorRaw(NativeVectorAllocator* self, void* ptr, uint count)
     {
-        lfb(ptr);
+        FreeBlock(ptr);
     }
     /// <summary>
     /// Despite the name, this returns true when the two headers hold different node addresses.
@@ -1163,11 +1165,11 @@ internal unsafe partial class Module1
     }
     internal static NativeMapNode* AllocateMapNodesWithHint(NativeMapAllocator* self, uint nObjects, void* hint)
     {
-        return ((NativeMapNode*)(lfc(nObjects, 24, hint)));
+        return ((NativeMapNode*)(AllocateBlock(nObjects, 24, hint)));
     }
     internal static void DeallocateMapRaw(NativeMapAllocator* self, void* ptr, uint count)
     {
-        lfb(ptr);
+        FreeBlock(ptr);
     }
     /// <summary>
     /// Returns true when the two headers hold different node addresses.
@@ -1182,40 +1184,42 @@ internal unsafe partial class Module1
         return self;
     }
     /// <summary>
-    /// The second argument to ica is always zero.
+    /// The second argument to DestroyVectorNode is always zero.
     /// </summary>
     internal static void DeallocateVectorNodeAt(NativeVectorAllocator* allocator, NativeVectorNode* ptr)
     {
-        ica(ptr, 0);
+        DestroyVectorNode(ptr, 0);
     }
     internal static IndexPlusElementId* IdentityIndexedElementId(IndexPlusElementId* value)
     {
         return ((value));
     }
     /// <summary>
-    /// Releases the element passed in through lfp; the owner argument is not read.
+    /// Releases the element passed in through IndexPlusElementIdDestructor; the owner argument is
+    /// not read.
     /// </summary>
     internal static void ReleaseIndexedElementId(NativeAllocatorOwnerA* self, IndexPlusElementId* ptr)
     {
-        lfp(ptr);
+        IndexPlusElementIdDestructor(ptr);
     }
     /// <summary>
-    /// The second argument to icb is always zero.
+    /// The second argument to DestroyMapNode is always zero.
     /// </summary>
     internal static void DeallocateMapNodeAt(NativeMapAllocator* allocator, NativeMapNode* ptr)
     {
-        icb(ptr, 0);
+        DestroyMapNode(ptr, 0);
     }
     internal static ElementIdPlusIndex* IdentityElementIdWithIndex(ElementIdPlusIndex* value)
     {
         return ((value));
     }
     /// <summary>
-    /// Releases the element passed in through lfs; the owner argument is not read.
+    /// Releases the element passed in through ElementIdPlusIndexDestructor; the owner argument is
+    /// not read.
     /// </summary>
     internal static void ReleaseElementIdWithIndex(NativeAllocatorOwnerB* self, ElementIdPlusIndex* ptr)
     {
-        lfs(ptr);
+        ElementIdPlusIndexDestructor(ptr);
     }
     internal static NativeVectorNode* IdentityVectorNode(NativeVectorNode* arg)
     {
@@ -1229,7 +1233,7 @@ internal unsafe partial class Module1
         {
             if (node != null)
             {
-                idw(node, value);
+                CopyConstructVectorNode(node, value);
             }
             constructed = true;
         }
@@ -1253,7 +1257,7 @@ internal unsafe partial class Module1
         {
             if (node != null)
             {
-                idz(node, value);
+                CopyConstructMapNode(node, value);
             }
             constructed = true;
         }
@@ -1267,19 +1271,19 @@ internal unsafe partial class Module1
     }
     internal static void DeallocateVectorNodeAtIndexed(int index, NativeVectorAllocator* allocator, NativeVectorNode* ptr)
     {
-        ica(ptr, 0);
+        DestroyVectorNode(ptr, 0);
     }
     internal static void ReleaseAllocatorA(NativeAllocatorA* allocator, IndexPlusElementId* ptr)
     {
-        lfp(ptr);
+        IndexPlusElementIdDestructor(ptr);
     }
     internal static void DeallocateMapNodeAtIndexed(int index, NativeMapAllocator* allocator, NativeMapNode* ptr)
     {
-        icb(ptr, 0);
+        DestroyMapNode(ptr, 0);
     }
     internal static void ReleaseAllocatorB(NativeAllocatorB* allocator, ElementIdPlusIndex* ptr)
     {
-        lfs(ptr);
+        ElementIdPlusIndexDestructor(ptr);
     }
     internal static void ConstructVectorNodeAtIndexed(int index, NativeVectorAllocator* allocator, NativeVectorNode* ptr, NativeVectorNode* value)
     {
@@ -1289,7 +1293,7 @@ internal unsafe partial class Module1
         {
             if (node != null)
             {
-                idw(node, value);
+                CopyConstructVectorNode(node, value);
             }
             constructed = true;
         }

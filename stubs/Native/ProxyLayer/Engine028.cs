@@ -322,15 +322,15 @@ internal unsafe partial class Module1
   internal static void lft(void* a0, void* a1) { }
   internal static void ikz(void* a0, void* a1) { }
   internal static void lhr(void* a0) { }
-  internal static void idz(void* a0, void* a1) { }
-  internal static void ica(void* a0, uint a1) { }
-  internal static void lfp(void* a0) { }
-  internal static void icb(void* a0, uint a1) { }
-  internal static void lfs(void* a0) { }
-  internal static void lej(void* a0) { }
+  internal static void CopyConstructMapNode(void* a0, void* a1) { }
+  internal static void DestroyVectorNode(void* a0, uint a1) { }
+  internal static void IndexPlusElementIdDestructor(void* a0) { }
+  internal static void DestroyMapNode(void* a0, uint a1) { }
+  internal static void ElementIdPlusIndexDestructor(void* a0) { }
+  internal static void ReleaseTreeNodeAllocatorInfo(void* a0) { }
   internal static std.NativeMapNodePointer* idg(void* a0, uint a1, long a2) { return default; }
   internal static std.NativeSetNode* idh(void* a0, uint a1, long a2) { return default; }
-  internal static void idw(void* a0, void* a1) { }
+  internal static void CopyConstructVectorNode(void* a0, void* a1) { }
   internal static void lea(void* a0, void* a1) { }
   internal static void lfn(void* a0) { }
   internal static void deleteWeakTarget(void* a0, uint a1) { }
@@ -498,9 +498,9 @@ internal unsafe partial class Module1
   internal static void jid(Autodesk.Revit.Proxy.DB.Lighting.SphericalLightDistributionProxy a0, void* a1, ManagedProxyToNativeParameter a2) { }
   internal static void jil(Autodesk.Revit.Proxy.DB.Lighting.SpotLightDistributionProxy a0, void* a1, ManagedProxyToNativeParameter a2) { }
   internal static void hpo(void* a0) { }
-  internal static void lfb(void* a0) { }
-  internal static void hpm(void* a0, int a1) { }
-  internal static NativeNodePointer* lfc(uint a0, int a1, void* a2) { return default; }
+  internal static void FreeBlock(void* a0) { }
+  internal static void DestroyNode(void* a0, int a1) { }
+  internal static NativeNodePointer* AllocateBlock(uint a0, int a1, void* a2) { return default; }
   internal static void hre(void* a0, void* a1) { }
   internal static void hqx(void* a0) { }
   internal static NativeTreeNode* hrs(void* a0, uint a1, void* a2) { return default; }
