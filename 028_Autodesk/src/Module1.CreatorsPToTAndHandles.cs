@@ -1234,8 +1234,8 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// A null ptr becomes a null link instead of being passed to lek, so lel always receives either
-    /// lek's result or null. The handle is returned so linking can be chained.
+    /// A null ptr becomes a null link instead of being passed to lek, so SetLinkTarget always
+    /// receives either lek's result or null. The handle is returned so linking can be chained.
     /// </summary>
     internal unsafe static NativeProxyHandleBam* LinkCurveByPointsUtils(NativeProxyHandleBam* h, CurveByPointsUtils* ptr)
     {
@@ -1249,21 +1249,21 @@ internal partial class Module1
             pNative = null;
         }
 
-        lel((ProxyLink*)h, pNative);
+        SetLinkTarget((ProxyLink*)h, pNative);
         return h;
     }
 
     /// <summary>
-    /// Asks lef for the linked object and casts it back. This matches only when the link was set
-    /// through LinkCurveByPointsUtils.
+    /// Asks GetLinkTarget for the linked object and casts it back. This matches only when the link
+    /// was set through LinkCurveByPointsUtils.
     /// </summary>
     internal unsafe static CurveByPointsUtils* PeekCurveByPointsUtils(NativeProxyHandleBam* h)
     {
-        return (CurveByPointsUtils*)lef((ProxyLink*)h);
+        return (CurveByPointsUtils*)GetLinkTarget((ProxyLink*)h);
     }
 
     /// <summary>
-    /// Uses the same null-guarded lek and lel sequence, for a ScheduleSchema.
+    /// Uses the same null-guarded lek and SetLinkTarget sequence, for a ScheduleSchema.
     /// </summary>
     internal unsafe static NativeProxyHandleBan* LinkScheduleSchema(NativeProxyHandleBan* h, ScheduleSchema* ptr)
     {
@@ -1277,13 +1277,13 @@ internal partial class Module1
             pNative = null;
         }
 
-        lel((ProxyLink*)h, pNative);
+        SetLinkTarget((ProxyLink*)h, pNative);
         return h;
     }
 
     internal unsafe static ScheduleSchema* PeekScheduleSchema(NativeProxyHandleBan* h)
     {
-        return (ScheduleSchema*)lef((ProxyLink*)h);
+        return (ScheduleSchema*)GetLinkTarget((ProxyLink*)h);
     }
 
     /// <summary>
@@ -1301,13 +1301,13 @@ internal partial class Module1
             pNative = null;
         }
 
-        lel((ProxyLink*)h, pNative);
+        SetLinkTarget((ProxyLink*)h, pNative);
         return h;
     }
 
     internal unsafe static LightFamily* PeekLinkedLightFamily(NativeProxyHandleBar* h)
     {
-        return (LightFamily*)lef((ProxyLink*)h);
+        return (LightFamily*)GetLinkTarget((ProxyLink*)h);
     }
 
     internal unsafe static NativeProxyHandleBas* LinkLightType(NativeProxyHandleBas* h, LightType* ptr)
@@ -1322,17 +1322,17 @@ internal partial class Module1
             pNative = null;
         }
 
-        lel((ProxyLink*)h, pNative);
+        SetLinkTarget((ProxyLink*)h, pNative);
         return h;
     }
 
     internal unsafe static LightType* PeekLinkedLightType(NativeProxyHandleBas* h)
     {
-        return (LightType*)lef((ProxyLink*)h);
+        return (LightType*)GetLinkTarget((ProxyLink*)h);
     }
 
     /// <summary>
-    /// Stores a link to the manager, or null, through lel.
+    /// Stores a link to the manager, or null, through SetLinkTarget.
     /// </summary>
     internal unsafe static NativeProxyHandleBat* LinkLightGroupManager(NativeProxyHandleBat* h, LightGroupManager* ptr)
     {
@@ -1346,13 +1346,13 @@ internal partial class Module1
             pNative = null;
         }
 
-        lel((ProxyLink*)h, pNative);
+        SetLinkTarget((ProxyLink*)h, pNative);
         return h;
     }
 
     internal unsafe static LightGroupManager* PeekLinkedLightGroupManager(NativeProxyHandleBat* h)
     {
-        return (LightGroupManager*)lef((ProxyLink*)h);
+        return (LightGroupManager*)GetLinkTarget((ProxyLink*)h);
     }
 
     internal unsafe static NativeProxyHandleBau* LinkLightGroupProxy(NativeProxyHandleBau* h, LightGroupProxy* ptr)
@@ -1367,13 +1367,13 @@ internal partial class Module1
             pNative = null;
         }
 
-        lel((ProxyLink*)h, pNative);
+        SetLinkTarget((ProxyLink*)h, pNative);
         return h;
     }
 
     internal unsafe static LightGroupProxy* PeekLinkedLightGroupProxy(NativeProxyHandleBau* h)
     {
-        return (LightGroupProxy*)lef((ProxyLink*)h);
+        return (LightGroupProxy*)GetLinkTarget((ProxyLink*)h);
     }
 
     /// <summary>
@@ -1388,7 +1388,7 @@ internal partial class Module1
 
     /// <summary>
     /// Links a ScheduleField, or clears the link when ptr is null. PeekLinkedScheduleField reads it
-    /// back through lef.
+    /// back through GetLinkTarget.
     /// </summary>
     internal unsafe static NativeProxyHandleBaw* LinkScheduleField(NativeProxyHandleBaw* h, ScheduleField* ptr)
     {
@@ -1402,13 +1402,13 @@ internal partial class Module1
             pNative = null;
         }
 
-        lel((ProxyLink*)h, pNative);
+        SetLinkTarget((ProxyLink*)h, pNative);
         return h;
     }
 
     internal unsafe static ScheduleField* PeekLinkedScheduleField(NativeProxyHandleBaw* h)
     {
-        return (ScheduleField*)lef((ProxyLink*)h);
+        return (ScheduleField*)GetLinkTarget((ProxyLink*)h);
     }
 
     /// <summary>

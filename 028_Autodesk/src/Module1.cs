@@ -78,11 +78,11 @@ internal unsafe partial class Module1
     }
     internal static ds* CastProxyLinkA(ProxyLinkA* self)
     {
-        return ((ds*)lef((ProxyLink*)self));
+        return ((ds*)GetLinkTarget((ProxyLink*)self));
     }
     internal static dt* CastProxyLinkB(ProxyLinkB* self)
     {
-        return ((dt*)lef((ProxyLink*)self));
+        return ((dt*)GetLinkTarget((ProxyLink*)self));
     }
     internal static NodeAllocator* CastNodeAllocator(NativePointerSlot* self)
     {

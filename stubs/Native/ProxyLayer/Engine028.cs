@@ -424,8 +424,8 @@ internal unsafe partial class Module1
   internal static void lsz(void* a0) { }
   internal static void llb(void* a0) { }
   internal static ReferenceableClass* lek(void* a0) { return default; }
-  internal static void lel(void* a0, void* a1) { }
-  internal static CurveByPointsUtils* lef(void* a0) { return default; }
+  internal static void SetLinkTarget(void* a0, void* a1) { }
+  internal static CurveByPointsUtils* GetLinkTarget(void* a0) { return default; }
   internal static void lng(void* a0) { }
   internal static void llw(void* a0) { }
   internal static void ClearCurveLoop(void* a0) { }
