@@ -256,27 +256,27 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Always runs IndexPlusElementIdDestructor on h, and passes h to lfn only when bit 0 of A_0 is
-  /// set. For example, A_0 = 1 runs both calls, while A_0 = 0 or 2 runs
+  /// Always runs IndexPlusElementIdDestructor on h, and passes h to FreeIndexPlusElementId only
+  /// when bit 0 of A_0 is set. For example, A_0 = 1 runs both calls, while A_0 = 0 or 2 runs
   /// IndexPlusElementIdDestructor alone; h is returned either way.
   /// </summary>
   internal static unsafe void* DestroyIndexElementId(IndexPlusElementId* h, uint A_0)
   {
     Module1.IndexPlusElementIdDestructor(h);
     if (((int) A_0 & 1) != 0)
-      Module1.lfn((void*) h);
+      Module1.FreeIndexPlusElementId((void*) h);
     return (void*) h;
   }
 
   /// <summary>
   /// Same flag rule as DestroyIndexElementId, with ElementIdPlusIndexDestructor destroying the
-  /// value and lfq called only when bit 0 of A_0 is set.
+  /// value and FreeElementIdPlusIndex called only when bit 0 of A_0 is set.
   /// </summary>
   internal static unsafe void* DestroyElementIdPlusIndex(ElementIdPlusIndex* h, uint A_0)
   {
     Module1.ElementIdPlusIndexDestructor(h);
     if (((int) A_0 & 1) != 0)
-      Module1.lfq((void*) h);
+      Module1.FreeElementIdPlusIndex((void*) h);
     return (void*) h;
   }
 
@@ -528,9 +528,9 @@ internal partial class Module1
   internal static unsafe IndexPlusElementId* GetIndexElementIdRef(IndexPlusElementId* _Arg) => _Arg;
 
   /// <summary>
-  /// Builds an 8-byte IndexPlusElementId in place at _Ptr from _V0 through lfo. If lfo throws, the
-  /// finally block passes the block to the two-argument delete before the exception propagates; h
-  /// is never read.
+  /// Builds an 8-byte IndexPlusElementId in place at _Ptr from _V0 through
+  /// CopyConstructIndexPlusElementId. If CopyConstructIndexPlusElementId throws, the finally block
+  /// passes the block to the two-argument delete before the exception propagates; h is never read.
   /// </summary>
   internal static unsafe void AllocateAndCopyIndexElementId(
     std.NativeAllocatorOwnerA* h,
@@ -547,7 +547,7 @@ internal partial class Module1
       }
       else
       {
-        Module1.lfo(pBuffer, _V0);
+        Module1.CopyConstructIndexPlusElementId(pBuffer, _V0);
         flag = true;
       }
     }
@@ -561,7 +561,8 @@ internal partial class Module1
   internal static unsafe ElementIdPlusIndex* GetElementIdPlusIndexRef(ElementIdPlusIndex* _Arg) => _Arg;
 
   /// <summary>
-  /// Mirror of AllocateAndCopyIndexElementId for ElementIdPlusIndex, with lfr doing the copy.
+  /// Mirror of AllocateAndCopyIndexElementId for ElementIdPlusIndex, with
+  /// CopyConstructElementIdPlusIndex doing the copy.
   /// </summary>
   internal static unsafe void AllocateAndCopyElementIdPlusIndex(
     std.NativeAllocatorOwnerB* h,
@@ -578,7 +579,7 @@ internal partial class Module1
       }
       else
       {
-        Module1.lfr(pBuffer, _V0);
+        Module1.CopyConstructElementIdPlusIndex(pBuffer, _V0);
         flag = true;
       }
     }
@@ -605,7 +606,7 @@ internal partial class Module1
       }
       else
       {
-        Module1.lfo(pBuffer, _V0);
+        Module1.CopyConstructIndexPlusElementId(pBuffer, _V0);
         flag = true;
       }
     }
@@ -631,7 +632,7 @@ internal partial class Module1
       }
       else
       {
-        Module1.lfr(pBuffer, _V0);
+        Module1.CopyConstructElementIdPlusIndex(pBuffer, _V0);
         flag = true;
       }
     }
@@ -658,7 +659,7 @@ internal partial class Module1
       }
       else
       {
-        Module1.lfo(pBuffer, _V0);
+        Module1.CopyConstructIndexPlusElementId(pBuffer, _V0);
         flag = true;
       }
     }
@@ -685,7 +686,7 @@ internal partial class Module1
       }
       else
       {
-        Module1.lfr(pBuffer, _V0);
+        Module1.CopyConstructElementIdPlusIndex(pBuffer, _V0);
         flag = true;
       }
     }
@@ -697,8 +698,8 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Same in-place lfo copy under a different parameter naming; CreateElementIdPlusIndexCopy below
-  /// uses lfr.
+  /// Same in-place CopyConstructIndexPlusElementId copy under a different parameter naming;
+  /// CreateElementIdPlusIndexCopy below uses CopyConstructElementIdPlusIndex.
   /// </summary>
   internal static unsafe void CreateIndexElementIdCopy(
     NativeAllocatorA* h,
@@ -715,7 +716,7 @@ internal partial class Module1
       }
       else
       {
-        Module1.lfo(pBuffer, arg1);
+        Module1.CopyConstructIndexPlusElementId(pBuffer, arg1);
         flag = true;
       }
     }
@@ -738,7 +739,7 @@ internal partial class Module1
       }
       else
       {
-        Module1.lfr(pBuffer, arg1);
+        Module1.CopyConstructElementIdPlusIndex(pBuffer, arg1);
         flag = true;
       }
     }

@@ -332,15 +332,15 @@ internal unsafe partial class Module1
   internal static std.NativeSetNode* idh(void* a0, uint a1, long a2) { return default; }
   internal static void CopyConstructVectorNode(void* a0, void* a1) { }
   internal static void lea(void* a0, void* a1) { }
-  internal static void lfn(void* a0) { }
+  internal static void FreeIndexPlusElementId(void* a0) { }
   internal static void deleteWeakTarget(void* a0, uint a1) { }
-  internal static void lfq(void* a0) { }
+  internal static void FreeElementIdPlusIndex(void* a0) { }
   internal static void ino(void* a0, uint a1) { }
   internal static void* getSpotElevationRuntimeClass() { return default; }
   internal static bool dtIsKindOf(void* a0, void* a1) { return default; }
   internal static void* getGeoSiteRuntimeClass() { return default; }
-  internal static void lfo(void* a0, void* a1) { }
-  internal static void lfr(void* a0, void* a1) { }
+  internal static void CopyConstructIndexPlusElementId(void* a0, void* a1) { }
+  internal static void CopyConstructElementIdPlusIndex(void* a0, void* a1) { }
   internal static void lhi(void* a0) { }
   internal static sbyte* memmove(void* a0, void* a1, ulong a2) { return default; }
   internal static ARuntimeClass* RuntimeClassOfDimension() { return default; }
