@@ -26,17 +26,17 @@ internal partial class Module1
   {
     // The two-argument new places the node at _Ptr instead of taking fresh heap memory; a null
     // result skips construction entirely.
-    std.NativeMapNode* zdPtr1 = (std.NativeMapNode*) Module1.@new(24UL, (void*) _Ptr);
+    std.NativeMapNode* pNode = (std.NativeMapNode*) Module1.@new(24UL, (void*) _Ptr);
     bool flag = false;
     try
     {
-      if ((IntPtr) zdPtr1 == IntPtr.Zero)
+      if ((IntPtr) pNode == IntPtr.Zero)
       {
         flag = true;
       }
       else
       {
-        Module1.CopyConstructMapNode(zdPtr1, _V0);
+        Module1.CopyConstructMapNode(pNode, _V0);
         flag = true;
       }
     }
@@ -46,7 +46,7 @@ internal partial class Module1
       // node is handed back while the exception keeps propagating.
       if (!flag)
       {
-        Module1.delete((void*) zdPtr1, (void*) _Ptr);
+        Module1.delete((void*) pNode, (void*) _Ptr);
       }
     }
   }
@@ -105,17 +105,17 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void CreateHeaderCopy(InteropStructs.NativeVectorAllocator* h, std.NativeVectorNode* p, std.NativeVectorNode* arg1)
   {
-    std.NativeVectorNode* yzPtr = (std.NativeVectorNode*) Module1.@new(24UL, (void*) p);
+    std.NativeVectorNode* pNode = (std.NativeVectorNode*) Module1.@new(24UL, (void*) p);
     bool flag = false;
     try
     {
-      if ((IntPtr) yzPtr == IntPtr.Zero)
+      if ((IntPtr) pNode == IntPtr.Zero)
       {
         flag = true;
       }
       else
       {
-        Module1.CopyConstructVectorNode(yzPtr, arg1);
+        Module1.CopyConstructVectorNode(pNode, arg1);
         flag = true;
       }
     }
@@ -123,7 +123,7 @@ internal partial class Module1
     {
       if (!flag)
       {
-        Module1.delete((void*) yzPtr, (void*) p);
+        Module1.delete((void*) pNode, (void*) p);
       }
     }
   }
@@ -134,17 +134,17 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void CreateNodeCopy(InteropStructs.NativeMapAllocator* h, std.NativeMapNode* p, std.NativeMapNode* arg1)
   {
-    std.NativeMapNode* zdPtr = (std.NativeMapNode*) Module1.@new(24UL, (void*) p);
+    std.NativeMapNode* pNode = (std.NativeMapNode*) Module1.@new(24UL, (void*) p);
     bool flag = false;
     try
     {
-      if ((IntPtr) zdPtr == IntPtr.Zero)
+      if ((IntPtr) pNode == IntPtr.Zero)
       {
         flag = true;
       }
       else
       {
-        Module1.CopyConstructMapNode(zdPtr, arg1);
+        Module1.CopyConstructMapNode(pNode, arg1);
         flag = true;
       }
     }
@@ -152,7 +152,7 @@ internal partial class Module1
     {
       if (!flag)
       {
-        Module1.delete((void*) zdPtr, (void*) p);
+        Module1.delete((void*) pNode, (void*) p);
       }
     }
   }
@@ -207,17 +207,17 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void AllocateAndCopyPointerA(std.NativeAllocatorOwnerA* h, std.NativeMapNodePointer** _Ptr, std.NativeMapNodePointer** _V0)
   {
-    std.NativeMapNodePointer** zqPtr1 = (std.NativeMapNodePointer**) Module1.@new(8UL, (void*) _Ptr);
+    std.NativeMapNodePointer** pSlot = (std.NativeMapNodePointer**) Module1.@new(8UL, (void*) _Ptr);
     bool flag = false;
     try
     {
-      if ((IntPtr) zqPtr1 == IntPtr.Zero)
+      if ((IntPtr) pSlot == IntPtr.Zero)
       {
         flag = true;
       }
       else
       {
-        *(long*) zqPtr1 = *(long*) _V0;
+        *(long*) pSlot = *(long*) _V0;
         flag = true;
       }
     }
@@ -225,24 +225,24 @@ internal partial class Module1
     {
       if (!flag)
       {
-        Module1.delete((void*) zqPtr1, (void*) _Ptr);
+        Module1.delete((void*) pSlot, (void*) _Ptr);
       }
     }
   }
 
   internal static unsafe void AllocateAndCopyPointerB(std.NativeAllocatorOwnerB* h, std.NativeSetNode** _Ptr, std.NativeSetNode** _V0)
   {
-    std.NativeSetNode** zyPtr1 = (std.NativeSetNode**) Module1.@new(8UL, (void*) _Ptr);
+    std.NativeSetNode** pSlot = (std.NativeSetNode**) Module1.@new(8UL, (void*) _Ptr);
     bool flag = false;
     try
     {
-      if ((IntPtr) zyPtr1 == IntPtr.Zero)
+      if ((IntPtr) pSlot == IntPtr.Zero)
       {
         flag = true;
       }
       else
       {
-        *(long*) zyPtr1 = *(long*) _V0;
+        *(long*) pSlot = *(long*) _V0;
         flag = true;
       }
     }
@@ -250,7 +250,7 @@ internal partial class Module1
     {
       if (!flag)
       {
-        Module1.delete((void*) zyPtr1, (void*) _Ptr);
+        Module1.delete((void*) pSlot, (void*) _Ptr);
       }
     }
   }
@@ -344,17 +344,17 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void AllocateAndCopyPointerC(NativeAllocatorA* _Al, std.NativeMapNodePointer** _Ptr, std.NativeMapNodePointer** _V0)
   {
-    std.NativeMapNodePointer** zqPtr1 = (std.NativeMapNodePointer**) Module1.@new(8UL, (void*) _Ptr);
+    std.NativeMapNodePointer** pSlot = (std.NativeMapNodePointer**) Module1.@new(8UL, (void*) _Ptr);
     bool flag = false;
     try
     {
-      if ((IntPtr) zqPtr1 == IntPtr.Zero)
+      if ((IntPtr) pSlot == IntPtr.Zero)
       {
         flag = true;
       }
       else
       {
-        *(long*) zqPtr1 = *(long*) _V0;
+        *(long*) pSlot = *(long*) _V0;
         flag = true;
       }
     }
@@ -362,7 +362,7 @@ internal partial class Module1
     {
       if (!flag)
       {
-        Module1.delete((void*) zqPtr1, (void*) _Ptr);
+        Module1.delete((void*) pSlot, (void*) _Ptr);
       }
     }
   }
@@ -371,17 +371,17 @@ internal partial class Module1
 
   internal static unsafe void AllocateAndCopyPointerD(NativeAllocatorB* _Al, std.NativeSetNode** _Ptr, std.NativeSetNode** _V0)
   {
-    std.NativeSetNode** zyPtr1 = (std.NativeSetNode**) Module1.@new(8UL, (void*) _Ptr);
+    std.NativeSetNode** pSlot = (std.NativeSetNode**) Module1.@new(8UL, (void*) _Ptr);
     bool flag = false;
     try
     {
-      if ((IntPtr) zyPtr1 == IntPtr.Zero)
+      if ((IntPtr) pSlot == IntPtr.Zero)
       {
         flag = true;
       }
       else
       {
-        *(long*) zyPtr1 = *(long*) _V0;
+        *(long*) pSlot = *(long*) _V0;
         flag = true;
       }
     }
@@ -389,7 +389,7 @@ internal partial class Module1
     {
       if (!flag)
       {
-        Module1.delete((void*) zyPtr1, (void*) _Ptr);
+        Module1.delete((void*) pSlot, (void*) _Ptr);
       }
     }
   }
@@ -419,17 +419,17 @@ internal partial class Module1
 
   internal static unsafe void AllocateAndCopyPointerE(int __unnamed000, NativeAllocatorA* _Al, std.NativeMapNodePointer** _Ptr, std.NativeMapNodePointer** _V0)
   {
-    std.NativeMapNodePointer** zqPtr1 = (std.NativeMapNodePointer**) Module1.@new(8UL, (void*) _Ptr);
+    std.NativeMapNodePointer** pSlot = (std.NativeMapNodePointer**) Module1.@new(8UL, (void*) _Ptr);
     bool flag = false;
     try
     {
-      if ((IntPtr) zqPtr1 == IntPtr.Zero)
+      if ((IntPtr) pSlot == IntPtr.Zero)
       {
         flag = true;
       }
       else
       {
-        *(long*) zqPtr1 = *(long*) _V0;
+        *(long*) pSlot = *(long*) _V0;
         flag = true;
       }
     }
@@ -437,24 +437,24 @@ internal partial class Module1
     {
       if (!flag)
       {
-        Module1.delete((void*) zqPtr1, (void*) _Ptr);
+        Module1.delete((void*) pSlot, (void*) _Ptr);
       }
     }
   }
 
   internal static unsafe void AllocateAndCopyPointerF(int __unnamed000, NativeAllocatorB* _Al, std.NativeSetNode** _Ptr, std.NativeSetNode** _V0)
   {
-    std.NativeSetNode** zyPtr1 = (std.NativeSetNode**) Module1.@new(8UL, (void*) _Ptr);
+    std.NativeSetNode** pSlot = (std.NativeSetNode**) Module1.@new(8UL, (void*) _Ptr);
     bool flag = false;
     try
     {
-      if ((IntPtr) zyPtr1 == IntPtr.Zero)
+      if ((IntPtr) pSlot == IntPtr.Zero)
       {
         flag = true;
       }
       else
       {
-        *(long*) zyPtr1 = *(long*) _V0;
+        *(long*) pSlot = *(long*) _V0;
         flag = true;
       }
     }
@@ -462,7 +462,7 @@ internal partial class Module1
     {
       if (!flag)
       {
-        Module1.delete((void*) zyPtr1, (void*) _Ptr);
+        Module1.delete((void*) pSlot, (void*) _Ptr);
       }
     }
   }
@@ -477,17 +477,17 @@ internal partial class Module1
 
   internal static unsafe void AllocateAndCopyPointerG(NativeAllocatorA* h, std.NativeMapNodePointer** p, std.NativeMapNodePointer** arg1)
   {
-    std.NativeMapNodePointer** zqPtr1 = (std.NativeMapNodePointer**) Module1.@new(8UL, (void*) p);
+    std.NativeMapNodePointer** pSlot = (std.NativeMapNodePointer**) Module1.@new(8UL, (void*) p);
     bool flag = false;
     try
     {
-      if ((IntPtr) zqPtr1 == IntPtr.Zero)
+      if ((IntPtr) pSlot == IntPtr.Zero)
       {
         flag = true;
       }
       else
       {
-        *(long*) zqPtr1 = *(long*) arg1;
+        *(long*) pSlot = *(long*) arg1;
         flag = true;
       }
     }
@@ -495,24 +495,24 @@ internal partial class Module1
     {
       if (!flag)
       {
-        Module1.delete((void*) zqPtr1, (void*) p);
+        Module1.delete((void*) pSlot, (void*) p);
       }
     }
   }
 
   internal static unsafe void AllocateAndCopyPointerH(NativeAllocatorB* h, std.NativeSetNode** p, std.NativeSetNode** arg1)
   {
-    std.NativeSetNode** zyPtr1 = (std.NativeSetNode**) Module1.@new(8UL, (void*) p);
+    std.NativeSetNode** pSlot = (std.NativeSetNode**) Module1.@new(8UL, (void*) p);
     bool flag = false;
     try
     {
-      if ((IntPtr) zyPtr1 == IntPtr.Zero)
+      if ((IntPtr) pSlot == IntPtr.Zero)
       {
         flag = true;
       }
       else
       {
-        *(long*) zyPtr1 = *(long*) arg1;
+        *(long*) pSlot = *(long*) arg1;
         flag = true;
       }
     }
@@ -520,7 +520,7 @@ internal partial class Module1
     {
       if (!flag)
       {
-        Module1.delete((void*) zyPtr1, (void*) p);
+        Module1.delete((void*) pSlot, (void*) p);
       }
     }
   }
