@@ -32,9 +32,9 @@ internal partial class Module1
 	{
 		// The first reference creates the lock object and resets the count, so the count always
 		// starts from zero after the lock exists.
-		if (!fmu())
+		if (!IsAtExitLockInitialized())
 		{
-			fmq(new object());
+			SetAtExitLockObject(new object());
 			atExitLockRefCount = 0;
 		}
 		atExitLockRefCount++;
@@ -49,7 +49,7 @@ internal partial class Module1
 		atExitLockRefCount--;
 		if (atExitLockRefCount == 0)
 		{
-			fmt();
+			CloseAtExitLockObject();
 		}
 	}
 
@@ -57,14 +57,14 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static void EnterAtExitLock()
 	{
-		Monitor.Enter(fms());
+		Monitor.Enter(GetAtExitLockObject());
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	internal static void ExitAtExitLock()
 	{
-		Monitor.Exit(fms());
+		Monitor.Exit(GetAtExitLockObject());
 	}
 
 	[SecurityCritical]
@@ -75,7 +75,7 @@ internal partial class Module1
 		bool result = false;
 		// Returns false without locking when the lock was never initialized, so callers must check
 		// the result before pairing an exit.
-		if (fmu())
+		if (IsAtExitLockInitialized())
 		{
 			EnterAtExitLock();
 			result = true;
@@ -89,7 +89,7 @@ internal partial class Module1
 	internal static bool TryExitAtExitLock()
 	{
 		bool result = false;
-		if (fmu())
+		if (IsAtExitLockInitialized())
 		{
 			ExitAtExitLock();
 			result = true;
@@ -104,7 +104,7 @@ internal partial class Module1
 	{
 		// Each initialization adds a reference that TerminateAtExitLock must remove.
 		AddAtExitLockReference();
-		return fmu();
+		return IsAtExitLockInitialized();
 	}
 
 	[SecurityCritical]

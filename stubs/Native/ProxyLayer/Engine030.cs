@@ -71,10 +71,10 @@ internal unsafe partial class Module1
   internal static void* @new(ulong size) => (void*)Marshal.AllocHGlobal((IntPtr)(long)size);
   // The runtime's at-exit lock object, kept as given.
   static object atExitLock;
-  internal static bool fmu() => atExitLock != null;
-  internal static void fmq(object lockObject) { atExitLock = lockObject; }
-  internal static object fms() => atExitLock;
-  internal static void fmt() { atExitLock = null; }
+  internal static bool IsAtExitLockInitialized() => atExitLock != null;
+  internal static void SetAtExitLockObject(object lockObject) { atExitLock = lockObject; }
+  internal static object GetAtExitLockObject() => atExitLock;
+  internal static void CloseAtExitLockObject() { atExitLock = null; }
 }
 internal unsafe struct PointLoadType { }
 internal unsafe struct StructuralSection { }
