@@ -31,16 +31,16 @@ internal unsafe partial class Module1
   internal static void fnh(void* a0, void* a1) { }
   internal static void fns(void* a0) { }
   internal static void validateManagedInstance(void* a0) { }
-  internal static CodeCheckingParameterServiceData* fnj(void* a0) { return default; }
+  internal static CodeCheckingParameterServiceData* GetLinkTarget(void* a0) { return default; }
   internal static void validateNativeInstance(void* a0) { }
   internal static ReferenceableClass* fnn(void* a0) { return default; }
-  internal static void fno(void* a0, void* a1) { }
+  internal static void SetLinkTarget(void* a0, void* a1) { }
   internal static void @delete(void* a0) { }
   internal static void* esh(void* a0, uint a1) { return default; }
   internal static void* esg(void* a0, uint a1) { return default; }
   internal static void fpj(void* a0) { }
-  internal static RevitApplication* gji() { return default; }
-  internal static void* fph(void* a0) { return default; }
+  internal static RevitApplication* getRevitApplication() { return default; }
+  internal static void* getDocManager(void* a0) { return default; }
   internal static void ety(void* a0, void* a1) { }
   internal static void ghd(void* a0) { }
   internal static void evj(void* a0, void* a1) { }

@@ -25,7 +25,7 @@ internal class CodeCheckingParameterServiceDataWeakPtr : IDisposable
 	internal unsafe CodeCheckingParameterServiceData* getValidPtr()
 	{
 		Module1.validateManagedInstance(m_weakPtr);
-		CodeCheckingParameterServiceData* ptr = (CodeCheckingParameterServiceData*)Module1.fnj((ProxyLink*)m_weakPtr);
+		CodeCheckingParameterServiceData* ptr = (CodeCheckingParameterServiceData*)Module1.GetLinkTarget((ProxyLink*)m_weakPtr);
 		Module1.validateNativeInstance(ptr);
 		return ptr;
 	}

@@ -47,7 +47,7 @@ internal class StructuralSectionsServiceDataWeakPtr : IDisposable
 					ReferenceableClass* ptr4 = null;
 					ptr3 = ptr4;
 				}
-				Module1.fno((ProxyLink*)ptr, ptr3);
+				Module1.SetLinkTarget((ProxyLink*)ptr, ptr3);
 				ptr2 = ptr;
 				flag = true;
 			}
@@ -75,7 +75,7 @@ internal class StructuralSectionsServiceDataWeakPtr : IDisposable
 	internal unsafe StructuralSectionsServiceData* getValidPtr()
 	{
 		Module1.validateManagedInstance(m_weakPtr);
-		StructuralSectionsServiceData* ptr = (StructuralSectionsServiceData*)Module1.fnj((ProxyLink*)m_weakPtr);
+		StructuralSectionsServiceData* ptr = (StructuralSectionsServiceData*)Module1.GetLinkTarget((ProxyLink*)m_weakPtr);
 		Module1.validateNativeInstance(ptr);
 		return ptr;
 	}

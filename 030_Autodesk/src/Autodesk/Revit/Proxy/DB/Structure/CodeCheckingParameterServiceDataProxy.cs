@@ -37,10 +37,10 @@ internal class CodeCheckingParameterServiceDataProxy : IDisposable
 				Module1.fpj(ptr3);
 				Module1.delete(ptr3);
 			}
-			else if (Module1.gji() != null)
+			else if (Module1.getRevitApplication() != null)
 			{
-				RevitApplication* application = Module1.gji();
-				Module1.ety(Module1.fph(application), m_pOwnedObject);
+				RevitApplication* application = Module1.getRevitApplication();
+				Module1.ety(Module1.getDocManager(application), m_pOwnedObject);
 			}
 			// Cleared in every branch, so a second release does nothing.
 			m_pOwnedObject = null;

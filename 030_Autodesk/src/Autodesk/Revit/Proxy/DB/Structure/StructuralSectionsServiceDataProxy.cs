@@ -33,10 +33,10 @@ internal class StructuralSectionsServiceDataProxy : IDisposable
 				Module1.fzz(ptr3);
 				Module1.delete(ptr3);
 			}
-			else if (Module1.gji() != null)
+			else if (Module1.getRevitApplication() != null)
 			{
-				RevitApplication* application = Module1.gji();
-				Module1.ewb(Module1.fph(application), m_pOwnedObject);
+				RevitApplication* application = Module1.getRevitApplication();
+				Module1.ewb(Module1.getDocManager(application), m_pOwnedObject);
 			}
 			// Cleared on every branch, so releasing twice does nothing.
 			m_pOwnedObject = null;

@@ -175,14 +175,14 @@ namespace Autodesk.Revit.Proxy.DB.Structure
                     global::Module1.ghd(loadComponent);
                     global::Module1.delete(loadComponent);
                 }
-                else if (global::Module1.gji() != null)
+                else if (global::Module1.getRevitApplication() != null)
                 {
                     {
-                        var revitApplication = global::Module1.gji();
+                        var revitApplication = global::Module1.getRevitApplication();
                         // The field is read again rather than reusing the earlier local; both hold
                         // the same pointer here because nothing in between changes it.
                         @struct = m_pOwnedObject;
-                        global::Module1.evj(global::Module1.fph(revitApplication), @struct);
+                        global::Module1.evj(global::Module1.getDocManager(revitApplication), @struct);
                     }
                 }
 
