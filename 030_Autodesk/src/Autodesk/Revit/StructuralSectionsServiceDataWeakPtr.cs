@@ -44,8 +44,7 @@ internal class StructuralSectionsServiceDataWeakPtr : IDisposable
 				}
 				else
 				{
-					ReferenceableClass* ptr4 = null;
-					ptr3 = ptr4;
+					ptr3 = null;
 				}
 				Module1.SetLinkTarget((ProxyLink*)ptr, ptr3);
 				ptr2 = ptr;
