@@ -16,16 +16,16 @@ internal partial class Module1
     private const int CLASS_E_NOAGGREGATION = unchecked((int)0x80040110);
 
     [FixedAddressValueType]
-    internal static b.Progress.State vtablesState;
+    internal static CrtImplementationDetails.Progress.State vtablesState;
 
     [FixedAddressValueType]
     internal static bool isDefaultDomain;
 
     [FixedAddressValueType]
-    internal static b.Progress.State nativeState;
+    internal static CrtImplementationDetails.Progress.State nativeState;
 
     [FixedAddressValueType]
-    internal static b.Progress.State perProcessState;
+    internal static CrtImplementationDetails.Progress.State perProcessState;
 
     [FixedAddressValueType]
     internal static int uninitialized;
@@ -34,7 +34,7 @@ internal partial class Module1
     internal static int initialized;
 
     [FixedAddressValueType]
-    internal static b.Progress.State perAppDomainState;
+    internal static CrtImplementationDetails.Progress.State perAppDomainState;
 
     [FixedAddressValueType]
     internal static ulong __exit_list_size_app_domain;
@@ -1498,23 +1498,23 @@ internal partial class Module1
 
     internal static void ThrowNestedModuleLoadException(System.Exception innerException, System.Exception nestedException)
     {
-        throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n",
+        throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n",
             innerException, nestedException);
     }
 
     internal static void ThrowModuleLoadException(string errorMessage)
     {
-        throw new b.ModuleLoadException(errorMessage);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
     }
 
     internal static void ThrowModuleLoadException(string errorMessage, System.Exception innerException)
     {
-        throw new b.ModuleLoadException(errorMessage, innerException);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
     }
 
     internal static void RegisterModuleUninitializer(System.EventHandler handler)
     {
-        b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+        CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
     }
 
     [SecuritySafeCritical]
@@ -1554,26 +1554,26 @@ internal partial class Module1
 
     internal static void ResetVtablesState()
     {
-        vtablesState = default(b.Progress.State);
+        vtablesState = default(CrtImplementationDetails.Progress.State);
     }
 
     internal static void ResetPerProcessState()
     {
-        perProcessState = default(b.Progress.State);
+        perProcessState = default(CrtImplementationDetails.Progress.State);
     }
 
     internal static void ResetPerAppDomainState()
     {
-        perAppDomainState = default(b.Progress.State);
+        perAppDomainState = default(CrtImplementationDetails.Progress.State);
     }
 
     internal static void ResetNativeState()
     {
-        nativeState = default(b.Progress.State);
+        nativeState = default(CrtImplementationDetails.Progress.State);
     }
 
     [SecurityCritical]
-    internal static unsafe void InitializeDefaultAppDomain(b.LanguageSupport* n)
+    internal static unsafe void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* n)
     {
         SetGcHandleTarget(((hx*)(n)), "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         bag();
@@ -1581,7 +1581,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void InitializeUninitializer(b.LanguageSupport* n)
+    internal static unsafe void InitializeUninitializer(CrtImplementationDetails.LanguageSupport* n)
     {
         SetGcHandleTarget(((hx*)(n)), "The C++ module failed to load during registration for the unload events.\n");
         RegisterModuleUninitializer(new System.EventHandler(DomainUnload));
@@ -1631,7 +1631,7 @@ internal partial class Module1
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [SecurityCritical]
     internal static unsafe void Cleanup(
-        /*[In]*/ b.LanguageSupport* n,
+        /*[In]*/ CrtImplementationDetails.LanguageSupport* n,
         /*[In]*/ System.Exception innerException)
     {
         try
@@ -1654,8 +1654,8 @@ internal partial class Module1
     }
 
     [SecurityCritical]
-    internal static unsafe b.LanguageSupport* ConstructLanguageSupport(
-        /*[In]*/ b.LanguageSupport* n)
+    internal static unsafe CrtImplementationDetails.LanguageSupport* ConstructLanguageSupport(
+        /*[In]*/ CrtImplementationDetails.LanguageSupport* n)
     {
         ConstructGcHandle(((hx*)(n)));
         return (n);
@@ -1663,7 +1663,7 @@ internal partial class Module1
 
     [SecurityCritical]
     internal static unsafe void DestroyLanguageSupport(
-        /*[In]*/ b.LanguageSupport* n)
+        /*[In]*/ CrtImplementationDetails.LanguageSupport* n)
     {
         DestroyGcHandle(((hx*)(n)));
     }
@@ -1672,7 +1672,7 @@ internal partial class Module1
     [SecurityCritical]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     internal static unsafe void InitializeLanguageSupport(
-        /*[In]*/ b.LanguageSupport* n)
+        /*[In]*/ CrtImplementationDetails.LanguageSupport* n)
     {
         bool flag = false;
         RuntimeHelpers.PrepareConstrainedRegions();
@@ -1897,7 +1897,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static ModuleHandle GetThisModuleHandle()
     {
-        return typeof(b.ThisModule).Module.ModuleHandle;
+        return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
 
     [DebuggerStepThrough]

@@ -13,21 +13,21 @@ using Microsoft.VisualBasic;
 internal unsafe partial class Module1
 {
     [FixedAddressValueType]
-    internal static b.Progress.State savedLoadState;
+    internal static CrtImplementationDetails.Progress.State savedLoadState;
 
     [FixedAddressValueType]
     internal static bool isLoadPending;
 
     [FixedAddressValueType]
-    internal static b.Progress.State initLoadState;
+    internal static CrtImplementationDetails.Progress.State initLoadState;
     [FixedAddressValueType]
-    internal static b.Progress.State unloadLoadState;
+    internal static CrtImplementationDetails.Progress.State unloadLoadState;
     [FixedAddressValueType]
     internal static int unloadSignaled;
     [FixedAddressValueType]
     internal static int unloadRegistered;
     [FixedAddressValueType]
-    internal static b.Progress.State registerLoadState;
+    internal static CrtImplementationDetails.Progress.State registerLoadState;
 
     [FixedAddressValueType]
     internal static ulong __exit_list_size_app_domain;
@@ -366,22 +366,22 @@ internal unsafe partial class Module1
 
     internal static void ThrowHandlerFailure(System.Exception innerException, System.Exception nestedException)
     {
-        throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+        throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
     }
 
     internal static void ThrowLoadFailure(string errorMessage)
     {
-        throw new b.ModuleLoadException(errorMessage);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
     }
 
     internal static void ThrowLoadFailure(string errorMessage, System.Exception innerException)
     {
-        throw new b.ModuleLoadException(errorMessage, innerException);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
     }
 
     internal static void RegisterUnloadHandler(EventHandler handler)
     {
-        b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+        CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
     }
 
     [SecuritySafeCritical]
@@ -421,26 +421,26 @@ internal unsafe partial class Module1
 
     internal static void ResetSavedLoadState()
     {
-        savedLoadState = b.Progress.State.NotStarted;
+        savedLoadState = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
     internal static void ResetUnloadLoadState()
     {
-        unloadLoadState = b.Progress.State.NotStarted;
+        unloadLoadState = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
     internal static void ResetRegisterLoadState()
     {
-        registerLoadState = b.Progress.State.NotStarted;
+        registerLoadState = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
     internal static void ResetInitLoadState()
     {
-        initLoadState = b.Progress.State.NotStarted;
+        initLoadState = CrtImplementationDetails.Progress.State.NotStarted;
     }
 
     [SecurityCritical]
-    internal unsafe static void InitializeDefaultAppDomain(b.LanguageSupport* language)
+    internal unsafe static void InitializeDefaultAppDomain(CrtImplementationDetails.LanguageSupport* language)
     {
         SetHandleMessage((eq*)language, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         ahq();
@@ -448,7 +448,7 @@ internal unsafe partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal unsafe static void RegisterUnloadEvents(b.LanguageSupport* language)
+    internal unsafe static void RegisterUnloadEvents(CrtImplementationDetails.LanguageSupport* language)
     {
         SetHandleMessage((eq*)language, "The C++ module failed to load during registration for the unload events.\n");
         RegisterUnloadHandler(new EventHandler(OnProcessUnload));
@@ -494,7 +494,7 @@ internal unsafe partial class Module1
     [DebuggerStepThrough]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [SecurityCritical]
-    internal unsafe static void HandleUnloadFailure(b.LanguageSupport* language, System.Exception innerException)
+    internal unsafe static void HandleUnloadFailure(CrtImplementationDetails.LanguageSupport* language, System.Exception innerException)
     {
         try
         {
@@ -516,14 +516,14 @@ internal unsafe partial class Module1
     }
 
     [SecurityCritical]
-    internal unsafe static b.LanguageSupport* CreateLanguageSupportHandle(b.LanguageSupport* language)
+    internal unsafe static CrtImplementationDetails.LanguageSupport* CreateLanguageSupportHandle(CrtImplementationDetails.LanguageSupport* language)
     {
         AllocLanguageHandle((eq*)language);
         return language;
     }
 
     [SecurityCritical]
-    internal unsafe static void FreeLanguageSupportHandle(b.LanguageSupport* language)
+    internal unsafe static void FreeLanguageSupportHandle(CrtImplementationDetails.LanguageSupport* language)
     {
         FreeLanguageHandle((eq*)language);
     }
@@ -531,7 +531,7 @@ internal unsafe partial class Module1
     [SecurityCritical]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [DebuggerStepThrough]
-    internal unsafe static void LoadNativeModule(b.LanguageSupport* language)
+    internal unsafe static void LoadNativeModule(CrtImplementationDetails.LanguageSupport* language)
     {
         bool counted = false;
         RuntimeHelpers.PrepareConstrainedRegions();
@@ -746,7 +746,7 @@ internal unsafe partial class Module1
     [DebuggerStepThrough]
     internal static ModuleHandle GetThisModuleHandle()
     {
-        return typeof(b.ThisModule).Module.ModuleHandle;
+        return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
 
     [DebuggerStepThrough]

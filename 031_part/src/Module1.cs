@@ -20,16 +20,16 @@ using Type = System.Type;
 internal partial class Module1
 {
     [FixedAddressValueType]
-    internal static b.Progress.State cqq;
+    internal static CrtImplementationDetails.Progress.State cqq;
 
     [FixedAddressValueType]
     internal static bool cqs;
 
     [FixedAddressValueType]
-    internal static b.Progress.State cqv;
+    internal static CrtImplementationDetails.Progress.State cqv;
 
     [FixedAddressValueType]
-    internal static b.Progress.State cqy;
+    internal static CrtImplementationDetails.Progress.State cqy;
 
     [FixedAddressValueType]
     internal static int crb;
@@ -38,7 +38,7 @@ internal partial class Module1
     internal static int crd;
 
     [FixedAddressValueType]
-    internal static b.Progress.State crg;
+    internal static CrtImplementationDetails.Progress.State crg;
 
     [FixedAddressValueType]
     internal static ulong __exit_list_size_app_domain;
@@ -4051,22 +4051,22 @@ internal partial class Module1
 
     internal static void ebb(Exception innerException, Exception nestedException)
     {
-        throw new b.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
+        throw new CrtImplementationDetails.ModuleLoadExceptionHandlerException("A nested exception occurred after the primary exception that caused the C++ module to fail to load.\n", innerException, nestedException);
     }
 
     internal static void ebc(string errorMessage)
     {
-        throw new b.ModuleLoadException(errorMessage);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage);
     }
 
     internal static void ebc(string errorMessage, Exception innerException)
     {
-        throw new b.ModuleLoadException(errorMessage, innerException);
+        throw new CrtImplementationDetails.ModuleLoadException(errorMessage, innerException);
     }
 
     internal static void ebd(EventHandler handler)
     {
-        b.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
+        CrtImplementationDetails.ModuleUninitializer._ModuleUninitializer.AddHandler(handler);
     }
 
     [SecuritySafeCritical]
@@ -4118,26 +4118,26 @@ internal partial class Module1
 
     internal static void ebq()
     {
-        cqq = (b.Progress.State)0;
+        cqq = (CrtImplementationDetails.Progress.State)0;
     }
 
     internal static void ebr()
     {
-        cqy = (b.Progress.State)0;
+        cqy = (CrtImplementationDetails.Progress.State)0;
     }
 
     internal static void ebs()
     {
-        crg = (b.Progress.State)0;
+        crg = (CrtImplementationDetails.Progress.State)0;
     }
 
     internal static void ebt()
     {
-        cqv = (b.Progress.State)0;
+        cqv = (CrtImplementationDetails.Progress.State)0;
     }
 
     [SecurityCritical]
-    internal static unsafe void ebv(b.LanguageSupport* h)
+    internal static unsafe void ebv(CrtImplementationDetails.LanguageSupport* h)
     {
         ecl((ajz*)h, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
         ebm();
@@ -4145,7 +4145,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void ebz(b.LanguageSupport* h)
+    internal static unsafe void ebz(CrtImplementationDetails.LanguageSupport* h)
     {
         ecl((ajz*)h, "The C++ module failed to load during registration for the unload events.\n");
         ebd(ece);
@@ -4200,7 +4200,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [SecurityCritical]
-    internal static unsafe void ecf(b.LanguageSupport* h, Exception innerException)
+    internal static unsafe void ecf(CrtImplementationDetails.LanguageSupport* h, Exception innerException)
     {
         try
         {
@@ -4218,14 +4218,14 @@ internal partial class Module1
     }
 
     [SecurityCritical]
-    internal static unsafe b.LanguageSupport* ecg(b.LanguageSupport* h)
+    internal static unsafe CrtImplementationDetails.LanguageSupport* ecg(CrtImplementationDetails.LanguageSupport* h)
     {
         ecj((ajz*)h);
         return h;
     }
 
     [SecurityCritical]
-    internal static unsafe void ech(b.LanguageSupport* h)
+    internal static unsafe void ech(CrtImplementationDetails.LanguageSupport* h)
     {
         eck((ajz*)h);
     }
@@ -4233,7 +4233,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     [ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
     [SecurityCritical]
-    internal static unsafe void eci(b.LanguageSupport* h)
+    internal static unsafe void eci(CrtImplementationDetails.LanguageSupport* h)
     {
         bool flag = false;
         // The counter increment sits in an empty-try finally inside a constrained region, so a
@@ -4472,7 +4472,7 @@ internal partial class Module1
     [DebuggerStepThrough]
     internal static ModuleHandle edc()
     {
-        return typeof(b.ThisModule).Module.ModuleHandle;
+        return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
     }
 
     [SecurityCritical]

@@ -39,7 +39,7 @@ internal unsafe partial class Module1
     internal static bool ahm() { return xr; }
     internal static bool ahn() { return xu; }
     internal static void ahq() { xr = true; }
-    internal static void aie(b.LanguageSupport* language) { xu = true; xt = true; }
+    internal static void aie(CrtImplementationDetails.LanguageSupport* language) { xu = true; xt = true; }
     internal static void aih() { }
     internal static void ait(object value) { runtimeLock = value; }
     internal static object aiu() { return runtimeLock; }

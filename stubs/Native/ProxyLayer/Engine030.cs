@@ -102,7 +102,7 @@ internal unsafe struct StructuralSectionRoundHSS { }
 internal unsafe struct StructuralSectionStructuralTees { }
 internal unsafe struct StructuralSectionsServiceData { }
 internal unsafe struct aaf { }
-internal unsafe struct b
+internal unsafe struct CrtImplementationDetails
 {
   internal unsafe struct ThisModule { }
 }

@@ -4,7 +4,7 @@ using System.Runtime.ConstrainedExecution;
 using System.Collections;
 using System.Threading;
 
-namespace b
+namespace CrtImplementationDetails
 {
 	/// <summary>
 	/// Helper class for C++ modules to run unmanaged uninitialization code at module unload time.

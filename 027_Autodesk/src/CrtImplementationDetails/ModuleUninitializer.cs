@@ -1,4 +1,4 @@
-namespace b {
+namespace CrtImplementationDetails {
 using System.Collections;
 using System.Diagnostics.Contracts;
 using System.Runtime.ConstrainedExecution;
