@@ -201,33 +201,33 @@ internal unsafe partial class Module1
     [return: MarshalAs(UnmanagedType.U1)]
     internal static bool macroIsEnabled()
     {
-        return aex();
+        return MacrosEnabled();
     }
 
     [return: MarshalAs(UnmanagedType.U1)]
     internal unsafe static bool macroHasMacros(ADocument* pADoc)
     {
-        return aew(pADoc);
+        return DocumentHasMacros(pADoc);
     }
 
     internal unsafe static void OnDocumentCreated(MacroDocumentCreatedObserver* observer, DocumentCreatedEventArgs* eventArgs)
     {
-        abe(GetEventDocument((RevitAPIEventArgs*)eventArgs), c.DocumentEvent.DE_DocumentCreated);
+        HandleDocumentEvent(GetEventDocument((RevitAPIEventArgs*)eventArgs), c.DocumentEvent.DE_DocumentCreated);
     }
 
     internal unsafe static void OnDocumentOpened(MacroDocumentOpenedObserver* observer, DocumentOpenedEventArgs* eventArgs)
     {
-        abe(GetEventDocument((RevitAPIEventArgs*)eventArgs), c.DocumentEvent.DE_DocumentOpened);
+        HandleDocumentEvent(GetEventDocument((RevitAPIEventArgs*)eventArgs), c.DocumentEvent.DE_DocumentOpened);
     }
 
     internal unsafe static void OnDocumentClosing(MacroDocumentClosingObserver* observer, DocumentClosingEventArgs* eventArgs)
     {
-        abe(GetEventDocument((RevitAPIEventArgs*)eventArgs), c.DocumentEvent.DE_DocumentClosing);
+        HandleDocumentEvent(GetEventDocument((RevitAPIEventArgs*)eventArgs), c.DocumentEvent.DE_DocumentClosing);
     }
 
     internal unsafe static void OnDocumentSaving(MacroDocumentSavingObserver* observer, DocumentSavingEventArgs* eventArgs)
     {
-        abe(GetEventDocument((RevitAPIEventArgs*)eventArgs), c.DocumentEvent.DE_DocumentSaving);
+        HandleDocumentEvent(GetEventDocument((RevitAPIEventArgs*)eventArgs), c.DocumentEvent.DE_DocumentSaving);
     }
 
     internal unsafe static void OnDocumentSavingAs(MacroDocumentSavingAsObserver* observer, DocumentSavingAsEventArgs* eventArgs)
@@ -242,27 +242,27 @@ internal unsafe partial class Module1
         {
             documentEvent = c.DocumentEvent.DE_SynchronizingWithCentral;
         }
-        abe(document, documentEvent);
+        HandleDocumentEvent(document, documentEvent);
     }
 
     internal unsafe static void OnDocumentSynchronizingWithCentral(MacroDocumentSynchronizingWithCentralObserver* observer, DocumentSynchronizingWithCentralEventArgs* eventArgs)
     {
-        abe(GetEventDocument((RevitAPIEventArgs*)eventArgs), c.DocumentEvent.DE_SynchronizingWithCentral);
+        HandleDocumentEvent(GetEventDocument((RevitAPIEventArgs*)eventArgs), c.DocumentEvent.DE_SynchronizingWithCentral);
     }
 
     internal unsafe static void OnDocumentSaved(MacroDocumentSavedObserver* observer, DocumentSavedEventArgs* eventArgs)
     {
-        abe(GetEventDocument((RevitAPIEventArgs*)eventArgs), c.DocumentEvent.DE_DocumentSaved);
+        HandleDocumentEvent(GetEventDocument((RevitAPIEventArgs*)eventArgs), c.DocumentEvent.DE_DocumentSaved);
     }
 
     internal unsafe static void OnDocumentSavedAs(MacroDocumentSavedAsObserver* observer, DocumentSavedAsEventArgs* eventArgs)
     {
-        abe(GetEventDocument((RevitAPIEventArgs*)eventArgs), c.DocumentEvent.DE_DocumentSaved);
+        HandleDocumentEvent(GetEventDocument((RevitAPIEventArgs*)eventArgs), c.DocumentEvent.DE_DocumentSaved);
     }
 
     internal unsafe static void OnDocumentSynchronizedWithCentral(MacroDocumentSynchronizedWithCentralObserver* observer, DocumentSynchronizedWithCentralEventArgs* eventArgs)
     {
-        abe(GetEventDocument((RevitAPIEventArgs*)eventArgs), c.DocumentEvent.DE_DocumentSaved);
+        HandleDocumentEvent(GetEventDocument((RevitAPIEventArgs*)eventArgs), c.DocumentEvent.DE_DocumentSaved);
     }
 
     internal unsafe static void PlacementDeleteEvent(ulong A_0, void* A_1)
@@ -288,7 +288,7 @@ internal unsafe partial class Module1
             {
                 try
                 {
-                    afc(dir);
+                    ClearReadOnlyAttributes(dir);
                     Directory.Delete(dir, true);
                     break;
                 }
@@ -766,14 +766,14 @@ internal unsafe partial class Module1
 
     // macroIsEnabled: application macros are allowed and not disabled after an exception
     [return: MarshalAs(UnmanagedType.U1)]
-    internal static bool aex()
+    internal static bool MacrosEnabled()
     {
         return ShouldRunMacros() && !MacroHookup.HookupMgr.IsDisabledByException();
     }
 
     // macroHasMacros: the document's hookup holds modules
     [return: MarshalAs(UnmanagedType.U1)]
-    internal unsafe static bool aew(ADocument* pADoc)
+    internal unsafe static bool DocumentHasMacros(ADocument* pADoc)
     {
         MacroHookup.DocHookup docHookup = MacroHookup.HookupMgr.GetInstance().GetDocHookup(pADoc);
         return docHookup != null && docHookup.HasModules;
@@ -781,7 +781,7 @@ internal unsafe partial class Module1
 
     // The document events: a document gets its hookup when created or opened and loses it when closing;
     // saving keeps what the IDE has open
-    internal unsafe static void abe(ADocument* pADoc, c.DocumentEvent documentEvent)
+    internal unsafe static void HandleDocumentEvent(ADocument* pADoc, c.DocumentEvent documentEvent)
     {
         if (pADoc == null)
         {
@@ -809,7 +809,7 @@ internal unsafe partial class Module1
     }
 
     // Clears the read-only flag of every file below a folder (the IDE and source control leave some)
-    internal static void afc(string dir)
+    internal static void ClearReadOnlyAttributes(string dir)
     {
         foreach (string file in Directory.GetFiles(dir, "*", SearchOption.AllDirectories))
         {
