@@ -79,16 +79,16 @@ namespace FontLibrary
 				if (GetFontUnicodeRanges(hdc, gcpresult) == 0)
 					throw new Exception("Unexpected failure of GetFontUnicodeRanges.");
 
-				structSize = 4;
+				structSize = uintSize;
 
 				flags = (uint)Marshal.ReadInt32(gcpresult, structSize);
-				structSize += 4;
+				structSize += uintSize;
 
 				codePointCount = (uint)Marshal.ReadInt32(gcpresult, structSize);
-				structSize += 4;
+				structSize += uintSize;
 
 				n = (uint)Marshal.ReadInt32(gcpresult, structSize);
-				structSize += 4;
+				structSize += uintSize;
 
 				ranges = new FontRange[n];
 				for (uint ii = 0; ii < n; ++ii)
