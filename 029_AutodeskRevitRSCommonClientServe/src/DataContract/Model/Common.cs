@@ -717,7 +717,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.DataContract.Model {
 	    }
 	
 	    public bool isUnassigned() {
-	        return mId == -2;
+	        return mId == idUnassigned;
 	    }
 	
 	    #region ISerializableData members
