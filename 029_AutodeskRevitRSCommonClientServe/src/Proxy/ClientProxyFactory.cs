@@ -58,18 +58,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Proxy
                 string factoryKey = this.CreateFactoryKey<T>(clientAction, hostEndpointAddress);
                 T proxy = default(T);
 
-                ChannelFactory<T> channelFactory;
-                this.rwl.EnterReadLock();
-                try
-                {
-                    channelFactory = (ChannelFactory<T>) this.channelFactoryCache[factoryKey];
-                }
-                finally
-                {
-                    this.rwl.ExitReadLock();
-                }
-
-                proxy = channelFactory.CreateChannel();
+                proxy = this.GetChannelFactory<T>(factoryKey).CreateChannel();
 
                 clientProxy = this.CreateClientProxy(proxy);
             }
@@ -108,18 +97,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Proxy
                 //The ViaAddress uses the primary node of the origin (remote) node
                 Uri relativeVia = GetUri(this.proxyManager.GetRelativeAddressFromFactory(typeof(S)), clientAction);
 
-                ChannelFactory<T> channelFactory;
-                this.rwl.EnterReadLock();
-                try
-                {
-                    channelFactory = (ChannelFactory<T>) this.channelFactoryCache[factoryKey];
-                }
-                finally
-                {
-                    this.rwl.ExitReadLock();
-                }
-
-                proxy = channelFactory.CreateChannel(hostEndpointAddress,
+                proxy = this.GetChannelFactory<T>(factoryKey).CreateChannel(hostEndpointAddress,
                     relativeVia);
 
                 clientProxy = this.CreateClientProxy(proxy);
@@ -177,6 +155,19 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Proxy
                 {
                     this.rwl.ExitUpgradeableReadLock();
                 }
+            }
+        }
+
+        private ChannelFactory<T> GetChannelFactory<T>(string factoryKey)
+        {
+            this.rwl.EnterReadLock();
+            try
+            {
+                return (ChannelFactory<T>) this.channelFactoryCache[factoryKey];
+            }
+            finally
+            {
+                this.rwl.ExitReadLock();
             }
         }
 
