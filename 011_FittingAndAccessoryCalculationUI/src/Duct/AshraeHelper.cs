@@ -94,8 +94,6 @@ namespace FittingAndAccessoryCalculationUIServers.Duct
 
         string tblDes = secondLine.Substring(destIndx, secondLine.Length - destIndx).Trim();
 
-        sr.Close();
-
         dec = string.Format("{0}: {1}", table, tblDes);
       }
       catch
