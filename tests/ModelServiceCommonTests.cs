@@ -119,6 +119,7 @@ namespace Tests
             ICacheModelProvider provider = PACHelper.GetCacheModelProvider(dir, model, map.Keys);
             Assert.True(provider.HasVersion(map.Keys.First()));
             Assert.False(provider.HasVersion(Versions(1).Keys.Single()));
+            Assert.True(PACHelper.GetCacheModelProvider(dir, model, Versions(0).Keys.Concat(map.Keys)).HasVersion(map.Keys.First()));
             Assert.Null(PACHelper.GetCacheModelManager(dir, Guid.NewGuid(), new[] { dir }).LatestVersion);
         }
 

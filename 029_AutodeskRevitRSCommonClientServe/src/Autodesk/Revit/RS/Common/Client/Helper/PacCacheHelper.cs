@@ -755,6 +755,11 @@ namespace Autodesk.Revit.RS.Common.Client.Helper
 
                     foreach (int verNumber in versionNumberList)
                     {
+                        if (verNumber < firstVersion)
+                        {
+                            continue;
+                        }
+
                         long offset = (verNumber - firstVersion) * infoByteCount + 4;
                         if (offset + guidByteCount >= streamVer.Length)
                         {
