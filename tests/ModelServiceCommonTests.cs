@@ -86,6 +86,14 @@ namespace Tests
         }
 
         [Fact]
+        public void TheSecureHelperEncryptsTcpTraffic()
+        {
+            NetTcpSecurity security = new SecureProxySecurityHelper().GetSecurityModeForNetTcpBinding();
+            Assert.Equal(SecurityMode.Transport, security.Mode);
+            Assert.Equal(System.Net.Security.ProtectionLevel.EncryptAndSign, security.Transport.ProtectionLevel);
+        }
+
+        [Fact]
         public void ANodeThatDoesNotAnswerEndsInACommunicationFault()
         {
             var watch = Stopwatch.StartNew();

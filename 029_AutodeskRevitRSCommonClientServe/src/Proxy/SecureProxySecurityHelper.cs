@@ -35,7 +35,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Proxy
 
         /// <summary>
         /// Security mode for NetTcpBinding.
-        /// Uses no security mode and no client credentials
+        /// Uses Transport level and no client credentials
         /// </summary>
         /// <returns>net tcp security type</returns>
         public override NetTcpSecurity GetSecurityModeForNetTcpBinding()
@@ -47,7 +47,7 @@ namespace Autodesk.Revit.RS.Common.ClientServer.Proxy
             ProtectionLevel = System.Net.Security.ProtectionLevel.EncryptAndSign,
             ClientCredentialType = TcpClientCredentialType.None
         },
-                Mode = SecurityMode.None
+                Mode = SecurityMode.Transport
             };
         }
 
