@@ -128,6 +128,12 @@ namespace Tests
             Assert.True(provider.HasVersion(map.Keys.First()));
             Assert.False(provider.HasVersion(Versions(1).Keys.Single()));
             Assert.True(PACHelper.GetCacheModelProvider(dir, model, Versions(0).Keys.Concat(map.Keys)).HasVersion(map.Keys.First()));
+
+            ModelDataResourceMap upToDate = Versions(0);
+            foreach (var entry in map) upToDate.Add(entry.Key, entry.Value);
+            ICacheModelManager manager = PACHelper.GetCacheModelManager(dir, model, new[] { dir });
+            manager.RemoveObsolete(upToDate);
+            Assert.Equal(2, manager.LatestVersion.Version.Version);
             Assert.Null(PACHelper.GetCacheModelManager(dir, Guid.NewGuid(), new[] { dir }).LatestVersion);
         }
 

@@ -456,6 +456,12 @@ namespace Autodesk.Revit.RS.Common.Client.Helper
                                     writerVer.Write(firstVersion);
                                 }
 
+                                // Versions older than the first stored one are not in the metadata
+                                if (minVerNumberInput < firstVersion)
+                                {
+                                    minVerNumberInput = firstVersion;
+                                }
+
                                 // Move to the position of the BeginVersion to append
                                 long offset = infoByteCount * (minVerNumberInput - firstVersion);
                                 if (offset > streamVer.Length)
